@@ -1,0 +1,7 @@
+namespace CompraJoyas
+{
+    public enum eModeloExporacion
+    { 
+        TxtAgenciaTributaria = 1
+    }
+}

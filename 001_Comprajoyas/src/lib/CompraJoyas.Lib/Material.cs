@@ -1,0 +1,75 @@
+using System.Data.SqlClient;
+
+namespace CompraJoyas
+{
+    public class Material
+    {
+        private int codigo;
+        private string descripcion;
+        private int orden;
+        private decimal precio;
+        private int estado;
+        private int alrivan_CodArticulo ;
+        private bool ingonarEnFicha ;
+        private int clasificacion;
+        public string AccesoRapido { get { return accesoRapido; } set { accesoRapido = value; } }
+        private string accesoRapido ="";
+
+        public Material() { }
+        public Material(int Orden, string Descripcion)
+        {
+            descripcion = Descripcion; orden = Orden;
+        }
+        public Material(int Orden, string Descripcion,
+            int Codigo, decimal Precio, string accesoRapido, int alrivan_CodArticulo,
+            bool ignorarEnF, int clasificacion)
+        {
+            descripcion = Descripcion; orden = Orden; codigo = Codigo; precio = Precio; estado = Estado; 
+            this.accesoRapido = accesoRapido; this.alrivan_CodArticulo = alrivan_CodArticulo;
+            IngonarEnFicha   = ignorarEnF;
+            this.clasificacion = clasificacion;
+        }
+        public int Codigo
+        {
+            get { return codigo; }
+            set { codigo = value; }
+        }
+        public string Descripcion
+        {
+            get { return descripcion; }
+            set { descripcion = value; }
+        }
+        public int Orden
+        {
+            get { return orden; }
+            set { orden = value; }
+        }
+        public decimal Precio
+        {
+            get { return precio; }
+            set { precio = value; }
+        }
+        public int Estado
+        {
+            get { return estado; }
+            set { estado = value; }
+        }
+        public int Alrivan_CodArticulo
+        {
+            get { return alrivan_CodArticulo; }
+            set { alrivan_CodArticulo = value; }
+        }
+        public bool IngonarEnFicha
+        {
+            get { return ingonarEnFicha; }
+            set { ingonarEnFicha = value; }
+        }
+        public int Clasificacion
+        {
+            get { return clasificacion; }
+            set { clasificacion = value; }
+        }
+    }
+
+
+}

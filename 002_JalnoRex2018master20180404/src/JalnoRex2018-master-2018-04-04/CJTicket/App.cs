@@ -1,0 +1,6 @@
+namespace CJTicket
+{
+	public partial class App : System.Windows.Application
+	{
+	}
+}
