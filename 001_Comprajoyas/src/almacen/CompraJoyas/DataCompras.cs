@@ -4,9 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using ArticuloInterface;
-using CodigoBarrasALREVIK;
-using TSUTCrypto35;
 
 namespace CompraJoyas
 {

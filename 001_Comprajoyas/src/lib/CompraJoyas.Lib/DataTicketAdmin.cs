@@ -156,25 +156,25 @@ namespace CompraJoyas
             switch (ticket.Tipo)
             {
                 case 0: // normal
-                    cuenta_debe = Prm.AlrivanCon_TicketDebe; // DEBE
+                    cuenta_debe = Prm.TisaCon_TicketDebe; // DEBE
                     cuenta_haber = ticket.Pagos[0].Cuenta; // HABER
                     concepto = "COMPRA " + ticket.Codigo.ToString();
                      ampliacion = "COMPRA " + ticket.Codigo.ToString() + " " + ticket.Pagos[0].Nombre + " " + ticket.Pagos[0].Concepto;
                     break;
                 case 1://deposito
-                    cuenta_debe = Prm.AlrivanCon_DepositoDebe; // DEBE
-                    cuenta_haber = Prm.AlrivanCon_DepositoHaber; // HABER
+                    cuenta_debe = Prm.TisaCon_DepositoDebe; // DEBE
+                    cuenta_haber = Prm.TisaCon_DepositoHaber; // HABER
                     concepto = "DEPOSITO " + ticket.NoSobre.ToString();
                     break;
                 case 2://Retirada deposito
-                    cuenta_haber = Prm.AlrivanCon_DepositoDebe; // HABER
-                    cuenta_debe = Prm.AlrivanCon_DepositoHaber; // DEBE
+                    cuenta_haber = Prm.TisaCon_DepositoDebe; // HABER
+                    cuenta_debe = Prm.TisaCon_DepositoHaber; // DEBE
                     concepto = "RETIRADA DEPOSITO " + ticket.Referencia.ToString();
                     break;
             }
 
             Contabilidad AsObj = new Contabilidad();
-            int_asiento = AsObj.CrearAsientoTicket((short)Prm.AlrivanCon_CodEmpresa, ticket.Codigo, (double)ticket.Total, DateTime.Today,
+            int_asiento = AsObj.CrearAsientoTicket((short)Prm.TisaCon_CodEmpresa, ticket.Codigo, (double)ticket.Total, DateTime.Today,
                 cuenta_debe, cuenta_haber, concepto, ampliacion);
 
             ticket.Asiento = int.Parse(int_asiento);
@@ -198,19 +198,19 @@ namespace CompraJoyas
 
 
             Contabilidad contab = new Contabilidad();
-            contab.AnularAsiento((short)Prm.AlrivanCon_CodEmpresa, (short)ticket.Fecha.Year , ticket.Asiento);
+            contab.AnularAsiento((short)Prm.TisaCon_CodEmpresa, (short)ticket.Fecha.Year , ticket.Asiento);
             ticket.Tipo = nuevoTipo;
             ticket.NoSobre = noSobre;
             CrearAsientoTicket(ticket, null);
 
             SqlCommand cmd;
             cmd = new SqlCommand("UPDATE Tickets SET Tipo = " + nuevoTipo.ToString() + ", NoSobre = " + noSobre.ToString() + ", Asiento = " + ticket.Asiento.ToString()
-                + " WHERE Cod_Almacen =" + Prm.AlrivanCon_CodEmpresa.ToString() + " AND Codigo = " + ticket.Codigo.ToString(), Configuracion.Instance().Conexion);
+                + " WHERE Cod_Almacen =" + Prm.TisaCon_CodEmpresa.ToString() + " AND Codigo = " + ticket.Codigo.ToString(), Configuracion.Instance().Conexion);
 
             cmd.ExecuteNonQuery();
 
             DataRegOperaciones reg = new DataRegOperaciones();
-            reg.Registrar(ConstApp.TipoOpRegOp.Modificar, Prm.AlrivanCon_CodEmpresa, DateTime.Now, agente,
+            reg.Registrar(ConstApp.TipoOpRegOp.Modificar, Prm.TisaCon_CodEmpresa, DateTime.Now, agente,
                 "Se convirtió el código " + ticket.Codigo + " a " + (nuevoTipo==0 ? "Compra":"Deposito"), ticket.Codigo.ToString());
         }
 
@@ -256,6 +256,7 @@ namespace CompraJoyas
             }
 
             reader.Close(); reader = null; cmd = null;
+            if (resul != null) CargarDetalles(resul, resul.Codigo);
             return resul;
         }
 
@@ -484,7 +485,7 @@ namespace CompraJoyas
         {
             //anular asiento
             Contabilidad contab = new Contabilidad();
-            contab.AnularAsientoTicket((short)Prm.AlrivanCon_CodEmpresa, (short)ticket.Fecha.Year, ticket.Asiento);
+            contab.AnularAsientoTicket((short)Prm.TisaCon_CodEmpresa, (short)ticket.Fecha.Year, ticket.Asiento);
             //anular ticket
             SetNoFicha(ticket, ticket.PeriodoFicha, -1);
         }
@@ -494,8 +495,8 @@ namespace CompraJoyas
         {
             SqlCommand cmd;
 
-            short Cod_Empresa = Prm.Alrivan_CodEmpresa;
-            int Cod_Almacen = Prm.Alrivan_CodAlmacen;
+            short Cod_Empresa = Prm.Tisa_CodEmpresa;
+            int Cod_Almacen = Prm.Tisa_CodAlmacen;
 
             DataMateriales materiales = new DataMateriales();
             int totmateriales = materiales.Materiales.Count;

@@ -32,9 +32,9 @@ namespace CompraJoyas
                     oPrm.Cargar();
                     Asientos AlrivanConta = new Asientos();
 
-                    String cta_debe = oPrm.AlrivanCon_LoteDebe;
-                    String cta_haber = oPrm.AlrivanCon_LoteHaber;
-                    int Empresa_Contabilidad = oPrm.AlrivanCon_CodEmpresa;
+                    String cta_debe = oPrm.TisaCon_LoteDebe;
+                    String cta_haber = oPrm.TisaCon_LoteHaber;
+                    int Empresa_Contabilidad = oPrm.TisaCon_CodEmpresa;
 
                     String asiento= AlrivanConta.GenerarAsiento(Int16.Parse(Empresa_Contabilidad.ToString()), lote, importe, fecha, cta_debe, cta_haber, "LOTE", "ENTREGA");
                     oPrm = null;
@@ -87,9 +87,9 @@ namespace CompraJoyas
                     oPrm.Cargar();
                     Asientos AlrivanConta = new Asientos();
 
-                    String cta_debe = oPrm.AlrivanCon_LoteDebe;
-                    String cta_haber = oPrm.AlrivanCon_LoteHaber;
-                    int Empresa_Contabilidad = oPrm.AlrivanCon_CodEmpresa;
+                    String cta_debe = oPrm.TisaCon_LoteDebe;
+                    String cta_haber = oPrm.TisaCon_LoteHaber;
+                    int Empresa_Contabilidad = oPrm.TisaCon_CodEmpresa;
 
                     String asiento = AlrivanConta.GenerarAsiento(Int16.Parse(Empresa_Contabilidad.ToString()), 0, 0, new DateTime(), "", "", "","");
                     oPrm = null;
@@ -173,13 +173,13 @@ namespace CompraJoyas
             List<DataParametros> listaAlm= oPrm.getPrmEmpresas(true);
 
             InterfaseTGest.Extractos tSaldos = new Extractos();
-            tSaldos.Init(Int16.Parse (oPrm.AlrivanCon_CodEmpresa.ToString()), Int16.Parse(DateTime.Today.Year.ToString()));
+            tSaldos.Init(Int16.Parse (oPrm.TisaCon_CodEmpresa.ToString()), Int16.Parse(DateTime.Today.Year.ToString()));
 
             foreach (DataParametros registro in listaAlm)
             {
                 DataObjectSaldo regObj = new DataObjectSaldo();
                 regObj.Cod_Empresa = registro.CodEmpresa;
-                regObj.Saldo = tSaldos.SaldoCuenta(registro.AlrivanCon_TicketHaber);
+                regObj.Saldo = tSaldos.SaldoCuenta(registro.TisaCon_TicketHaber);
                 regObj.Nombre_Empresa = registro.NombreEmpresa;
                 salida.Add(regObj);
                 regObj = null;

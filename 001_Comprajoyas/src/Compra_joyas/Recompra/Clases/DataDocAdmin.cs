@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Data.SqlClient;
 
 
 
@@ -14,8 +15,8 @@ namespace CompraJoyas
      {
 	    DataParametros Prm=new DataParametros();
 		Prm.Cargar (Configuracion.Instance ().AlmacenEstadisticas);
-        Int32 Alrivan_CodAlmacen = Prm.Alrivan_CodAlmacen;
-        Int16 Alrivan_CodEmpresa = Prm.Alrivan_CodEmpresa;
+        Int32 Alrivan_CodAlmacen = Prm.Tisa_CodAlmacen;
+        Int16 Alrivan_CodEmpresa = Prm.Tisa_CodEmpresa;
         if (Alrivan_CodAlmacen != 0)
         {
             DataMateriales oMat = new DataMateriales();
@@ -46,6 +47,24 @@ namespace CompraJoyas
 
      }
 
+
+        protected void CargarDetalles(DataTicket ticket, Int32 codigo)
+        {
+            SqlCommand cmd = new SqlCommand("SELECT l.Num_linea, l.Tipo, l.Peso, l.Importe, ISNULL(m.Descripcion,'') AS Descripcion, ISNULL(m.IgnorarEnFicha,0) AS IgnorarEnFicha, ISNULL(m.Clasificacion,0) AS Clasificacion"
+                + " FROM Tickets_Lineas l LEFT JOIN TiposMaterial m ON m.Codigo = l.Tipo WHERE l.Cod_Almacen = " + ticket.Cod_almacen.ToString() + " AND l.Codigo = " + codigo.ToString() + " ORDER BY l.Num_linea", Configuracion.Instance().Conexion);
+            SqlDataReader reader = cmd.ExecuteReader();
+            while (reader.Read())
+                ticket.Detalles.Add(new DataTicketLinea() { Num_linea = int.Parse(reader["Num_linea"].ToString()), Tipo = int.Parse(reader["Tipo"].ToString()),
+                    Peso = decimal.Parse(reader["Peso"].ToString()), Importe = decimal.Parse(reader["Importe"].ToString()), Tipo_nombre = reader["Descripcion"].ToString(),
+                    IgnorarEnFicha = Convert.ToBoolean(reader["IgnorarEnFicha"]), Clasificacion = int.Parse(reader["Clasificacion"].ToString()) });
+            reader.Close();
+
+            cmd.CommandText = "SELECT IdTipoPago, Valor, Concepto FROM Tickets_Pagos WHERE Cod_Almacen = " + ticket.Cod_almacen.ToString() + " AND Codigo = " + codigo.ToString();
+            reader = cmd.ExecuteReader();
+            while (reader.Read())
+                ticket.Pagos.Add(new DataTicketPago() { IdTipoPago = int.Parse(reader["IdTipoPago"].ToString()), Valor = decimal.Parse(reader["Valor"].ToString()), Concepto = reader["Concepto"].ToString() });
+            reader.Close(); reader = null; cmd = null;
+        }
 
         public Agente getAgentActual()
         {
