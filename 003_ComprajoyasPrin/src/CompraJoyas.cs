@@ -67,7 +67,7 @@ namespace CompraJoyas
             get { return periodo; }
             set {
                 periodo = value;
-                DataPeriodo dp = DataPeriodo.Instace().getPeriodo(Configuracion.Instance().Cod_Empresa, periodo);
+                Periodo dp = DataPeriodo.Instace().getPeriodo(Configuracion.Instance().Cod_Empresa, periodo);
                 descPeriodo = dp.Descripcion;
             }
         }

@@ -1,7 +1,5 @@
 using System;
-using CompraJoyas.Datos;
 using CrystalDecisions.CrystalReports.Engine;
-using Joyeria.Datos;
 using System.Windows.Forms;
 
 namespace CompraJoyas
@@ -64,7 +62,7 @@ namespace CompraJoyas
             string _Usuario = Configuracion.Instance().Usuario;
             string _Password = Configuracion.Instance().Password;
             string _BaseDatos = Configuracion.Instance().BaseDatos;
-            bool _EsODBC = Configuracion.Instance().ODBC;
+            var _EsODBC = Configuracion.Instance().ODBC;
             
             int _ModeloReport = cboModelos.SelectedIndex;
 
