@@ -6,10 +6,11 @@ raiz="$(cd "$(dirname "$0")/.." && pwd)"
 bash "$raiz/scripts/instalar.sh" || exit 1
 dotnet build "$raiz/CompraJoyas.sln" -c Debug -nologo -v q || exit 1
 
-runner="$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48" -name xunit.console.exe | head -1)"
-salida="$(mktemp)"
+# el ejecutor junto a las pruebas: el ensamblado de entrada (Configuracion, los .ini) es el de esa carpeta
 cd "$raiz/tests/bin/Debug/net48"
-LANG=es_ES.UTF-8 MONO_IOMAP=all mono "$runner" CompraJoyas.Tests.dll -noappdomain -parallel none 2>&1 | tee "$salida"
+cp -u "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* .
+salida="$(mktemp)"
+LANG=es_ES.UTF-8 MONO_IOMAP=all mono xunit.console.exe CompraJoyas.Tests.dll -noappdomain -parallel none 2>&1 | tee "$salida"
 resumen="$(grep -E 'Total: [0-9]+' "$salida" | tail -1)"
 num() { echo "$resumen" | sed -nE "s/.*$1: ([0-9]+).*/\1/p"; }
 total=$(num Total); fallos=$(( $(num Failed) + $(num Errors) )); omitidas=$(num Skipped)
