@@ -6,9 +6,14 @@ raiz="$(cd "$(dirname "$0")/.." && pwd)"
 bash "$raiz/scripts/instalar.sh" || exit 1
 dotnet build "$raiz/CompraJoyas.sln" -c Debug -nologo -v q || exit 1
 
+# el sustituto de SQL Server (PostgreSQL detras) con una base de pruebas nueva, creada desde el esquema
+bash "$raiz/stubs/SqlServer/iniciar.sh" --nueva CompraJoyasPruebas || exit 1
+trap 'bash "$raiz/stubs/SqlServer/parar.sh"' EXIT
+
 # el ejecutor junto a las pruebas: el ensamblado de entrada (Configuracion, los .ini) es el de esa carpeta
 cd "$raiz/tests/bin/Debug/net48"
 cp -u "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* .
+rm -f InterfaseTGest.xml
 salida="$(mktemp)"
 LANG=es_ES.UTF-8 MONO_IOMAP=all mono xunit.console.exe CompraJoyas.Tests.dll -noappdomain -parallel none 2>&1 | tee "$salida"
 resumen="$(grep -E 'Total: [0-9]+' "$salida" | tail -1)"

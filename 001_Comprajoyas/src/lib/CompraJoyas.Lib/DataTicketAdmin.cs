@@ -355,7 +355,7 @@ namespace CompraJoyas
             {
                 sql += "UNION " +
                 "SELECT 999 AS Cod_Almacen,'', '', '', 'Total: ', SUM(t.Total), 0, '', '' AS NoFicha, '' AS Agente, '' AS Desc_Agente,99 AS Tipo, " +
-                " 0, 0 " +
+                " 0, 0, '' " +
                 "FROM Tickets t LEFT JOIN " +
                 " Periodos p ON p.Cod_Almacen = t.Cod_Almacen AND p.Periodo = t.PeriodoFicha LEFT JOIN " +
                 " AlrivanDis.dbo.Agentes a ON a.Codigo = t.Agente " +

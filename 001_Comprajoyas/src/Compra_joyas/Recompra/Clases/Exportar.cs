@@ -63,7 +63,7 @@ namespace CompraJoyas
                 fileOut.WriteLine(line);
 
                 //Linea 2
-                if (oRegistro.CodigoMunicipioModelo600 == null) throw new Exception("Muicipio " + oRegistro.CodigoMunicipio + " sin código modelo 600");
+                if (oRegistro.IdPais == 10 && String.IsNullOrEmpty(oRegistro.CodigoMunicipioModelo600)) throw new Exception("Muicipio " + oRegistro.CodigoMunicipio + " sin código modelo 600");
                 line = Quote("T") + "," + Quote(oRegistro.NoRegistro.ToString()) + "," + Quote(oRegistro.NIF) + ","
                        + Quote(DepurarTextos(oRegistro.Apellidos + " " + oRegistro.Nombre)) + ",";
 

@@ -1,0 +1,327 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using CompraJoyas;
+using Xunit;
+
+namespace CompraJoyas.Tests
+{
+    /* Los trabajos de datos de la biblioteca, por sus propias clases, contra la base de datos */
+    [Collection("BaseDatos")]
+    public class DatosTests
+    {
+        public DatosTests()
+        {
+            BaseDatos.UsarAlmacen(1);
+        }
+
+        public static DataComprasItem NuevaFicha(string nif, params decimal[] pesoYPrecio)
+        {
+            DataComprasItem ficha = new DataComprasItem
+            {
+                Almacen = Configuracion.Instance().Cod_Empresa, Periodo = DataPeriodo.Instace().PeriodoActual,
+                NoLote = DataControlLote.Instace().NoLoteActual, Fecha = DateTime.Now, NIF = nif, Nombre = "Ana", Apellidos = "Pérez",
+                Descripcion = "compra", DescripcionJoyas = "anillo", IdTipoVia = 1, NombreVia = "Mayor", Numero = 3, Piso = "2",
+                IdPais = 10, IdProvincia = 28, IdMunicipio = 79, CodigoPostal = 28001, Telefono = "600000000", email = "a@b.es"
+            };
+            List<DataComprasItemMaterial> materiales = new List<DataComprasItemMaterial>();
+            for (int i = 0; i < pesoYPrecio.Length; i += 2)
+                materiales.Add(new DataComprasItemMaterial { Tipo = 1 + i / 2, Peso = pesoYPrecio[i], Precio = pesoYPrecio[i + 1] });
+            ficha.ResumenMateriales = materiales.ToArray();
+            return ficha;
+        }
+
+        static DataTicket NuevoTicket(int tipo, decimal importe)
+        {
+            DataTicket t = new DataTicket { Cod_almacen = Configuracion.Instance().Cod_Empresa, Tipo = tipo, Fecha = DateTime.Now, NIF = "12345678Z", CodigoPostal = 28001 };
+            t.Detalles.Add(new DataTicketLinea { Tipo = 1, Peso = 2m, Importe = importe });
+            t.Total = importe;
+            t.Pagos.Add(new DataTicketPago { IdTipoPago = 0, Valor = importe, Concepto = "" });
+            return t;
+        }
+
+        static decimal SaldoCaja(int almacen)
+        {
+            return new Contabilidad().SaldosxAlmacenes().First(s => s.Cod_Empresa == almacen).Saldo;
+        }
+
+        [Fact]
+        public void Ficha_SeGuardaCargaBuscaEditaYBorra()
+        {
+            DataCompras compras = new DataCompras();
+            int periodo = DataPeriodo.Instace().PeriodoActual;
+            int no = compras.Guardar(NuevaFicha("Y1234567X", 2.5m, 38.5m, 10m, 0.45m), false);
+
+            DataComprasItem ficha = compras.CargarX(1, periodo, no);
+            Assert.Equal("Y1234567X", ficha.NIF);
+            Assert.Equal(new[] { 2.5m, 10m }, ficha.ResumenMateriales.Select(m => m.Peso));
+            Assert.Equal("ORO 18K", ficha.ResumenMateriales[0].Nombre);
+            Assert.Equal("MADRID", ficha.Municipio);
+            Assert.Equal("28079", ficha.CodigoMunicipioModelo600);
+
+            DataTable encontradas = compras.Buscar("", "", "Y1234567X", "  /  /", "  /  /", "", 0, 1, true).Tables[0];
+            Assert.Equal(2, encontradas.Rows.Count);
+            Assert.Contains(encontradas.Rows.Cast<DataRow>(), r => r["Cod_Almacen"].ToString() == "999");
+            Assert.Single(compras.getFichasxDNI("Y1234567X"));
+            string hoy = DateTime.Today.ToString("dd/MM/yyyy");
+            Assert.Contains(compras.getFichasxFecha(1, hoy, hoy), f => f.NoRegistro == no);
+
+            ficha.Nombre = "Luisa";
+            ficha.ResumenMateriales = ficha.ResumenMateriales.Take(1).ToArray();
+            Assert.Equal(no, compras.Guardar(ficha, false));
+            ficha = compras.CargarX(1, periodo, no);
+            Assert.Equal("Luisa", ficha.Nombre);
+            Assert.Single(ficha.ResumenMateriales);
+
+            compras.Eliminar(1, periodo, no);
+            Assert.Null(compras.CargarX(1, periodo, no));
+            Assert.Equal(1, compras.BuscarBajas("", "", "Y1234567X", "  /  /", "  /  /", "", 0, 1).Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void Ficha_NumeroDeRegistroLibreSeReutiliza()
+        {
+            DataCompras compras = new DataCompras();
+            int periodo = DataPeriodo.Instace().PeriodoActual;
+            int primera = compras.Guardar(NuevaFicha("X1234567L", 1m, 10m), false);
+            compras.Guardar(NuevaFicha("X1234567L", 1m, 10m), false);
+            compras.Guardar(NuevaFicha("X1234567L", 1m, 10m), false);
+            compras.Eliminar(1, periodo, primera + 1);
+
+            Assert.Equal(primera + 1, new DataCompras().getMinNoRegistroLibre());
+            Assert.Equal(primera + 1, new DataCompras().Guardar(NuevaFicha("X1234567L", 1m, 10m), true));
+            Assert.Equal(0, new DataCompras().getMinNoRegistroLibre());
+        }
+
+        [Fact]
+        public void Lote_SeBloqueaCierraReabreYCierraOtraVez()
+        {
+            BaseDatos.UsarAlmacen(2);
+            DataControlLote lote = DataControlLote.Instace();
+            int periodo = DataPeriodo.Instace().PeriodoActual;
+            int noLote = lote.NoLoteActual;
+
+            lote.BloquearLote(true);
+            Assert.Equal("El lote ya esta bloqueado", Assert.Throws<Exception>(() => lote.BloquearLote(true)).Message);
+            Assert.Contains("No existe ninguna ficha", Assert.Throws<Exception>(() => lote.CerrarLote()).Message);
+            lote.BloquearLote(false);
+
+            new DataCompras().Guardar(NuevaFicha("12345678Z", 2m, 38.5m), false);
+            decimal saldo = new DataPrestamosCompras().getSaldoAlmacen(2);
+            lote.BloquearLote(true);
+            Assert.Equal(77m, lote.getImporteLoteActual());
+            Assert.Equal(2m, lote.getPesoLoteActual());
+            lote.CerrarLote();
+
+            Assert.Equal(noLote + 1, lote.NoLoteActual);
+            Assert.False(lote.isLoteBloqueado());
+            DataLote cerrado = lote.getLote(2, periodo, noLote);
+            Assert.Equal(1, cerrado.CantFichas);
+            Assert.Equal(DateTime.Today, cerrado.FechaCerrado.Date);
+            Assert.Equal(saldo - 77m, new DataPrestamosCompras().getSaldoAlmacen(2));
+
+            lote.ReabrirLote(2, periodo, noLote, false);
+            Assert.True(lote.isLoteAbierto(2, periodo, noLote));
+            Assert.Contains(lote.getLotesAbiertos(), l => l.Cod_Almacen == 2 && l.NoLote == noLote && l.CantFichas == 1);
+            lote.CerrarLoteReAbierto(2, periodo, noLote);
+            Assert.False(lote.isLoteAbierto(2, periodo, noLote));
+        }
+
+        [Fact]
+        public void Periodo_NuevoPeriodoPasaAActualYReiniciaElRegistro()
+        {
+            BaseDatos.UsarAlmacen(2);
+            int anterior = DataPeriodo.Instace().PeriodoActual;
+            int nuevo = DataPeriodo.Instace().NuevoPeriodo();
+            try
+            {
+                Assert.Equal(anterior + 1, nuevo);
+                Assert.Equal(nuevo, int.Parse(BaseDatos.Valor("SELECT Periodo FROM Periodos WHERE Actual=1 AND Cod_Almacen=2").ToString()));
+                Assert.Equal(DateTime.Today.Year.ToString(), DataPeriodo.Instace().getPeriodo(2, nuevo).Descripcion);
+                Assert.Equal("1", BaseDatos.Valor("SELECT NoRegistro FROM FichaCompra_ControlNoRegistro WHERE Cod_Almacen=2").ToString());
+            }
+            finally
+            {
+                BaseDatos.Valor("UPDATE Periodos SET Actual=0 WHERE Cod_Almacen=2 AND Periodo=" + nuevo);
+                BaseDatos.Valor("UPDATE Periodos SET Actual=1 WHERE Cod_Almacen=2 AND Periodo=" + anterior);
+                BaseDatos.UsarAlmacen(1);
+                Assert.Equal(1, DataPeriodo.Instace().getPeriodoActual().Codigo);
+            }
+        }
+
+        [Fact]
+        public void Parametros_SeGuardanYSeCargan()
+        {
+            DataParametros prm = new DataParametros();
+            prm.Cargar(1);
+            prm.Telefono = "910000123";
+            prm.NoRegistroLetra = "Z";
+            prm.Salvar();
+
+            DataParametros leido = new DataParametros();
+            leido.Cargar(1);
+            Assert.Equal("910000123", leido.Telefono);
+            Assert.Equal("Z", leido.NoRegistroLetra);
+            Assert.Equal(prm.NIF, leido.NIF);
+            Assert.Equal(prm.TisaCon_TicketDebe, leido.TisaCon_TicketDebe);
+        }
+
+        [Fact]
+        public void Materiales_SeGuardanYNoSeBorraUnoUsadoEnFicha()
+        {
+            DataMateriales materiales = new DataMateriales();
+            List<Material> lista = materiales.Materiales;
+            lista.Add(new Material(lista.Count + 1, "ORO 22K", 0, 45m, "", 1022, false, 0));
+            materiales.Salvar();
+
+            Material nuevo = new DataMateriales().Materiales.Single(m => m.Descripcion == "ORO 22K");
+            Assert.Equal(1022, nuevo.Alrivan_CodArticulo);
+            Assert.True(new DataMateriales().CheckFicha(nuevo.Codigo));
+
+            new DataCompras().Guardar(NuevaFicha("12345678Z", 1m, 38.5m), false);
+            Assert.False(new DataMateriales().CheckFicha(1));
+        }
+
+        [Fact]
+        public void TicketCompra_SeGuardaConLineasPagoAsientoYStock()
+        {
+            decimal caja = SaldoCaja(1);
+            DataTicketsAdmin admin = new DataTicketsAdmin();
+            DataTicket ticket = NuevoTicket(0, 77m);
+            ticket.Detalles.Add(new DataTicketLinea { Tipo = 4, Peso = 10m, Importe = 4.5m });
+            ticket.Total = 81.5m;
+            int codigo = admin.Salvar(ticket);
+
+            Assert.Equal(codigo, admin.getNoUltimoTicket(1));
+            DataTicket leido = admin.Cargar(codigo, true, 1);
+            Assert.Equal(81.5m, leido.Total);
+            Assert.Equal(new[] { "ORO 18K", "PLATA" }, leido.Detalles.Select(l => l.Tipo_nombre));
+            Assert.Equal("Efectivo", leido.Pagos[0].Nombre);
+            Assert.True(leido.Asiento > 0);
+            Assert.Equal(caja - 81.5m, SaldoCaja(1));
+            Assert.Contains(InterfaseTGest.Libro.Abrir().Stock, s => s.Documento == codigo && s.Articulo == 1004 && s.Cantidad == 10m);
+            Assert.Contains(admin.getTiketsSinFicha(1), t => t.Codigo == codigo);
+        }
+
+        [Fact]
+        public void TicketCompra_SeEnlazaConvierteYAnula()
+        {
+            decimal caja = SaldoCaja(1);
+            DataTicketsAdmin admin = new DataTicketsAdmin();
+            int codigo = admin.Salvar(NuevoTicket(0, 50m));
+            DataTicket ticket = admin.Cargar(codigo, false, 1);
+
+            admin.SetNoFicha(ticket, 1, 77);
+            Assert.Null(admin.Cargar(codigo, true, 1));
+            Assert.Equal(77, admin.Cargar(codigo, false, 1).NoFicha);
+
+            admin.Convertir_Compra_En_Deposito(ticket, 9);
+            DataTicket deposito = admin.Cargar(codigo, false, 1);
+            Assert.Equal(1, deposito.Tipo);
+            Assert.Equal(9, deposito.NoSobre);
+            Assert.Contains(InterfaseTGest.Libro.Abrir().Movimientos, m => m.Documento == codigo.ToString() && m.Cuenta == "55500001" && !m.Anulado);
+            Assert.Equal(caja - 50m, SaldoCaja(1));
+            admin.Convertir_Deposito_En_Compra(deposito);
+            Assert.Equal(0, admin.Cargar(codigo, false, 1).Tipo);
+            Assert.Equal(caja - 50m, SaldoCaja(1));
+            Assert.Equal("2", BaseDatos.Valor("SELECT COUNT(*) FROM RegOperaciones WHERE Referencia='" + codigo + "'").ToString());
+
+            admin.Anular(admin.Cargar(codigo, false, 1));
+            Assert.Equal(-1, admin.Cargar(codigo, false, 1).NoFicha);
+            Assert.Equal(caja, SaldoCaja(1));
+        }
+
+        [Fact]
+        public void RetiradaDeposito_SeGuardaCargaYLista()
+        {
+            DataTicketsAdmin admin = new DataTicketsAdmin();
+            DataTicket deposito = NuevoTicket(1, 120m);
+            deposito.NoSobre = 4;
+            int noDeposito = admin.Salvar(deposito);
+
+            DataTicket retirada = admin.Cargar(noDeposito, false, 1);
+            retirada.Tipo = 2;
+            retirada.Referencia = retirada.Codigo;
+            retirada.Codigo = 0;
+            DataRDepositoAdmin rdAdmin = new DataRDepositoAdmin();
+            int codigo = rdAdmin.Salvar(retirada);
+
+            Assert.Equal(codigo, rdAdmin.getNoUltimoTicket(1));
+            Assert.Equal(codigo, admin.Cargar(noDeposito, false, 1).Referencia);
+            DataTicket leida = rdAdmin.Cargar(codigo, false, 1);
+            Assert.Equal(noDeposito, leida.Referencia);
+            Assert.Equal(120m, leida.Total);
+            Assert.Single(leida.Detalles);
+            Assert.Contains(InterfaseTGest.Libro.Abrir().Stock, s => s.Documento == codigo && s.Cantidad == -2m);
+            DataRow fila = rdAdmin.getTikets(1, "  /  /", "  /  /", 0).Tables[0].Rows.Cast<DataRow>().Single(r => r["Codigo"].ToString() == codigo.ToString());
+            Assert.Equal(noDeposito.ToString(), fila["NoDeposito"].ToString());
+            Assert.Equal("JOYERÍA CENTRO", fila["Tienda"]);
+        }
+
+        [Fact]
+        public void Cliente_SeBloqueaYDesbloquea()
+        {
+            DataCliente cliente = new DataCliente { DNI = "87654321X", Nombre = "Juan", Apellidos = "Gil", Bloqueado = true, Motivo = "Denuncia" };
+            cliente.Actualizar();
+            DataCliente leido = new DataCliente();
+            leido.CargarDatos("87654321X");
+            Assert.True(leido.Bloqueado);
+            Assert.Equal("Denuncia", leido.Motivo);
+
+            leido.Bloqueado = false;
+            leido.Actualizar();
+            cliente.CargarDatos("87654321X");
+            Assert.False(cliente.Bloqueado);
+            Assert.Equal("Juan", cliente.Nombre);
+        }
+
+        [Fact]
+        public void Nomencladores_DanPaisesProvinciasMunicipiosViasYCodigosPostales()
+        {
+            Nomencladores nom = Nomencladores.Instance();
+            Assert.Equal(10, nom.GetPaises()[0].Cod_Pais);
+            Assert.Contains(nom.GetProvincias(10), p => p.Cod_Provincia == 28 && p.Nombre == "MADRID");
+            Assert.Contains(nom.GetMunicipios(10, 28), m => m.Cod_Municipio == 79);
+            Assert.All(nom.GetTiposVia(), v => Assert.False(string.IsNullOrEmpty(v.Code)));
+            Assert.True(nom.ExistsCPEnMunicipio(28, 79, "28001"));
+            Assert.False(nom.ExistsCPEnMunicipio(28, 79, "08001"));
+        }
+
+        [Fact]
+        public void Saldo_IngresoSubeElSaldoDeLaTienda()
+        {
+            DataPrestamosCompras prestamos = new DataPrestamosCompras();
+            decimal saldo = prestamos.getSaldoAlmacen(1);
+            Assert.True(prestamos.setIngreso(1, DateTime.Today, 500m) > 0);
+
+            Assert.Equal(saldo + 500m, prestamos.getSaldoAlmacen(1));
+            DataObjectSaldo tienda = prestamos.getSaldoAlmacenes().Single(s => s.Cod_Empresa == 1);
+            Assert.Equal(saldo + 500m, tienda.Saldo);
+            Assert.Equal("JOYERÍA CENTRO", tienda.Nombre_Empresa);
+        }
+
+        [Fact]
+        public void Tiendas_SegunLosPermisosDelUsuario()
+        {
+            BaseDatos.Valor("INSERT INTO Usuarios (Usuario, Nombre, Password) VALUES ('norte', 'Solo Norte', 'x')");
+            int norte = int.Parse(BaseDatos.Valor("SELECT Id FROM Usuarios WHERE Usuario='norte'").ToString());
+            BaseDatos.Valor("INSERT INTO Grupos (idGrupo, Nombre) VALUES (9, 'Norte')");
+            BaseDatos.Valor("INSERT INTO GruposUsuarios (IdUsuario, idGrupo) VALUES (" + norte + ", 9)");
+            BaseDatos.Valor("INSERT INTO Permisos (idGrupo, IdPermiso, Valor, AccAlm) VALUES (9, 1, 2, 4)");
+            DataParametros prm = new DataParametros();
+            try
+            {
+                Assert.Equal(new[] { 1, 2 }, prm.getPrmEmpresas().Select(p => p.CodEmpresa));
+                Configuracion.Instance().IdSystemUser = norte;
+                Assert.Equal(new[] { 2 }, prm.getPrmEmpresas().Select(p => p.CodEmpresa));
+                Configuracion.Instance().IdSystemUser = 999;
+                Assert.Empty(prm.getPrmEmpresas());
+            }
+            finally
+            {
+                Configuracion.Instance().IdSystemUser = 0;
+            }
+        }
+    }
+}
