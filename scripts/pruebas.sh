@@ -10,6 +10,16 @@ dotnet build "$raiz/CompraJoyas.sln" -c Debug -nologo -v q || exit 1
 bash "$raiz/stubs/SqlServer/iniciar.sh" --nueva CompraJoyasPruebas || exit 1
 trap 'bash "$raiz/stubs/SqlServer/parar.sh"' EXIT
 
+# pantalla virtual para las pruebas de formularios; Regsvr32 y 7za sustituidos
+if [ -z "${DISPLAY:-}" ]; then
+  Xvfb :96 -screen 0 1280x1024x24 > /dev/null 2>&1 &
+  xvfb=$!
+  trap 'kill $xvfb; bash "$raiz/stubs/SqlServer/parar.sh"' EXIT
+  export DISPLAY=:96
+fi
+export PATH="$raiz/stubs/Regsvr32:$PATH"
+install -m 755 "$raiz/stubs/7za/7za.exe" "$raiz/tests/bin/Debug/net48/7za.exe"
+
 # el ejecutor junto a las pruebas: el ensamblado de entrada (Configuracion, los .ini) es el de esa carpeta
 cd "$raiz/tests/bin/Debug/net48"
 cp -u "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* .

@@ -82,8 +82,15 @@ namespace CompraJoyas.Tests
         [Fact]
         public void Ficha_NumeroDeRegistroLibreSeReutiliza()
         {
-            DataCompras compras = new DataCompras();
+            // en un lote nuevo, sin los huecos que dejen otras pruebas
+            DataControlLote lote = DataControlLote.Instace();
             int periodo = DataPeriodo.Instace().PeriodoActual;
+            if (lote.getCantidadFichas(1, periodo, lote.NoLoteActual) > 0)
+            {
+                lote.BloquearLote(true);
+                lote.CerrarLote();
+            }
+            DataCompras compras = new DataCompras();
             int primera = compras.Guardar(NuevaFicha("X1234567L", 1m, 10m), false);
             compras.Guardar(NuevaFicha("X1234567L", 1m, 10m), false);
             compras.Guardar(NuevaFicha("X1234567L", 1m, 10m), false);

@@ -155,6 +155,138 @@ namespace CompraJoyas
             return LstRutaArchivos;
         }
 
+        public void Imprimir(short vista)
+        {
+            string tempFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\ccj\\Fichas\\" + Path.GetFileName(Path.GetTempFileName()) + "\\";
+            string imgFolder = tempFolder + Configuracion.Instance().Cod_Empresa.ToString() + "\\Images\\";
+            Report_PrepareImage(vista, tempFolder);
+
+            string modelo = Configuracion.Instance().Modeloimpresionficha;
+            if (modelo == "")
+                modelo = "Ficha Policial";
+            if (!modelo.EndsWith(".rpt"))
+                modelo += ".rpt";
+
+            ReportDocument report = new ReportDocument();
+            report.Load(appDir + "\\Rpt\\" + modelo);
+
+            TableLogOnInfo logon = new TableLogOnInfo();
+            logon.ConnectionInfo.ServerName = Configuracion.Instance().Servidor;
+            logon.ConnectionInfo.DatabaseName = Configuracion.Instance().BaseDatos;
+            logon.ConnectionInfo.UserID = Configuracion.Instance().Usuario;
+            logon.ConnectionInfo.Password = Configuracion.Instance().Password;
+            for (int i = 0; i < report.Database.Tables.Count; i++)
+            {
+                report.Database.Tables[i].ApplyLogOnInfo(logon);
+                report.Database.Tables[i].Location = Configuracion.Instance().BaseDatos + ".dbo." + report.Database.Tables[i].Name;
+            }
+
+            report.SetDataSource(DatosFichas(vista, imgFolder));
+
+            DataParametros prm = new DataParametros();
+            prm.Cargar();
+            string dir_empresa = prm.Direccion + ((prm.CP == "") ? "" : " (" + prm.CP + ")") + ((prm.NIF == "") ? "" : " NIF:" + prm.NIF) + ((prm.Telefono == "") ? "" : " TLF: " + prm.Telefono);
+
+            report.ParameterFields[0].CurrentValues.Add(NewParameter(prm.NombreEmpresa));
+            report.ParameterFields[1].CurrentValues.Add(NewParameter(dir_empresa));
+            report.ParameterFields[2].CurrentValues.Add(NewParameter(Configuracion.Instance().Cod_Empresa));
+            report.ParameterFields[3].CurrentValues.Add(NewParameter(this.periodo));
+            report.ParameterFields[4].CurrentValues.Add(NewParameter(this.noLote));
+            report.ParameterFields[5].CurrentValues.Add(NewParameter(this.noRegistroIni));
+            report.ParameterFields[6].CurrentValues.Add(NewParameter(this.noRegistroFin));
+            report.ParameterFields[7].CurrentValues.Add(NewParameter(imgFolder));
+            prm = null;
+
+            report.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
+            switch (dispositivo)
+            {
+                case OutputDevice.Preview:
+                    frmView visor = new frmView { Report = report, MdiParent = pForm.MdiParent };
+                    visor.Show();
+                    break;
+                case OutputDevice.Printer:
+                    report.PrintOptions.PrinterName = impresora;
+                    report.PrintToPrinter(numCopias, false, 0, 0);
+                    break;
+                case OutputDevice.Pdf:
+                    if (string.IsNullOrEmpty(nombrePdfExportado))
+                    {
+                        string carpeta = appDir + "\\temp\\" + Configuracion.Instance().Cod_Empresa.ToString();
+                        Directory.CreateDirectory(carpeta);
+                        nombrePdfExportado = carpeta + "\\Fichas Emp-" + Configuracion.Instance().Cod_Empresa.ToString() + "-Lote-" + this.noLote.ToString() + "_" + DateTime.Now.ToOADate().ToString().Replace(",", "") + ".pdf";
+                    }
+                    report.ExportToDisk(ExportFormatType.PortableDocFormat, nombrePdfExportado);
+                    break;
+            }
+        }
+
+        DataSet DatosFichas(short vista, string imgFolder)
+        {
+            DataSet ds = new DataSet("Fichas");
+            DataTable fichas = ds.Tables.Add("FichaCompra");
+            fichas.Columns.Add("NoRegistro", typeof(int));
+            fichas.Columns.Add("Fecha", typeof(DateTime));
+            fichas.Columns.Add("NoLote", typeof(int));
+            fichas.Columns.Add("Nombre", typeof(string));
+            fichas.Columns.Add("Apellidos", typeof(string));
+            fichas.Columns.Add("NIF", typeof(string));
+            fichas.Columns.Add("Domicilio", typeof(string));
+            fichas.Columns.Add("CodigoPostal", typeof(string));
+            fichas.Columns.Add("Municipio", typeof(string));
+            fichas.Columns.Add("Provincia", typeof(string));
+            fichas.Columns.Add("Pais", typeof(string));
+            fichas.Columns.Add("Telefono", typeof(string));
+            fichas.Columns.Add("Descripcion", typeof(string));
+            fichas.Columns.Add("DescripcionJoyas", typeof(string));
+            fichas.Columns.Add("NoTicket", typeof(int));
+            fichas.Columns.Add("Importe", typeof(decimal));
+            fichas.Columns.Add("Imagen", typeof(string));
+            DataTable materiales = ds.Tables.Add("Materiales");
+            materiales.Columns.Add("NoRegistro", typeof(int));
+            materiales.Columns.Add("Tipo", typeof(int));
+            materiales.Columns.Add("Material", typeof(string));
+            materiales.Columns.Add("Peso", typeof(decimal));
+            materiales.Columns.Add("Precio", typeof(decimal));
+            materiales.Columns.Add("Importe", typeof(decimal));
+
+            DataCompras compras = new DataCompras();
+            for (int i = this.noRegistroIni; i <= this.noRegistroFin; i++)
+            {
+                DataComprasItem item = compras.CargarX(Configuracion.Instance().Cod_Empresa, this.periodo, i);
+                if (item == null)
+                    continue;
+
+                decimal total = 0;
+                foreach (DataComprasItemMaterial mat in item.ResumenMateriales)
+                {
+                    decimal importe = Math.Round(mat.Peso * mat.Precio, 2);
+                    total += importe;
+                    materiales.Rows.Add(item.NoRegistro, mat.Tipo, mat.Nombre, mat.Peso, mat.Precio, importe);
+                }
+
+                string domicilio = item.Domicilio;
+                if (item.IdPais == 10)
+                {
+                    domicilio = (item.TipoVia + " " + item.NombreVia + " " + item.Numero.ToString()).Trim()
+                        + (item.Escalera == "" ? "" : " Esc. " + item.Escalera) + (item.Piso == "" ? "" : " " + item.Piso) + (item.Puerta == "" ? "" : " " + item.Puerta);
+                }
+
+                string imagen = "";
+                try
+                {
+                    string[] archivos = Directory.GetFiles(imgFolder, "Ficha_" + Configuracion.Instance().Cod_Empresa.ToString() + "." + this.periodo.ToString() + "." + i.ToString() + ".*");
+                    if (archivos.Length > 0)
+                        imagen = archivos[0];
+                }
+                catch (Exception) { }
+
+                fichas.Rows.Add(item.NoRegistro, item.Fecha, item.NoLote, (vista == 1 ? item.Nombre : ""), (vista == 1 ? item.Apellidos : ""), (vista == 1 ? item.NIF : ""),
+                    domicilio, (item.CodigoPostal == 0 ? "" : item.CodigoPostal.ToString("00000")), item.Municipio, item.Provincia, item.Pais, item.Telefono,
+                    item.Descripcion, item.DescripcionJoyas, item.NoTicket, total, imagen);
+            }
+            return ds;
+        }
+
         ParameterDiscreteValue NewParameter(object value)
         {
             return new ParameterDiscreteValue { Value = value };
@@ -213,7 +345,7 @@ namespace CompraJoyas
 
         public void ResizeImage(String OriginalFile, String NewFile, int NewWidth, int MaxHeight, bool OnlyResizeIfWider)
         {
-            Image FullsizeImage = Image.FromFile(OriginalFile);
+            Image FullsizeImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(OriginalFile)));
             // Prevent using images internal thumbnail
             FullsizeImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
             FullsizeImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
@@ -240,7 +372,7 @@ namespace CompraJoyas
             FullsizeImage.Dispose();
 
             // Save resized picture
-            NewImage.Save(NewFile);
+            using (FileStream archivo = File.Create(NewFile)) NewImage.Save(archivo, System.Drawing.Imaging.ImageFormat.Jpeg);
         }
 
         public void UpdateFechaIMpresionFichas()
@@ -331,6 +463,91 @@ namespace CompraJoyas
         {
             get { return totalizar; }
             set { totalizar = value; }
+        }
+
+        public void Imprimir()
+        {
+            Imprimir(Configuracion.Instance().ResumenComprasFileMailFormat);
+        }
+
+        public void Imprimir(string formatoArchivo)
+        {
+            bool modelo1 = Configuracion.Instance().ModeloimpresionResumenCompra == "1" || Configuracion.Instance().ModeloimpresionResumenCompra == "m1";
+            string carpetaTemp = appDir + "\\temp\\" + Configuracion.Instance().Cod_Empresa.ToString();
+
+            if (dispositivo == OutputDevice.Pdf)
+            {
+                if (!Directory.Exists(carpetaTemp))
+                    Directory.CreateDirectory(carpetaTemp);
+
+                if (formatoArchivo == "XLS")
+                {
+                    if (modelo1)
+                        ExportarExcel_M1();
+                    else
+                        ExportarExcel();
+                    return;
+                }
+            }
+
+            ReportDocument report = new ReportDocument();
+            report.Load(appDir + "\\Rpt\\" + (modelo1 ? "Resumen Compra M1.rpt" : "Resumen Compra.rpt"));
+
+            TableLogOnInfo logon = new TableLogOnInfo();
+            logon.ConnectionInfo.ServerName = Configuracion.Instance().Servidor;
+            logon.ConnectionInfo.DatabaseName = Configuracion.Instance().BaseDatos;
+            logon.ConnectionInfo.UserID = Configuracion.Instance().Usuario;
+            logon.ConnectionInfo.Password = Configuracion.Instance().Password;
+
+            for (int i = 0; i < report.Database.Tables.Count; i++)
+            {
+                report.Database.Tables[i].ApplyLogOnInfo(logon);
+                report.Database.Tables[i].Location = Configuracion.Instance().BaseDatos + ".dbo." + report.Database.Tables[i].Name;
+            }
+
+            DataParametros prm = new DataParametros();
+            prm.Cargar();
+            string dir_empresa = prm.Direccion + ((prm.CP == "") ? "" : " (" + prm.CP + ")") + ((prm.NIF == "") ? "" : " NIF:" + prm.NIF) + ((prm.Telefono == "") ? "" : " TLF: " + prm.Telefono);
+            Periodo per = DataPeriodo.Instace().getPeriodo(Configuracion.Instance().Cod_Empresa, this.periodo);
+
+            report.ParameterFields["Empresa"].CurrentValues.Add(NewParameter(prm.NombreEmpresa));
+            report.ParameterFields["Direccion"].CurrentValues.Add(NewParameter(dir_empresa));
+            report.ParameterFields["Periodo"].CurrentValues.Add(NewParameter(per == null ? this.periodo.ToString() : per.Descripcion));
+            report.ParameterFields["NoLote"].CurrentValues.Add(NewParameter(this.noLote));
+            report.ParameterFields["FechaCierre"].CurrentValues.Add(NewParameter(DataControlLote.Instace().getFechaCierreLote(this.periodo, this.noLote)));
+            report.ParameterFields["Totalizar"].CurrentValues.Add(NewParameter(this.totalizar));
+            report.ParameterFields["PaginaInicial"].CurrentValues.Add(NewParameter(this.paginaInicial));
+            prm = null;
+
+            DataSet ds = new DataSet();
+            SqlCommand cmdSql = new SqlCommand();
+            cmdSql.Connection = Configuracion.Instance().Conexion;
+            cmdSql.CommandText = "SELECT fc.NoRegistro as Lote, MIN(fc.Fecha) as Fecha, MIN(fc.Descripcion) as [Detalles Compra], MIN(fc.DNI) AS DNI, MIN(fc.Nombre) As Nombre, MIN(fc.Apellido) As Apellidos,MIN(fc.Domicilio) AS Domicilio, SUM(ISNULL(fcr.Peso,0)) AS Peso,  SUM(ISNULL(Round(fcr.Peso * fcr.Precio,2),0))+SUM(ISNULL(round(fcr.Peso*CONVERT(Numeric(3,2),fc.Tag),2),0)) as Importe FROM FichaCompra fc LEFT JOIN FichaCompraResumen fcr ON fcr.Cod_Empresa=fc.Cod_Empresa AND fcr.Periodo=fc.Periodo AND fcr.NoRegistro = fc.NoRegistro WHERE fc.Cod_Empresa=@empresa AND fc.NoLote = @lote AND fc.Periodo=@periodo GROUP BY fc.NoRegistro ORDER BY fc.NoRegistro";
+            cmdSql.CommandType = CommandType.Text;
+            cmdSql.Parameters.AddWithValue("@empresa", Configuracion.Instance().Cod_Empresa);
+            cmdSql.Parameters.AddWithValue("@lote", this.noLote);
+            cmdSql.Parameters.AddWithValue("@periodo", this.periodo);
+            SqlDataAdapter ad = new SqlDataAdapter(cmdSql);
+            ad.Fill(ds, "ResumenCompra");
+            report.SetDataSource(ds);
+
+            report.PrintOptions.PrinterName = impresora;
+            report.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
+
+            switch (dispositivo)
+            {
+                case OutputDevice.Preview:
+                    frmView frm = new frmView() { Report = report, MdiParent = pForm.MdiParent };
+                    frm.Show();
+                    break;
+                case OutputDevice.Printer:
+                    report.PrintToPrinter(numCopias > 0 ? numCopias : 1, false, 0, 0);
+                    break;
+                case OutputDevice.Pdf:
+                    nombrePdfExportado = carpetaTemp + "\\Resumen Compra Emp-" + Configuracion.Instance().Cod_Empresa.ToString() + "-Lote-" + this.noLote.ToString() + "_" + DateTime.Now.ToOADate().ToString().Replace(",", "") + ".pdf";
+                    report.ExportToDisk(ExportFormatType.PortableDocFormat, nombrePdfExportado);
+                    break;
+            }
         }
 
         void ExportarExcel()

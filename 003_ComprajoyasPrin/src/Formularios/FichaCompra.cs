@@ -1081,7 +1081,7 @@ namespace CompraJoyas
         {
             if (dgvResumenTipo[0, e.RowIndex].Value == null)
             {
-                if (dgvResumenTipo["Tipo", e.RowIndex].Value == null)
+                if (dgvResumenTipo["Tipo", e.RowIndex].Value == null && ((DataGridViewComboBoxColumn)dgvResumenTipo.Columns["Tipo"]).Items.Count > 0)
                 {
                     dgvResumenTipo["Tipo", e.RowIndex].Value = ((DataGridViewComboBoxColumn)dgvResumenTipo.Columns["Tipo"]).Items[0];
                     dgvResumenTipo["Precio", e.RowIndex].Value = ((Material)((DataGridViewComboBoxCell)dgvResumenTipo["Tipo", e.RowIndex]).Value).Precio;

@@ -89,7 +89,7 @@ namespace CompraJoyas
             EncoderParameters encoderParams = new EncoderParameters(1);
             encoderParams.Param[0] = qualityParam;
 
-            img.Save(path, jpegCodec, encoderParams);
+            using (System.IO.FileStream archivo = System.IO.File.Create(path)) img.Save(archivo, jpegCodec, encoderParams);
         }
 
         private ImageCodecInfo getEncoderInfo(string mimeType)

@@ -590,7 +590,7 @@ namespace CompraJoyas
 
                 if (noTicket != 0)
                 {
-                    child.CargarTicket(Configuracion.Instance().Cod_Empresa, noTicket);
+                    child.CargarTicket(Tienda, noTicket);
                 }
 
                 child.Show();
