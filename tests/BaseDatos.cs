@@ -24,7 +24,7 @@ namespace CompraJoyas.Tests
         public static void UsarAlmacen(int almacen)
         {
             string ini = Path.Combine(Carpeta, "pruebas.ini");
-            File.WriteAllLines(ini, new[] { "Servidor=localhost", "BaseDatos=CompraJoyasPruebas", "Usuario=sa",
+            File.WriteAllLines(ini, new[] { "Servidor=localhost", "BaseDatos=" + (Environment.GetEnvironmentVariable("CJ_BASEDATOS") ?? "CompraJoyasPruebas"), "Usuario=sa",
                 "Password=" + DataGeneral.Instance().Encript("admin"), "Empresa=" + almacen, "AlmacenEstadisticas=" + almacen, "Contabilidad=1" });
             Configuracion.Instance().CargarIni(ini);
             Configuracion.Instance().IdSystemUser = 0;
