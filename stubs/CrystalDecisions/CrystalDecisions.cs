@@ -231,6 +231,7 @@ namespace CrystalDecisions.Windows.Forms
                 reportSource = value;
                 CrystalReports.Engine.ReportDocument informe = value as CrystalReports.Engine.ReportDocument;
                 texto.Text = informe == null ? "" : informe.Texto().Replace("\r\n", "\n").Replace("\n", "\r\n");
+                texto.Select(0, 0);
             }
         }
 
