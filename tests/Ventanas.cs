@@ -114,7 +114,7 @@ namespace CompraJoyas.Tests
                 {
                     Action<Form> accion = dialogos[f.GetType()];
                     dialogos.Remove(f.GetType());
-                    accion(f);
+                    f.BeginInvoke((MethodInvoker)delegate { accion(f); });
                 }
             }
         }
