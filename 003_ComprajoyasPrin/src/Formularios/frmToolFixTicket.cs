@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace CompraJoyas
@@ -205,8 +206,21 @@ namespace CompraJoyas
             Cursor = Cursors.WaitCursor;
             try
             {
+                // al actualizar, Salvar vuelve a insertar los pagos y a sumar las lineas al stock:
+                // los pagos ya guardados no se le pasan y el stock sumado otra vez se descuenta
                 DataTicketsAdmin d = new DataTicketsAdmin();
-                int codigo = d.Salvar(ticket);
+                List<DataTicketPago> pagos = ticket.Pagos;
+                ticket.Pagos = new List<DataTicketPago>();
+                int codigo;
+                try
+                {
+                    codigo = d.Salvar(ticket);
+                }
+                finally
+                {
+                    ticket.Pagos = pagos;
+                }
+                d.AnularStockAlrivan(ticket);
                 d = null;
                 CargarTicket(ticket.Cod_almacen, codigo);
                 Cursor = Cursors.Default;
