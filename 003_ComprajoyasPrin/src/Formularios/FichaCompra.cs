@@ -598,7 +598,7 @@ namespace CompraJoyas
                 {
                     try
                     {
-                        pct.Load(archivos[0]);
+                        pct.Load(archivos[0].Replace('\\', '/'));
                         lblPictureMsg.Visible = false;
 
                         if (tipo == (short)TipoFoto.ConDNI)
