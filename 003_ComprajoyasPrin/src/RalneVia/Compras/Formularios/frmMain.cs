@@ -529,8 +529,7 @@ namespace CompraJoyas
                 cboAlmacenes.DisplayMember = "NombreEmpresa";
                 cboAlmacenes.ValueMember = "CodEmpresa";
 
-                if (cboAlmacenes.Items.Count == 1)
-                    cboAlmacenes.Enabled = false;
+                cboAlmacenes.Enabled = cboAlmacenes.Items.Count > 1;
                 cboAlmacenes.Tag = cboAlmacenes.SelectedIndex;
 
                 flagCAlm = false;
