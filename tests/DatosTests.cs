@@ -41,6 +41,17 @@ namespace CompraJoyas.Tests
             return t;
         }
 
+        /* el lote actual sin fichas (las que dejen otras pruebas quedan en un lote cerrado) */
+        static void LoteNuevo(int almacen)
+        {
+            DataControlLote lote = DataControlLote.Instace();
+            if (lote.getCantidadFichas(almacen, DataPeriodo.Instace().PeriodoActual, lote.NoLoteActual) > 0)
+            {
+                lote.BloquearLote(true);
+                lote.CerrarLote();
+            }
+        }
+
         static decimal SaldoCaja(int almacen)
         {
             return new Contabilidad().SaldosxAlmacenes().First(s => s.Cod_Empresa == almacen).Saldo;
@@ -82,14 +93,8 @@ namespace CompraJoyas.Tests
         [Fact]
         public void Ficha_NumeroDeRegistroLibreSeReutiliza()
         {
-            // en un lote nuevo, sin los huecos que dejen otras pruebas
-            DataControlLote lote = DataControlLote.Instace();
+            LoteNuevo(1);
             int periodo = DataPeriodo.Instace().PeriodoActual;
-            if (lote.getCantidadFichas(1, periodo, lote.NoLoteActual) > 0)
-            {
-                lote.BloquearLote(true);
-                lote.CerrarLote();
-            }
             DataCompras compras = new DataCompras();
             int primera = compras.Guardar(NuevaFicha("X1234567L", 1m, 10m), false);
             compras.Guardar(NuevaFicha("X1234567L", 1m, 10m), false);
@@ -105,6 +110,7 @@ namespace CompraJoyas.Tests
         public void Lote_SeBloqueaCierraReabreYCierraOtraVez()
         {
             BaseDatos.UsarAlmacen(2);
+            LoteNuevo(2);
             DataControlLote lote = DataControlLote.Instace();
             int periodo = DataPeriodo.Instace().PeriodoActual;
             int noLote = lote.NoLoteActual;
