@@ -14,7 +14,7 @@ trap 'bash "$raiz/stubs/SqlServer/parar.sh"' EXIT
 if [ -z "${DISPLAY:-}" ]; then
   Xvfb :96 -screen 0 1280x1024x24 > /dev/null 2>&1 &
   xvfb=$!
-  trap 'kill $xvfb; bash "$raiz/stubs/SqlServer/parar.sh"' EXIT
+  trap 'kill $xvfb 2>/dev/null; bash "$raiz/stubs/SqlServer/parar.sh"' EXIT
   export DISPLAY=:96
 fi
 export PATH="$raiz/stubs/Regsvr32:$PATH"
