@@ -32,7 +32,7 @@ namespace CompraJoyas.Tests
 
             Assert.Equal(2, lineas.Length);
             // 2,5 x 30,333 = 75,83 (redondeado) + 10 x 0,4 = 4,00 -> 79,83 -> "07983"
-            Assert.StartsWith("\"B\",\"15\",\"07/03/2026\",\"ORO 18K 25g PLATA 10g  anillo roto\",\"07983\"", lineas[0]);
+            Assert.StartsWith("\"B\",\"15\",\"07/03/2026\",\"ORO 18K 2.5g PLATA 10g  anillo roto\",\"07983\"", lineas[0]);
             Assert.Equal(17, lineas[0].Split(new[] { "\",\"" }, StringSplitOptions.None).Length);
             Assert.Equal("\"T\",\"15\",\"12345678Z\",\"Prez Lpez Ana\",\"CL\",\"MAYOR\",\"3\",\"\",\"2\",\"B\",\"ES\",\"\",\"28\",\"28079\",\"08001\",\"600000000\",\"a@b.es\"", lineas[1]);
         }

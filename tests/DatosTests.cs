@@ -217,32 +217,38 @@ namespace CompraJoyas.Tests
             Assert.Contains(admin.getTiketsSinFicha(1), t => t.Codigo == codigo);
         }
 
+        /* en la tienda 2, cuya empresa contable es la 1: la conversion toca el ticket de su propia tienda */
         [Fact]
         public void TicketCompra_SeEnlazaConvierteYAnula()
         {
-            decimal caja = SaldoCaja(1);
-            DataTicketsAdmin admin = new DataTicketsAdmin();
-            int codigo = admin.Salvar(NuevoTicket(0, 50m));
-            DataTicket ticket = admin.Cargar(codigo, false, 1);
+            BaseDatos.UsarAlmacen(2);
+            try
+            {
+                decimal caja = SaldoCaja(2);
+                DataTicketsAdmin admin = new DataTicketsAdmin();
+                int codigo = admin.Salvar(NuevoTicket(0, 50m));
+                DataTicket ticket = admin.Cargar(codigo, false, 2);
 
-            admin.SetNoFicha(ticket, 1, 77);
-            Assert.Null(admin.Cargar(codigo, true, 1));
-            Assert.Equal(77, admin.Cargar(codigo, false, 1).NoFicha);
+                admin.SetNoFicha(ticket, 1, 77);
+                Assert.Null(admin.Cargar(codigo, true, 2));
+                Assert.Equal(77, admin.Cargar(codigo, false, 2).NoFicha);
 
-            admin.Convertir_Compra_En_Deposito(ticket, 9);
-            DataTicket deposito = admin.Cargar(codigo, false, 1);
-            Assert.Equal(1, deposito.Tipo);
-            Assert.Equal(9, deposito.NoSobre);
-            Assert.Contains(InterfaseTGest.Libro.Abrir().Movimientos, m => m.Documento == codigo.ToString() && m.Cuenta == "55500001" && !m.Anulado);
-            Assert.Equal(caja - 50m, SaldoCaja(1));
-            admin.Convertir_Deposito_En_Compra(deposito);
-            Assert.Equal(0, admin.Cargar(codigo, false, 1).Tipo);
-            Assert.Equal(caja - 50m, SaldoCaja(1));
-            Assert.Equal("2", BaseDatos.Valor("SELECT COUNT(*) FROM RegOperaciones WHERE Referencia='" + codigo + "'").ToString());
+                admin.Convertir_Compra_En_Deposito(ticket, 9);
+                DataTicket deposito = admin.Cargar(codigo, false, 2);
+                Assert.Equal(1, deposito.Tipo);
+                Assert.Equal(9, deposito.NoSobre);
+                Assert.Contains(InterfaseTGest.Libro.Abrir().Movimientos, m => m.Documento == codigo.ToString() && m.Cuenta == "55500002" && !m.Anulado);
+                Assert.Equal(caja - 50m, SaldoCaja(2));
+                admin.Convertir_Deposito_En_Compra(deposito);
+                Assert.Equal(0, admin.Cargar(codigo, false, 2).Tipo);
+                Assert.Equal(caja - 50m, SaldoCaja(2));
+                Assert.Equal("2", BaseDatos.Valor("SELECT COUNT(*) FROM RegOperaciones WHERE Cod_Almacen = 2 AND Referencia='" + codigo + "'").ToString());
 
-            admin.Anular(admin.Cargar(codigo, false, 1));
-            Assert.Equal(-1, admin.Cargar(codigo, false, 1).NoFicha);
-            Assert.Equal(caja, SaldoCaja(1));
+                admin.Anular(admin.Cargar(codigo, false, 2));
+                Assert.Equal(-1, admin.Cargar(codigo, false, 2).NoFicha);
+                Assert.Equal(caja, SaldoCaja(2));
+            }
+            finally { BaseDatos.UsarAlmacen(1); }
         }
 
         [Fact]
@@ -251,12 +257,16 @@ namespace CompraJoyas.Tests
             DataTicketsAdmin admin = new DataTicketsAdmin();
             DataTicket deposito = NuevoTicket(1, 120m);
             deposito.NoSobre = 4;
+            deposito.Pagos[0].IdTipoPago = 1;
             int noDeposito = admin.Salvar(deposito);
 
+            // como Window1: el deposito cargado pasa a retirada y se cobra con su propio pago
             DataTicket retirada = admin.Cargar(noDeposito, false, 1);
             retirada.Tipo = 2;
             retirada.Referencia = retirada.Codigo;
             retirada.Codigo = 0;
+            retirada.Pagos.Clear();
+            retirada.Pagos.Add(new DataTicketPago { IdTipoPago = 0, Valor = 120m, Concepto = "" });
             DataRDepositoAdmin rdAdmin = new DataRDepositoAdmin();
             int codigo = rdAdmin.Salvar(retirada);
 
@@ -266,6 +276,7 @@ namespace CompraJoyas.Tests
             Assert.Equal(noDeposito, leida.Referencia);
             Assert.Equal(120m, leida.Total);
             Assert.Single(leida.Detalles);
+            Assert.Equal("Efectivo", leida.Pagos.Single().Nombre);
             Assert.Contains(InterfaseTGest.Libro.Abrir().Stock, s => s.Documento == codigo && s.Cantidad == -2m);
             DataRow fila = rdAdmin.getTikets(1, "  /  /", "  /  /", 0).Tables[0].Rows.Cast<DataRow>().Single(r => r["Codigo"].ToString() == codigo.ToString());
             Assert.Equal(noDeposito.ToString(), fila["NoDeposito"].ToString());

@@ -153,7 +153,7 @@ namespace CompraJoyas.Tests
             DataParametros p = new DataParametros();
             p.Cargar();
             Directory.CreateDirectory(p.FichaOrigenFoto);
-            string nombre = "cliente_" + contador++ + ".JPG";
+            string nombre = "cliente_" + contador++ + ".jpg";
             Jpg(Path.Combine(p.FichaOrigenFoto, nombre));
             return nombre;
         }
@@ -162,6 +162,25 @@ namespace CompraJoyas.Tests
         {
             using (Bitmap bmp = new Bitmap(12, 16))
                 bmp.Save(archivo, ImageFormat.Jpeg);
+        }
+
+        /* una linea tecleada en la fila nueva, como con el raton: al entrar en ella (RowEnter) toma el primer material
+           y su precio; si se da otro material, se elige antes en la lista de la celda Tipo */
+        static void Linea(DataGridView grid, string material, string peso)
+        {
+            int fila = grid.NewRowIndex;
+            if (material != null)
+            {
+                grid.CurrentCell = grid.Rows[fila].Cells["Tipo"];
+                grid.BeginEdit(true);
+                ComboBox lista = (ComboBox)grid.EditingControl;
+                lista.SelectedItem = lista.Items.Cast<Material>().First(m => m.Descripcion == material);
+                grid.EndEdit();
+            }
+            grid.CurrentCell = grid.Rows[fila].Cells["Peso"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = peso;
+            grid.EndEdit();
         }
 
         static int FichaGuardada(string dni)
@@ -188,15 +207,16 @@ namespace CompraJoyas.Tests
                 Datos(f, dni, "Marta");
                 Domicilio(f, "ESPAÑA", "MADRID", "28001");
                 DataGridView grid = C<DataGridView>(f, "dgvResumenTipo");
-                grid.Rows.Add(new object[] { 1, 2.5m, 38.5m, 96.25m });
-                grid.Rows.Add(new object[] { 4, 10m, 0.45m, 4.5m });
+                Linea(grid, null, "2,5");
+                Linea(grid, "PLATA", "10");
                 Aceptar(f, foto);
                 Assert.Equal("Información: Ficha guardada correctamente.", Ventanas.UltimoMensaje());
                 int no = NoRegistro(f);
                 DataComprasItem ficha = Ficha(no);
                 Assert.Equal(new object[] { dni, "Marta", "Alcalá", 7, 79, 28001 }, new object[] { ficha.NIF, ficha.Nombre, ficha.NombreVia, ficha.Numero, ficha.IdMunicipio, ficha.CodigoPostal });
-                Assert.Equal(new[] { 2.5m, 10m }, ficha.ResumenMateriales.Select(m => m.Peso));
-                Assert.True(File.Exists(Path.Combine(CarpetaImagenes(periodo, ficha.NoLote), "_Ficha_1." + periodo + "." + no + ".JPG")));
+                Assert.Equal(new object[] { 1, 2.5m, 38.5m, 4, 10m, 0.45m }, ficha.ResumenMateriales.SelectMany(m => new object[] { m.Tipo, m.Peso, m.Precio }));
+                // la copia de la foto (elegida como .jpg) con el nombre que buscan InformeFichas y Eliminar
+                Assert.Contains("_Ficha_1." + periodo + "." + no + ".JPG", Directory.GetFiles(CarpetaImagenes(periodo, ficha.NoLote)).Select(Path.GetFileName));
 
                 Pulsar(f, "btnNuevo");
                 Dialogo<frmBuscar>(b =>

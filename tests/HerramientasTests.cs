@@ -190,13 +190,13 @@ namespace CompraJoyas.Tests
         public void Exportar_EscribeElModelo600DeLasFichasDeLaTienda()
         {
             string hoy = DateTime.Today.ToString("dd/MM/yyyy");
-            int no = new DataCompras().Guardar(DatosTests.NuevaFicha("Y7654321G", 3m, 40m), false);
+            int no = new DataCompras().Guardar(DatosTests.NuevaFicha("Y7654321G", 3.5m, 40m), false);
             string archivo = Exportar(hoy, hoy);
             try
             {
                 Assert.StartsWith("Exportar Fichas: Se han exportado", Ventanas.UltimoMensaje());
                 string[] lineas = File.ReadAllLines(archivo);
-                Assert.Contains(lineas, l => l.StartsWith("\"B\",\"" + no + "\",\"" + hoy + "\",\"ORO 18K 3") && l.Contains("\"12000\""));
+                Assert.Contains(lineas, l => l.StartsWith("\"B\",\"" + no + "\",\"" + hoy + "\",\"ORO 18K 3.5g ") && l.Contains("\"14000\""));
                 Assert.Contains(lineas, l => l.StartsWith("\"T\",\"" + no + "\",\"Y7654321G\",\"Prez Ana\"") && l.Contains("\"28\",\"28079\",\"28001\""));
                 Assert.Equal(lineas.Count(l => l.StartsWith("\"B\"")), lineas.Count(l => l.StartsWith("\"T\"")));
             }

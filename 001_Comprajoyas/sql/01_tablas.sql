@@ -237,6 +237,8 @@ CREATE TABLE RDeposito (
     NoSobre      INT          NOT NULL DEFAULT 0,
     Asiento      INT          NOT NULL DEFAULT 0,
     NIF          VARCHAR(20)  NOT NULL DEFAULT '',
+    IdTipoPago   INT          NOT NULL DEFAULT 0,
+    Concepto     VARCHAR(150) NOT NULL DEFAULT '',
     PRIMARY KEY (Cod_Almacen, Codigo)
 )
 GO

@@ -256,6 +256,7 @@ namespace CJTicket
 					Imprimir();
 					ticket = null;
 					ticket = new DataTicket();
+					ticket.Tipo = (int)opcion;
 					return true;
 				}
 			}

@@ -26,6 +26,7 @@ namespace CompraJoyas
         private short tipoFotoActiva;
 
         private DataComprasItem[] comprasHistorico;
+        private string dniHistorico;
        
         #endregion
         
@@ -415,7 +416,7 @@ namespace CompraJoyas
                             }
                             else
                             {
-                                tipo = int.Parse(fila.Cells["Tipo"].Value.ToString());
+                                tipo = BuscarMaterial(fila.Cells["Tipo"].Value).Codigo;
                             }
                             DataComprasItemMaterial row = new DataComprasItemMaterial()
                             {
@@ -502,7 +503,7 @@ namespace CompraJoyas
             DialogResult dr = f.ShowDialog();
             if (dr == DialogResult.OK)
             {
-                string destinoImagen = "Ficha_" + almacen.ToString() + "." + periodo.ToString() + "." + txtNoRegistro.Tag + Path.GetExtension(f.SelectImage);
+                string destinoImagen = "Ficha_" + almacen.ToString() + "." + periodo.ToString() + "." + txtNoRegistro.Tag + ".JPG";
                 try
                 {
 
@@ -738,9 +739,10 @@ namespace CompraJoyas
 
             if (e.ColumnIndex > 0 && dgvResumenTipo["Tipo", e.RowIndex].Value == null)
             {
-                dgvResumenTipo["Tipo", e.RowIndex].Value = ((DataGridViewComboBoxColumn)dgvResumenTipo.Columns["Tipo"]).Items[0];
+                Material material = (Material)((DataGridViewComboBoxColumn)dgvResumenTipo.Columns["Tipo"]).Items[0];
+                dgvResumenTipo["Tipo", e.RowIndex].Value = material;
 
-                dgvResumenTipo.CurrentRow.Cells["Precio"].Value = ((Material)((DataGridViewComboBoxCell)dgvResumenTipo["Tipo", e.RowIndex]).Value).Precio;
+                dgvResumenTipo.CurrentRow.Cells["Precio"].Value = material.Precio;
                 CalcularImporteFilaActual();
             }
         }
@@ -829,6 +831,8 @@ namespace CompraJoyas
             }
             else if (i == 0)
             {
+                if (dgvResumenTipo.CurrentCell.Value != null)
+                    ((ComboBox)e.Control).SelectedItem = BuscarMaterial(dgvResumenTipo.CurrentCell.Value);
                 ((ComboBox)e.Control).SelectedIndexChanged += new EventHandler(ComboTipo_SelectedIndexChanged);
             }
         }
@@ -884,6 +888,15 @@ namespace CompraJoyas
                     dgvResumenTipo.CurrentRow.Cells["Peso"].Value = 0;
                 }
             }
+        }
+
+        /* el material de una celda Tipo: Material, su codigo o, bajo Mono, el texto elegido en la lista */
+        private Material BuscarMaterial(object valor)
+        {
+            foreach (Material mat in ((DataGridViewComboBoxColumn)dgvResumenTipo.Columns["Tipo"]).Items)
+                if (mat.Codigo.ToString() == valor.ToString() || mat.Descripcion == valor.ToString())
+                    return mat;
+            return null;
         }
 
         private bool ExisteTipo(int Tipo)
@@ -1083,8 +1096,9 @@ namespace CompraJoyas
             {
                 if (dgvResumenTipo["Tipo", e.RowIndex].Value == null && ((DataGridViewComboBoxColumn)dgvResumenTipo.Columns["Tipo"]).Items.Count > 0)
                 {
-                    dgvResumenTipo["Tipo", e.RowIndex].Value = ((DataGridViewComboBoxColumn)dgvResumenTipo.Columns["Tipo"]).Items[0];
-                    dgvResumenTipo["Precio", e.RowIndex].Value = ((Material)((DataGridViewComboBoxCell)dgvResumenTipo["Tipo", e.RowIndex]).Value).Precio;
+                    Material material = (Material)((DataGridViewComboBoxColumn)dgvResumenTipo.Columns["Tipo"]).Items[0];
+                    dgvResumenTipo["Tipo", e.RowIndex].Value = material;
+                    dgvResumenTipo["Precio", e.RowIndex].Value = material.Precio;
                 }
                 dgvResumenTipo["Peso", e.RowIndex].Value = 0;
             }
@@ -1283,8 +1297,9 @@ namespace CompraJoyas
 
         private void CargarDatosHistoricos()
         {
-            if (comprasHistorico == null || comprasHistorico.Length == 0 || txtDNI.Text != comprasHistorico[0].NIF)
+            if (comprasHistorico == null || txtDNI.Text != dniHistorico)
             {
+                dniHistorico = txtDNI.Text;
                 DataCompras c = new DataCompras();
                 comprasHistorico = c.getFichasxDNI(txtDNI.Text);
                 if (comprasHistorico != null && comprasHistorico.Length > 0)

@@ -25,8 +25,8 @@ namespace CompraJoyas
                 Prm.TisaCon_DepositoHaber, Prm.TisaCon_DepositoDebe, "RETIRADA DEPOSITO " + ticket.Referencia.ToString(), "");
             ticket.Asiento = asiento == "" ? 0 : int.Parse(asiento);
 
-            SqlCommand cmd = new SqlCommand("INSERT INTO RDeposito (Cod_Almacen, Codigo, Fecha, Total, Agente, NoDeposito, NoSobre, Asiento, NIF) "
-                + "VALUES (@Cod_Almacen, @Codigo, @Fecha, @Total, @Agente, @NoDeposito, @NoSobre, @Asiento, @NIF)", Configuracion.Instance().Conexion);
+            SqlCommand cmd = new SqlCommand("INSERT INTO RDeposito (Cod_Almacen, Codigo, Fecha, Total, Agente, NoDeposito, NoSobre, Asiento, NIF, IdTipoPago, Concepto) "
+                + "VALUES (@Cod_Almacen, @Codigo, @Fecha, @Total, @Agente, @NoDeposito, @NoSobre, @Asiento, @NIF, @IdTipoPago, @Concepto)", Configuracion.Instance().Conexion);
             cmd.CommandType = CommandType.Text;
             cmd.Parameters.AddWithValue("@Cod_Almacen", ticket.Cod_almacen);
             cmd.Parameters.AddWithValue("@Codigo", ticket.Codigo);
@@ -37,6 +37,8 @@ namespace CompraJoyas
             cmd.Parameters.AddWithValue("@NoSobre", ticket.NoSobre);
             cmd.Parameters.AddWithValue("@Asiento", ticket.Asiento);
             cmd.Parameters.AddWithValue("@NIF", (object)ticket.NIF ?? "");
+            cmd.Parameters.AddWithValue("@IdTipoPago", ticket.Pagos[0].IdTipoPago);
+            cmd.Parameters.AddWithValue("@Concepto", (object)ticket.Pagos[0].Concepto ?? "");
             cmd.ExecuteNonQuery();
             cmd = null;
 
@@ -50,6 +52,7 @@ namespace CompraJoyas
                 Configuracion.Instance().Conexion);
             cmd.CommandType = CommandType.Text;
             DataTicket resul = null;
+            DataTicketPago pago = null;
             SqlDataReader reader = cmd.ExecuteReader();
             if (reader.Read())
             {
@@ -64,9 +67,15 @@ namespace CompraJoyas
                 resul.NoSobre = int.Parse(reader["NoSobre"].ToString());
                 resul.Asiento = int.Parse(reader["Asiento"].ToString());
                 resul.NIF = reader["NIF"].ToString();
+                pago = new DataTicketPago() { IdTipoPago = int.Parse(reader["IdTipoPago"].ToString()), Valor = resul.Total, Concepto = reader["Concepto"].ToString() };
             }
             reader.Close(); reader = null; cmd = null;
-            if (resul != null) CargarDetalles(resul, resul.Referencia);
+            if (resul != null)
+            {
+                CargarDetalles(resul, resul.Referencia);
+                resul.Pagos.Clear();
+                resul.Pagos.Add(pago);
+            }
             return resul;
         }
 

@@ -205,12 +205,12 @@ namespace CompraJoyas
 
             SqlCommand cmd;
             cmd = new SqlCommand("UPDATE Tickets SET Tipo = " + nuevoTipo.ToString() + ", NoSobre = " + noSobre.ToString() + ", Asiento = " + ticket.Asiento.ToString()
-                + " WHERE Cod_Almacen =" + Prm.TisaCon_CodEmpresa.ToString() + " AND Codigo = " + ticket.Codigo.ToString(), Configuracion.Instance().Conexion);
+                + " WHERE Cod_Almacen =" + ticket.Cod_almacen.ToString() + " AND Codigo = " + ticket.Codigo.ToString(), Configuracion.Instance().Conexion);
 
             cmd.ExecuteNonQuery();
 
             DataRegOperaciones reg = new DataRegOperaciones();
-            reg.Registrar(ConstApp.TipoOpRegOp.Modificar, Prm.TisaCon_CodEmpresa, DateTime.Now, agente,
+            reg.Registrar(ConstApp.TipoOpRegOp.Modificar, ticket.Cod_almacen, DateTime.Now, agente,
                 "Se convirtió el código " + ticket.Codigo + " a " + (nuevoTipo==0 ? "Compra":"Deposito"), ticket.Codigo.ToString());
         }
 

@@ -69,6 +69,10 @@ namespace CompraJoyas
             get { return clasificacion; }
             set { clasificacion = value; }
         }
+        public override string ToString()
+        {
+            return descripcion;
+        }
     }
 
 

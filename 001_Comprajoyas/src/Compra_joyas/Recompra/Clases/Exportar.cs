@@ -43,7 +43,7 @@ namespace CompraJoyas
                 decimal importe_total = 0;
                 foreach (DataComprasItemMaterial oMaterial in oRegistro.ResumenMateriales)
                 {
-                    detalle += oMaterial.Nombre + " " + oMaterial.Peso.ToString() + "g ";
+                    detalle += oMaterial.Nombre + " " + oMaterial.Peso.ToString("0.####", System.Globalization.CultureInfo.InvariantCulture) + "g ";
                     importe_total += Math.Round(oMaterial.Precio * oMaterial.Peso, 2);
                 }
 
