@@ -1297,11 +1297,11 @@ namespace CompraJoyas
 
         private void CargarDatosHistoricos()
         {
-            if (comprasHistorico == null || txtDNI.Text != dniHistorico)
+            if (txtDNI.Text != dniHistorico)
             {
-                dniHistorico = txtDNI.Text;
                 DataCompras c = new DataCompras();
                 comprasHistorico = c.getFichasxDNI(txtDNI.Text);
+                dniHistorico = txtDNI.Text;
                 if (comprasHistorico != null && comprasHistorico.Length > 0)
                 {
                     txtNombre.Text = comprasHistorico[0].Nombre;
