@@ -208,17 +208,20 @@ namespace CompraJoyas.Tests
                 Domicilio(f, "ESPAÑA", "MADRID", "28001");
                 DataGridView grid = C<DataGridView>(f, "dgvResumenTipo");
                 Linea(grid, null, "2,5");
-                Linea(grid, "PLATA", "10");
+                Linea(grid, "PLATA", "10,4");
                 Aceptar(f, foto);
                 Assert.Equal("Información: Ficha guardada correctamente.", Ventanas.UltimoMensaje());
                 int no = NoRegistro(f);
                 DataComprasItem ficha = Ficha(no);
                 Assert.Equal(new object[] { dni, "Marta", "Alcalá", 7, 79, 28001 }, new object[] { ficha.NIF, ficha.Nombre, ficha.NombreVia, ficha.Numero, ficha.IdMunicipio, ficha.CodigoPostal });
-                Assert.Equal(new object[] { 1, 2.5m, 38.5m, 4, 10m, 0.45m }, ficha.ResumenMateriales.SelectMany(m => new object[] { m.Tipo, m.Peso, m.Precio }));
+                Assert.Equal(new object[] { 1, 2.5m, 38.5m, 4, 10.4m, 0.45m }, ficha.ResumenMateriales.SelectMany(m => new object[] { m.Tipo, m.Peso, m.Precio }));
                 // la copia de la foto (elegida como .jpg) con el nombre que buscan InformeFichas y Eliminar
                 Assert.Contains("_Ficha_1." + periodo + "." + no + ".JPG", Directory.GetFiles(CarpetaImagenes(periodo, ficha.NoLote)).Select(Path.GetFileName));
 
+                // una ficha nueva del mismo cliente vuelve a tomar su nombre
                 Pulsar(f, "btnNuevo");
+                DNI(f, dni);
+                Assert.Equal("Marta", C<TextBox>(f, "txtNombre").Text);
                 Dialogo<frmBuscar>(b =>
                 {
                     C<TextBox>(b, "txtDNI").Text = dni;
@@ -230,7 +233,7 @@ namespace CompraJoyas.Tests
                 Pulsar(f, "btnBuscar");
                 Assert.Equal(no, NoRegistro(f));
                 Assert.Equal("Marta", C<TextBox>(f, "txtNombre").Text);
-                Assert.Equal(100.75m, decimal.Parse(C<TextBox>(f, "txtPrecioTotal").Text));
+                Assert.Equal(100.93m, decimal.Parse(C<TextBox>(f, "txtPrecioTotal").Text));
                 Assert.NotNull(C<PictureBox>(f, "pctFoto").Image);
             });
         }

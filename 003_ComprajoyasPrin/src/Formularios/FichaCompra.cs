@@ -211,6 +211,7 @@ namespace CompraJoyas
                     txtNombre.Text = "";
                     txtApellidos.Text = "";
                     txtDNI.Text = "";
+                    dniHistorico = null;
                     mtxtFecha.Text = DateTime.Now.ToString();
                     txtDetalleCompra.Text = "VER FOTO";
                     txtPrecioTotal.Text = "";
@@ -1100,7 +1101,7 @@ namespace CompraJoyas
                     dgvResumenTipo["Tipo", e.RowIndex].Value = material;
                     dgvResumenTipo["Precio", e.RowIndex].Value = material.Precio;
                 }
-                dgvResumenTipo["Peso", e.RowIndex].Value = 0;
+                dgvResumenTipo["Peso", e.RowIndex].Value = 0m;
             }
         }
 
