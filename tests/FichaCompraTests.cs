@@ -209,6 +209,9 @@ namespace CompraJoyas.Tests
                 DataGridView grid = C<DataGridView>(f, "dgvResumenTipo");
                 Linea(grid, null, "2,5");
                 Linea(grid, "PLATA", "10,4");
+                // al pasar a la fila siguiente (Intro o el raton) el importe y los totales ya cuentan las dos lineas
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["Peso"];
+                Assert.Equal(new[] { 12.9m, 100.93m }, new[] { decimal.Parse(C<TextBox>(f, "txtPesoTotal").Text), decimal.Parse(C<TextBox>(f, "txtPrecioTotal").Text) });
                 Aceptar(f, foto);
                 Assert.Equal("Información: Ficha guardada correctamente.", Ventanas.UltimoMensaje());
                 int no = NoRegistro(f);
@@ -234,6 +237,7 @@ namespace CompraJoyas.Tests
                 Assert.Equal(no, NoRegistro(f));
                 Assert.Equal("Marta", C<TextBox>(f, "txtNombre").Text);
                 Assert.Equal(100.93m, decimal.Parse(C<TextBox>(f, "txtPrecioTotal").Text));
+                Assert.Equal(new object[] { "ORO 18K", "PLATA" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["Tipo"].FormattedValue));
                 Assert.NotNull(C<PictureBox>(f, "pctFoto").Image);
             });
         }
@@ -312,6 +316,7 @@ namespace CompraJoyas.Tests
                     Pulsar(f, "btnNuevo");
                     Assert.False(C<TextBox>(f, "txtNombre").ReadOnly);
                     Assert.Equal(new[] { 81.5m, 12m }, new[] { decimal.Parse(C<TextBox>(f, "txtPrecioTotal").Text), decimal.Parse(C<TextBox>(f, "txtPesoTotal").Text) });
+                    Assert.Equal("ORO 18K", C<DataGridView>(f, "dgvResumenTipo").Rows[0].Cells["Tipo"].FormattedValue);
 
                     Datos(f, NuevoDNI(), "Pedro");
                     Domicilio(f, "ESPAÑA", "MADRID", "28001");

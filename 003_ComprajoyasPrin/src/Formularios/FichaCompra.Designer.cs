@@ -217,6 +217,7 @@ namespace CompraJoyas
             this.dgvResumenTipo.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgvResumenTipo_EditingControlShowing);
             this.dgvResumenTipo.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvResumenTipo_RowEnter);
             this.dgvResumenTipo.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dgvResumenTipo_RowsRemoved);
+            this.dgvResumenTipo.RowLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvResumenTipo_RowLeave);
             this.dgvResumenTipo.RowValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvResumenTipo_RowValidated);
             this.dgvResumenTipo.RowValidating += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dgvResumenTipo_RowValidating);
             this.dgvResumenTipo.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.dgvResumenTipo_UserDeletingRow);

@@ -98,7 +98,7 @@ namespace CompraJoyas
             dgvResumenTipo.Rows.Clear();
             foreach (DataComprasItemMaterial mt in ficha.ResumenMateriales)
             {
-                dgvResumenTipo.Rows.Add(new object[] { mt.Tipo, mt.Peso, mt.Precio, Math.Round(mt.Peso * mt.Precio, 2) });
+                dgvResumenTipo.Rows.Add(new object[] { BuscarMaterial(mt.Tipo), mt.Peso, mt.Precio, Math.Round(mt.Peso * mt.Precio, 2) });
             }
             
             lblPictureMsg.Text = "";
@@ -978,6 +978,13 @@ namespace CompraJoyas
             CalcularPrecioPeso();
         }
 
+        /* bajo Mono no hay RowValidated; al salir de la fila ya estan en ella los valores tecleados */
+        private void dgvResumenTipo_RowLeave(object sender, DataGridViewCellEventArgs e)
+        {
+            CalcularImporteFilaActual();
+            CalcularPrecioPeso();
+        }
+
         private void CalcularPrecioPeso()
         {
             decimal precioTotal = new decimal(), pesoTotal = new decimal();
@@ -1149,7 +1156,7 @@ namespace CompraJoyas
                             {
                                 precio = lin.Importe / lin.Peso;
                             }
-                            dgvResumenTipo.Rows.Add(new object[] { lin.Tipo, lin.Peso, precio, lin.Importe });
+                            dgvResumenTipo.Rows.Add(new object[] { BuscarMaterial(lin.Tipo), lin.Peso, precio, lin.Importe });
                         }
                     }
                     CalcularPrecioPeso();
