@@ -250,10 +250,19 @@ namespace CompraJoyas.Tests
             EnFicha(f =>
             {
                 f.CargarDatos(1, periodo, no);
+                // un importe tecleado da el precio de la linea, y al salir de la fila se conserva
+                DataGridView grid = C<DataGridView>(f, "dgvResumenTipo");
+                grid.CurrentCell = grid.Rows[0].Cells["Importe"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "80";
+                grid.EndEdit();
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["Peso"];
+                Assert.Equal(80m, decimal.Parse(C<TextBox>(f, "txtPrecioTotal").Text));
                 C<TextBox>(f, "txtNombre").Text = "Lucía";
                 Aceptar(f, null);
                 Assert.Equal(no, NoRegistro(f));
                 Assert.Equal("Lucía", Ficha(no).Nombre);
+                Assert.Equal(40m, Ficha(no).ResumenMateriales[0].Precio);
                 Assert.Single(new DataCompras().getFichasxDNI(dni));
 
                 Pulsar(f, "btnEliminar");
