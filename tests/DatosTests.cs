@@ -178,6 +178,19 @@ namespace CompraJoyas.Tests
             Assert.Equal("Z", leido.NoRegistroLetra);
             Assert.Equal(prm.NIF, leido.NIF);
             Assert.Equal(prm.TisaCon_TicketDebe, leido.TisaCon_TicketDebe);
+
+            // una tienda sin parametros todavia: se insertan con su letra
+            DataParametros nueva = new DataParametros { CodEmpresa = 3, NombreEmpresa = "JOYERÍA SUR", NIF = "B11111111", NoRegistroLetra = "S" };
+            try
+            {
+                nueva.Salvar();
+                Assert.Equal("S", BaseDatos.Valor("SELECT NoRegLetra FROM Parametros WHERE Cod_Empresa=3"));
+            }
+            finally
+            {
+                BaseDatos.Valor("DELETE FROM Parametros WHERE Cod_Empresa=3");
+                BaseDatos.Valor("DELETE FROM FichaCompra_ControlNoRegistro WHERE Cod_Almacen=3");
+            }
         }
 
         [Fact]
@@ -194,6 +207,16 @@ namespace CompraJoyas.Tests
 
             new DataCompras().Guardar(NuevaFicha("12345678Z", 1m, 38.5m), false);
             Assert.False(new DataMateriales().CheckFicha(1));
+
+            // la busqueda por codigo no depende de una busqueda por acceso rapido vacia
+            Assert.Null(materiales.Buscar(""));
+            Assert.Equal("ORO 18K", materiales.BuscarxCodigo(1).Descripcion);
+
+            // un guardado que falla (un precio fuera del rango de MONEY) se deshace entero y la conexion sigue sirviendo
+            DataMateriales mal = new DataMateriales();
+            mal.Materiales.Add(new Material(mal.Materiales.Count + 1, "ORO 24K", 0, 1000000000000000m, "", 1024, false, 0));
+            Assert.ThrowsAny<Exception>(() => mal.Salvar());
+            Assert.Equal(lista.Count, new DataMateriales().Materiales.Count(m => m.Orden > 0));
         }
 
         [Fact]
@@ -215,6 +238,37 @@ namespace CompraJoyas.Tests
             Assert.Equal(caja - 81.5m, SaldoCaja(1));
             Assert.Contains(InterfaseTGest.Libro.Abrir().Stock, s => s.Documento == codigo && s.Articulo == 1004 && s.Cantidad == 10m);
             Assert.Contains(admin.getTiketsSinFicha(1), t => t.Codigo == codigo);
+        }
+
+        [Fact]
+        public void TicketCompra_QueFallaNoDejaNadaYAlCorregirloNoRepitePagos()
+        {
+            decimal caja = SaldoCaja(1);
+            DataTicketsAdmin admin = new DataTicketsAdmin();
+            int ultimo = admin.getNoUltimoTicket(1);
+            DataTicket ticket = NuevoTicket(0, 77m);
+            ticket.Detalles.Add(new DataTicketLinea { Tipo = 4, Peso = 0m, Importe = 4.5m });
+            Assert.ThrowsAny<Exception>(() => admin.Salvar(ticket));
+            Assert.Equal(0, ticket.Codigo);
+            Assert.Equal(ultimo, admin.getNoUltimoTicket(1));
+            Assert.Equal("0", BaseDatos.Valor("SELECT COUNT(*) FROM Tickets_Lineas WHERE Cod_Almacen=1 AND Codigo=" + (ultimo + 1)).ToString());
+            Assert.Equal(caja, SaldoCaja(1));
+            Assert.ThrowsAny<Exception>(() => admin.AnularStockAlrivan(ticket));
+
+            ticket.Detalles[1].Peso = 10m;
+            int codigo = admin.Salvar(ticket);
+            Assert.Equal(ultimo + 1, codigo);
+
+            // corregido en un ordenador con otra cultura: la fecha se guarda tal cual y los pagos no se repiten
+            DataTicket leido = admin.Cargar(codigo, false, 1);
+            leido.Fecha = new DateTime(2026, 12, 1, 10, 30, 0);
+            System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try { admin.Salvar(leido); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
+            leido = admin.Cargar(codigo, false, 1);
+            Assert.Equal(new DateTime(2026, 12, 1, 10, 30, 0), leido.Fecha);
+            Assert.Single(leido.Pagos);
         }
 
         /* en la tienda 2, cuya empresa contable es la 1: la conversion toca el ticket de su propia tienda */

@@ -370,5 +370,15 @@ namespace CompraJoyas.Tests
                 Assert.Empty(correo.Mensajes());
             });
         }
+
+        [Fact]
+        public void EnviarDocs_LaConfiguracionDelCorreoSeGuardaYSeLeeIgual()
+        {
+            File.WriteAllLines(Path.Combine(BaseDatos.Carpeta, "mail.cfg"), new[] { "host=127.0.0.1:2525" });
+            MailSetup setup = new MailSetup { Password = "Clave.Policia7", From_name = "Joyería Centro Norte", EnableSsl = true };
+            setup.Save();
+            MailSetup leido = new MailSetup();
+            Assert.Equal("Clave.Policia7|Joyería Centro Norte|True", leido.Password + "|" + leido.From_name + "|" + leido.EnableSsl);
+        }
     }
 }

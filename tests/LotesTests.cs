@@ -113,7 +113,7 @@ namespace CompraJoyas.Tests
                 Assert.Contains("11111111H", impreso);
                 Assert.Equal(noLote + 1, DataControlLote.Instace().NoLoteActual);
                 Assert.Equal(0L, Cerrando());
-                Assert.Equal(DateTime.Today, DataControlLote.Instace().getLote(2, periodo, noLote).FechaCerrado.Date);
+                Assert.Equal(DateTime.Today, DataControlLote.Instace().getLote(2, periodo, noLote).FechaCerrado);
                 Assert.Equal(saldo - 87m, new DataPrestamosCompras().getSaldoAlmacen(2));
             }
             finally

@@ -266,6 +266,7 @@ namespace CompraJoyas
                     }
                     else
                     {
+                        mConexion.Close();
                         mConexion = null;
                         intentar = true;
                     }

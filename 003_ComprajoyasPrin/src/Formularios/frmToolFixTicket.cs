@@ -206,20 +206,9 @@ namespace CompraJoyas
             Cursor = Cursors.WaitCursor;
             try
             {
-                // al actualizar, Salvar vuelve a insertar los pagos y a sumar las lineas al stock:
-                // los pagos ya guardados no se le pasan y el stock sumado otra vez se descuenta
+                // al actualizar, Salvar vuelve a sumar las lineas al stock: el stock sumado otra vez se descuenta
                 DataTicketsAdmin d = new DataTicketsAdmin();
-                List<DataTicketPago> pagos = ticket.Pagos;
-                ticket.Pagos = new List<DataTicketPago>();
-                int codigo;
-                try
-                {
-                    codigo = d.Salvar(ticket);
-                }
-                finally
-                {
-                    ticket.Pagos = pagos;
-                }
+                int codigo = d.Salvar(ticket);
                 d.AnularStockAlrivan(ticket);
                 d = null;
                 CargarTicket(ticket.Cod_almacen, codigo);

@@ -10,6 +10,7 @@ namespace CompraJoyas
     public class DataTicketsAdmin : DataDocAdmin
     {
         private DataParametros prm;
+        private DataMateriales materiales;
 
         public DataTicketsAdmin()
         {
@@ -78,6 +79,7 @@ namespace CompraJoyas
             catch (Exception err) {
                 if (trans != null)
                     trans.Rollback();
+                if (crearAss) DeshacerTicketNuevo(ticket);
                 throw err;
             }
              
@@ -87,26 +89,33 @@ namespace CompraJoyas
             if (crearAss)
             {
                 sql = "INSERT INTO Tickets (Cod_Almacen, Codigo, Fecha,Total, Agente, NoFicha, Tipo, NoSobre, Asiento, CodigoPostal, NIF) "
-                + "VALUES (" + ticket.Cod_almacen.ToString() + "," + (Codigo).ToString() + ",'" + ticket.Fecha.ToString() + "'," + ticket.Total.ToString().Replace(',', '.') + // Codigo es el valor a Guardar
+                + "VALUES (" + ticket.Cod_almacen.ToString() + "," + (Codigo).ToString() + ",@Fecha," + ticket.Total.ToString().Replace(',', '.') + // Codigo es el valor a Guardar
                    "," + Cod_agente + "," + ticket.NoFicha.ToString() + "," + ticket.Tipo.ToString() + "," + ticket.NoSobre.ToString() + "," + ticket.Asiento.ToString() + "," + ticket.CodigoPostal.ToString()
                    +",@NIF)";
             }
             else
             {
-                sql = "UPDATE Tickets SET   Fecha = '" + ticket.Fecha.ToString() + "', Total= " + ticket.Total.ToString().Replace(',', '.')
+                sql = "UPDATE Tickets SET   Fecha = @Fecha, Total= " + ticket.Total.ToString().Replace(',', '.')
                     + ", Tag= @Tag, PeriodoFicha= " + ticket.PeriodoFicha.ToString() + ", NoFicha= " + ticket.NoFicha.ToString()
                     + ", NoSobre= " + ticket.NoSobre.ToString() + ", NIF= @NIF, CodigoPostal= " + ticket.CodigoPostal.ToString()
                     + " WHERE Cod_Almacen =" + ticket.Cod_almacen.ToString() + " AND Codigo = " + Codigo.ToString();
             }
+            // el ticket, sus lineas y sus pagos en una transaccion; GuardarLineas usa los parametros y los materiales: se leen antes
+            prm = Prm;
+            materiales = new DataMateriales();
+            int totmateriales = materiales.Materiales.Count;
+            trans = Configuracion.Instance().Conexion.BeginTransaction();
             cmd = new SqlCommand(sql, Configuracion.Instance().Conexion, trans);
             cmd.CommandType = CommandType.Text;
             cmd.Parameters.AddWithValue("@NIF", (object)ticket.NIF ?? "");
             cmd.Parameters.AddWithValue("@Tag", (object)ticket.Tag ?? "");
+            cmd.Parameters.AddWithValue("@Fecha", ticket.Fecha);
             try { cmd.ExecuteNonQuery(); }
             catch (Exception err)
             {
                 if (trans != null)
                     trans.Rollback();
+                if (crearAss) DeshacerTicketNuevo(ticket);
                 err = new Exception("[Salvar::GuardarTicket] " + err.Message); throw err;
             }
 
@@ -118,6 +127,7 @@ namespace CompraJoyas
             {
                if (trans != null)
                     trans.Rollback();
+                if (crearAss) DeshacerTicketNuevo(ticket);
 
                 err = new Exception("[Salvar::GuardarLineas] " + err.Message);
                 throw err;
@@ -132,6 +142,7 @@ namespace CompraJoyas
             {
                if (trans != null)
                     trans.Rollback();
+                if (crearAss) DeshacerTicketNuevo(ticket);
 
                 err = new Exception("[Salvar::GuardarPagos] " + err.Message);
                 throw err;
@@ -141,6 +152,15 @@ namespace CompraJoyas
                 trans.Commit();
 
             return Codigo;
+        }
+
+        // un ticket nuevo que no se guarda no deja nada: vuelve sin codigo y sin el asiento que se le creo
+        private void DeshacerTicketNuevo(DataTicket ticket)
+        {
+            if (ticket.Asiento != 0)
+                new Contabilidad().AnularAsientoTicket((short)Prm.TisaCon_CodEmpresa, (short)ticket.Fecha.Year, ticket.Asiento);
+            ticket.Asiento = 0;
+            ticket.Codigo = 0;
         }
 
         private void CrearAsientoTicket(DataTicket ticket, SqlTransaction trans)
@@ -237,6 +257,8 @@ namespace CompraJoyas
             }
 
 
+            try
+            {
             if (reader.Read())
             {
                 resul = new DataTicket();
@@ -254,8 +276,12 @@ namespace CompraJoyas
                 resul.CodigoPostal = int.Parse(reader["cp"].ToString());
                 resul.NIF = reader["NIF"].ToString();
             }
-
-            reader.Close(); reader = null; cmd = null;
+            }
+            finally
+            {
+            reader.Close();
+            }
+            reader = null; cmd = null;
             if (resul != null) CargarDetalles(resul, resul.Codigo);
             return resul;
         }
@@ -498,9 +524,6 @@ namespace CompraJoyas
             short Cod_Empresa = Prm.Tisa_CodEmpresa;
             int Cod_Almacen = Prm.Tisa_CodAlmacen;
 
-            DataMateriales materiales = new DataMateriales();
-            int totmateriales = materiales.Materiales.Count;
-
             cmd = new SqlCommand("DELETE FROM Tickets_Lineas WHERE Cod_Almacen =" + ticket.Cod_almacen.ToString()
                                 + " AND codigo = " + ticket.Codigo.ToString(), Configuracion.Instance().Conexion, trans);
             cmd.CommandType = CommandType.Text;
@@ -544,6 +567,10 @@ namespace CompraJoyas
 
         private void GuardarPagos(DataTicket ticket, SqlTransaction trans)
         {
+
+            SqlCommand cmd = new SqlCommand("DELETE FROM Tickets_Pagos WHERE Cod_Almacen =" + ticket.Cod_almacen.ToString()
+                                + " AND codigo = " + ticket.Codigo.ToString(), Configuracion.Instance().Conexion, trans);
+            cmd.ExecuteNonQuery();
 
             SqlCommand cmdPrep = GetCommandPagos();
             cmdPrep.Connection = Configuracion.Instance().Conexion;

@@ -62,10 +62,10 @@ namespace CompraJoyas
 
                 while (fileConfig.EndOfStream == false)
                 {
-                    String[] data = fileConfig.ReadLine().Split(new Char[] { '=' });
+                    String[] data = fileConfig.ReadLine().Split(new Char[] { '=' }, 2);
                     if (data.Length > 1)
                     {
-                        String tmpValue = data[1].Trim().ToLower();
+                        String tmpValue = data[1].Trim();
 
                         switch (data[0].Trim().ToLower())
                         {
@@ -85,7 +85,7 @@ namespace CompraJoyas
                                 password = DataGeneral.Instance().Desencript(tmpValue);
                                 break;
                             case "enablessl":
-                                EnableSsl = (tmpValue == "true" || tmpValue == "1") ? true : false;
+                                EnableSsl = (tmpValue.ToLower() == "true" || tmpValue == "1") ? true : false;
                                 break;
 
 
@@ -117,7 +117,8 @@ namespace CompraJoyas
                 "user=" + user,
                 "password=" + DataGeneral.Instance().Encript(password),
                 "from_mail=" + from_mail,
-                "from_name=" + from_name
+                "from_name=" + from_name,
+                "enablessl=" + (EnableSsl ? "1" : "0")
                                   };
             File.WriteAllLines(appDir + @"\mail.cfg", caracteres);
         }

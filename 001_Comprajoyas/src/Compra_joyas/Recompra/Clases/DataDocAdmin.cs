@@ -41,6 +41,7 @@ namespace CompraJoyas
             }
             catch (Exception)
             {
+                throw;
             }
             oMat = null;
         }

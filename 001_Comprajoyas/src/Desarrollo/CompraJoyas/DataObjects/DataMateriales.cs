@@ -28,12 +28,17 @@ namespace CompraJoyas
                     cmd.CommandType = CommandType.Text;
                     SqlDataReader Reader = cmd.ExecuteReader();
 
+                    try
+                    {
                     while (Reader.Read())
                     {
                         materiales.Add(new Material(int.Parse(Reader["Orden"].ToString()), Reader["Descripcion"].ToString(), int.Parse(Reader["Codigo"].ToString()), decimal.Parse(Reader["Precio"].ToString()), Reader["AccesoRapido"].ToString().ToUpper(), int.Parse(Reader["Tisa_CodArticulo"].ToString()), bool.Parse(Reader["IgnorarEnFicha"].ToString()), int.Parse(Reader["Clasificacion"].ToString())));
                     }
-
+                    }
+                    finally
+                    {
                     Reader.Close();
+                    }
                     Reader = null;
                 }
 
@@ -73,7 +78,7 @@ namespace CompraJoyas
         {
 
             valorBuscarCod = key;
-            if (valorBuscar != "")
+            if (valorBuscarCod != 0)
             {
                 return Materiales.Find(BuscarxCodigo);
             }
@@ -97,6 +102,8 @@ namespace CompraJoyas
         {
 
             SqlTransaction Trans= Configuracion.Instance().Conexion.BeginTransaction();
+            try
+            {
 
             SqlCommand cmd = new SqlCommand("UPDATE TiposMaterial SET Orden=0", Configuracion.Instance().Conexion,Trans);            
             cmd.CommandType = CommandType.Text;            
@@ -148,6 +155,12 @@ namespace CompraJoyas
             cmd = null;
 
             Trans.Commit();
+            }
+            catch
+            {
+                Trans.Rollback();
+                throw;
+            }
             Trans = null;
             
         }

@@ -200,7 +200,7 @@ namespace CompraJoyas
             int i = cmd.ExecuteNonQuery();
             if (i == 0)
             {
-                cmd.CommandText = "INSERT INTO Parametros (Cod_Empresa, Nombre_Emp, NIF,CP, Direccion, Telefono, Origen_Foto,NoRegInicial, NoLoteInicial,TisaCon_CodEmpresa,TisaCon_LoteDebe,TisaCon_LoteHaber,TisaCon_TicketDebe,TisaCon_TicketHaber, Tisa_CodAlmacen) VALUES (@Cod_Empresa,@Nombre_Emp,@NIF,@CP,@Direccion,@Telefono,@Origen_Foto,@NoRegInicial,@NoLoteInicial,@TisaCon_CodEmpresa,@TisaCon_LoteDebe,@TisaCon_LoteHaber,@TisaCon_TicketDebe,@TisaCon_TicketHaber,@Tisa_CodAlmacen)";
+                cmd.CommandText = "INSERT INTO Parametros (Cod_Empresa, Nombre_Emp, NIF,CP, Direccion, Telefono, Origen_Foto,NoRegInicial, NoRegLetra, NoLoteInicial,TisaCon_CodEmpresa,TisaCon_LoteDebe,TisaCon_LoteHaber,TisaCon_TicketDebe,TisaCon_TicketHaber, Tisa_CodAlmacen) VALUES (@Cod_Empresa,@Nombre_Emp,@NIF,@CP,@Direccion,@Telefono,@Origen_Foto,@NoRegInicial,@NoRegLetra,@NoLoteInicial,@TisaCon_CodEmpresa,@TisaCon_LoteDebe,@TisaCon_LoteHaber,@TisaCon_TicketDebe,@TisaCon_TicketHaber,@Tisa_CodAlmacen)";
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = "INSERT INTO FichaCompra_ControlNoRegistro (Cod_Almacen, NoRegistro) VALUES (@Cod_Empresa,@NoRegInicial)";

@@ -21,6 +21,8 @@ namespace CompraJoyas
             cmd.CommandText = "SaldoxEmpresa";
             SqlDataReader Reader = cmd.ExecuteReader();
             List<DataObjectSaldo> result = new List<DataObjectSaldo>();
+            try
+            {
             while (Reader.Read())
             {
                 DataObjectSaldo dos = new DataObjectSaldo();
@@ -30,7 +32,11 @@ namespace CompraJoyas
                 result.Add(dos);
                 dos = null;
             }
+            }
+            finally
+            {
             Reader.Close();
+            }
             Reader = null;
 
             return result;

@@ -94,6 +94,8 @@ namespace CompraJoyas
                     SqlCommand cmd = new SqlCommand();
                     cmd.Connection = conn;
                     cmd.Transaction = conn.BeginTransaction();
+                    try
+                    {
 
                     cmd.Parameters.Add("Cod_Empresa", System.Data.SqlDbType.Int).Value = cod_Empresa;
                     cmd.Parameters.Add("Periodo", System.Data.SqlDbType.Int).Value = DataPeriodo.Instace().PeriodoActual;
@@ -109,10 +111,17 @@ namespace CompraJoyas
                     cmd.CommandText = "UPDATE Lotes SET Fecha = @Fecha WHERE Periodo = " + DataPeriodo.Instace().PeriodoActual.ToString() + " AND Cod_Almacen=" + cod_Empresa + " AND NoLote=" + noLoteActual.ToString();
                     if (cmd.ExecuteNonQuery() == 0)
                     {
-                        cmd.CommandText = "INSERT INTO Lotes (Periodo, Cod_Almacen,NoLote) VALUES (" + DataPeriodo.Instace().PeriodoActual.ToString() + "," + cod_Empresa + "," + noLoteActual.ToString() + ")";
+                        cmd.CommandText = "INSERT INTO Lotes (Periodo, Cod_Almacen,NoLote,Fecha) VALUES (" + DataPeriodo.Instace().PeriodoActual.ToString() + "," + cod_Empresa + "," + noLoteActual.ToString() + ",@Fecha)";
                     }
                     cmd.ExecuteNonQuery();
                     cmd.Transaction.Commit();
+                    }
+                    catch
+                    {
+                        if (cmd.Transaction != null)
+                            cmd.Transaction.Rollback();
+                        throw;
+                    }
                     cmd.Dispose();
                     cmd = null;
 
@@ -278,11 +287,19 @@ namespace CompraJoyas
             drp.Close();
             drp = null;
 
+            try
+            {
             cmdp.CommandText = "DELETE FROM ControlLote WHERE Cod_Empresa = " + cod_Empresa;
             cmdp.ExecuteNonQuery();
             cmdp.CommandText = "INSERT INTO ControlLote VALUES(" + cod_Empresa + "," + nolote.ToString() + ",0)";
             cmdp.ExecuteNonQuery();
             trans.Commit();
+            }
+            catch
+            {
+                trans.Rollback();
+                throw;
+            }
             noLoteActual = nolote;
         }
 
@@ -450,6 +467,8 @@ namespace CompraJoyas
                 throw ex;
             }
 
+            try
+            {
             while (dr.Read())
             {
                 DataLote dl = new DataLote();
@@ -463,7 +482,11 @@ namespace CompraJoyas
                 dl.CantFichas = int.Parse(dr["CantFichas"].ToString());
                 lista.Add(dl);
             }
+            }
+            finally
+            {
             dr.Close();
+            }
             dr = null;
             cmd = null;
 
