@@ -573,7 +573,8 @@ namespace CJTicket
 						{
 
 							DataTicketsAdmin admin = new DataTicketsAdmin();
-							DataTicket t = admin.Cargar(int.Parse(msg), false, this.config.Cod_Empresa);
+							int codigo;
+							DataTicket t = int.TryParse(msg, out codigo) ? admin.Cargar(codigo, false, this.config.Cod_Empresa) : null;
 							//VALIDA QUE SEA DEPOSITO.
 							if (t != null && (t.Tipo == (int)TicketTipo.eDeposito || t.Fecha <= this.config.FechaActivacionDepositos))
 							{

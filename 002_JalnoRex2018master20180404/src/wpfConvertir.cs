@@ -60,6 +60,7 @@ namespace CJTicket
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                        ticket = null;
                     }
 
                     if (ticket != null)
@@ -91,6 +92,7 @@ namespace CJTicket
                         lblDocOrigen.Content = "Convertir";
                         lblNoSobre.IsEnabled = false;
                         txtNoSobre.IsEnabled = false;
+                        btnConvertir.IsEnabled = false;
                     }
                 }
             }

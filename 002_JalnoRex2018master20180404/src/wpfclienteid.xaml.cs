@@ -93,8 +93,9 @@ namespace CJTicket
         private void TextBox_Format(object sender, TextChangedEventArgs e)
         {            
             TextBox textBox = (TextBox)sender;
+            int posicion = textBox.CaretIndex;
             textBox.Text = textBox.Text.ToUpper();
-            textBox.Select(textBox.Text.Length, 0);
+            textBox.Select(posicion, 0);
         }
     }
 }

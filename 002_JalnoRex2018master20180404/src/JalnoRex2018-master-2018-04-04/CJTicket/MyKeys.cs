@@ -14,6 +14,7 @@ internal static class MyKeysFunc
 			if (System.IO.File.Exists(iniPath))
 			{
 				System.IO.StreamReader file = System.IO.File.OpenText(iniPath);
+				try {
 				while (!file.EndOfStream)
 				{
 					string[] tmp = file.ReadLine().Split('=');
@@ -36,7 +37,7 @@ internal static class MyKeysFunc
 						}
 					}
 				}
-				file.Close();
+				} finally { file.Close(); }
 				file = null;
 			}
 		} catch (System.Exception) {
