@@ -636,7 +636,7 @@ namespace CompraJoyas
             else if (carpeta.IndexOf(":\\") == 1)
             {
                 string cadena = carpeta.Substring(1);
-                for (char i = 'D'; i < 'Z'; i++)
+                for (char i = 'D'; i <= 'Z'; i++)
                 {
                     string c = i.ToString() + cadena;
                     if (Directory.Exists(c))

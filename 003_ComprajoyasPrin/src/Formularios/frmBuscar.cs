@@ -12,6 +12,7 @@ namespace CompraJoyas
         private int almacen;
         private int periodo;
         private int noRegistro;
+        private Font fuenteTotal;
 
         public frmBuscar()
         {
@@ -165,7 +166,7 @@ namespace CompraJoyas
         {
             if (e.RowIndex >= 0 && EsFilaTotal(e.RowIndex))
             {
-                e.CellStyle.Font = new Font(dgvResultado.Font, FontStyle.Bold);
+                e.CellStyle.Font = fuenteTotal ?? (fuenteTotal = new Font(dgvResultado.Font, FontStyle.Bold));
                 if (e.ColumnIndex == dgvResultado.Columns["cNombre"].Index)
                 {
                     e.Value = "TOTAL";

@@ -178,11 +178,13 @@ namespace CompraJoyas
                 else
                     puerto = 25;
 
-                SmtpClient smtp = new SmtpClient(host, puerto);
-                smtp.EnableSsl = setup.EnableSsl;
-                if (!string.IsNullOrEmpty(setup.User))
-                    smtp.Credentials = new NetworkCredential(setup.User, setup.Password);
-                smtp.Send(mensaje);
+                using (SmtpClient smtp = new SmtpClient(host, puerto))
+                {
+                    smtp.EnableSsl = setup.EnableSsl;
+                    if (!string.IsNullOrEmpty(setup.User))
+                        smtp.Credentials = new NetworkCredential(setup.User, setup.Password);
+                    smtp.Send(mensaje);
+                }
             }
         }
 

@@ -208,9 +208,10 @@ namespace CompraJoyas
                 return;
 
             Cursor = Cursors.WaitCursor;
-            decimal importe = DataControlLote.Instace().getImporteLoteActual();
+            decimal importe;
             try
             {
+                importe = DataControlLote.Instace().getImporteLoteActual();
                 int[] rango = DataControlLote.Instace().getRangoFichas(periodo, noLote);
                 if (rango != null && rango[0] != 0)
                     Imprimir();

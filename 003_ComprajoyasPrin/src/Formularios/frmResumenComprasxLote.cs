@@ -169,6 +169,7 @@ namespace CompraJoyas
             else
             {
                 report.PrintToPrinter(1, false, 0, 0);
+                report.Close();
             }
 
             report = null;

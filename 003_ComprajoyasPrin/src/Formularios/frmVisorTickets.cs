@@ -7,6 +7,8 @@ namespace CompraJoyas
 {
     public partial class frmVisorTickets : Form
     {
+        private Font fuenteTotal;
+
         public frmVisorTickets()
         {
             InitializeComponent();
@@ -122,7 +124,7 @@ namespace CompraJoyas
 
         private void dgvTickets_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
-            Font ft = new Font(dgvTickets.Font, FontStyle.Bold);
+            Font ft = fuenteTotal ?? (fuenteTotal = new Font(dgvTickets.Font, FontStyle.Bold));
             foreach (DataGridViewRow row in dgvTickets.Rows)
             {
                 if (EsFilaTotal(row))
