@@ -184,6 +184,28 @@ namespace CompraJoyas.Tests
         }
 
         [Fact]
+        public void Parametros_SinBaseDeDatosAvisaYSeCierraSinDejarGuardar()
+        {
+            System.Reflection.BindingFlags estatico = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            object conexion = Configuracion.Instance().Conexion;
+            int n = Ventanas.Mensajes.Count;
+            bool cerrado = false;
+            try
+            {
+                // un servidor que no contesta
+                typeof(Configuracion).GetField("mConexion", estatico).SetValue(null, new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1,1;Connect Timeout=2"));
+                typeof(Configuracion).GetField("lastConnection", estatico).SetValue(null, DateTime.Now.Ticks);
+                ConFormulario<frmParametros>(f => cerrado = f.IsDisposed || !f.Visible);
+            }
+            finally
+            {
+                typeof(Configuracion).GetField("mConexion", estatico).SetValue(null, conexion);
+            }
+            Assert.StartsWith("Error: ", MensajesDesde(n).Single());
+            Assert.True(cerrado);
+        }
+
+        [Fact]
         public void Parametros_NIFVacioYNumeroNoValidoSeRechazan()
         {
             string nif = Valor("SELECT NIF FROM Parametros WHERE Cod_Empresa=1");

@@ -265,7 +265,14 @@ namespace CompraJoyas.Tests
                 Assert.Equal(40m, Ficha(no).ResumenMateriales[0].Precio);
                 Assert.Single(new DataCompras().getFichasxDNI(dni));
 
+                // la foto (con su prefijo) pasa a Images_Bajas, a la carpeta de su lote
+                string foto = "_Ficha_1." + periodo + "." + no + ".JPG", carpeta = CarpetaImagenes(periodo, Ficha(no).NoLote);
+                Jpg(Path.Combine(carpeta, foto));
+                if (Directory.Exists(Path.Combine(BaseDatos.Carpeta, "Images_Bajas")))
+                    Directory.Delete(Path.Combine(BaseDatos.Carpeta, "Images_Bajas"), true);
                 Pulsar(f, "btnEliminar");
+                Assert.False(File.Exists(Path.Combine(carpeta, foto)));
+                Assert.Single(Directory.GetFiles(carpeta.Replace("Images", "Images_Bajas"), foto + ".*"));
                 Assert.Null(Ficha(no));
                 Assert.Equal("1", BaseDatos.Valor("SELECT COUNT(*) FROM FichaCompra_Bajas WHERE Cod_Empresa = 1 AND NoRegistro = " + no + " AND DNI = '" + dni + "'").ToString());
             });
@@ -378,6 +385,31 @@ namespace CompraJoyas.Tests
                 Assert.Equal("Información: Ficha guardada correctamente.", Ventanas.UltimoMensaje());
                 DataComprasItem ficha = Ficha(NoRegistro(f));
                 Assert.Equal(new object[] { "12345678A", 30, "12 Rue de la Paix, Paris" }, new object[] { ficha.NIF, ficha.IdPais, ficha.Domicilio });
+            });
+        }
+
+        [Fact]
+        public void FichaNueva_F8EsperaAGuardarlaYTrasVerOtraSeImprimeConSuLoteYNumero()
+        {
+            int vieja = FichaGuardada(NuevoDNI()), lote = DataControlLote.Instace().NoLoteActual;
+            BaseDatos.Valor("UPDATE FichaCompra SET NoLote = " + (lote + 100) + " WHERE Cod_Empresa = 1 AND Periodo = " + periodo + " AND NoRegistro = " + vieja);
+            EnFicha(f =>
+            {
+                // F8 en la ficha sin guardar no imprime (como su boton, deshabilitado)
+                typeof(frmFichaCompra).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, new object[] { new Message(), Keys.F8 });
+                Assert.Empty(Application.OpenForms.OfType<frmFichaPolicial>());
+
+                // con la de otro lote vista e impresa, la nueva se imprime con el lote actual y su numero
+                f.CargarDatos(1, periodo, vieja);
+                Pulsar(f, "btnImprimir");
+                Pulsar(f, "btnNuevo");
+                Datos(f, NuevoDNI(), "Jean");
+                Domicilio(f, "FRANCIA", null, null);
+                C<DataGridView>(f, "dgvResumenTipo").Rows.Add(new object[] { 1, 1m, 38.5m, 38.5m });
+                Aceptar(f, null);
+                Pulsar(f, "btnImprimir");
+                frmFichaPolicial p = Application.OpenForms.OfType<frmFichaPolicial>().Single();
+                Assert.Equal(lote + " " + NoRegistro(f), C<TextBox>(p, "txtNoLote").Text + " " + C<TextBox>(p, "txtRegistroIni").Text);
             });
         }
 

@@ -361,6 +361,24 @@ namespace CompraJoyas.Tests
         }
 
         [Fact]
+        public void EnviarDocs_ElZipEstaCompletoAlCrearloYElResumenXlsDaImporteAFichasSinMateriales()
+        {
+            EnviarLote(false, (correo, noLote, fichas) =>
+            {
+                int periodo = DataPeriodo.Instace().PeriodoActual;
+                InformeFichas jpg = new InformeFichas(null) { Periodo = periodo, NoLote = noLote, NoRegistroIni = fichas[0], NoRegistroFin = fichas[1] };
+                Assert.Equal(2, EntradasZip(File.ReadAllBytes(jpg.CrearFichasJPG(1).Single())).Count);
+
+                new DataCompras().Guardar(DatosTests.NuevaFicha("Z0000000T"), false);
+                InformeResumenCompra resumen = new InformeResumenCompra(null) { Periodo = periodo, NoLote = noLote, Dispositivo = OutputDevice.Pdf };
+                resumen.Imprimir("XLS");
+                string xls = File.ReadAllText(resumen.NombrePdfExportado);
+                Assert.Contains("Z0000000T", xls);
+                Assert.DoesNotContain("\"Number\"></Data>", xls);
+            });
+        }
+
+        [Fact]
         public void EnviarDocs_AvisaSiElServidorRechazaElCorreo()
         {
             EnviarLote(true, (correo, noLote, fichas) =>

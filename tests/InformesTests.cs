@@ -213,6 +213,10 @@ namespace CompraJoyas.Tests
                     materiales.Items[0].Checked = true;
                     ini.Text = "31/02/2024";
                     fin.Text = "01/03/2024";
+                    // con el modelo mensual, la fecha mala no rompe el formulario al salir del campo
+                    C<ComboBox>(f, "cboModelos").SelectedIndex = 1;
+                    Tabular(f, "mtxtFechaIni", "mtxtFechaFin");
+                    Assert.Equal("Marzo - 2024", C<Label>(f, "lblFechaMensualFin").Text);
                     Ventanas.Pulsar(f, "btnAceptar");
                     ini.Text = "01/02/2024";
                     fin.Text = "";

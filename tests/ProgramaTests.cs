@@ -214,6 +214,34 @@ namespace CompraJoyas.Tests
             }
         }
 
+        [Fact]
+        public void Tienda_UnErrorAlCambiarSeAvisaYElComboMuestraLaTiendaEnUso()
+        {
+            // el ini de la tienda 2 con un tamano de foto mal escrito: CargarIni falla a mitad del cambio
+            string ini2 = Path.Combine(BaseDatos.Carpeta, "tisajoyas2.ini");
+            File.WriteAllLines(ini2, File.ReadAllLines(Path.Combine(BaseDatos.Carpeta, "pruebas.ini")).Select(l => l.StartsWith("Empresa=") ? "Empresa=2" : l).Concat(new[] { "FotoSize=640X480" }));
+            frmMain main = Arrancar("admin");
+            try
+            {
+                Ventanas.EnUI(() =>
+                {
+                    ComboBox tiendas = Ventanas.Control<ComboBox>(main, "cboAlmacenes");
+                    int n = Ventanas.Mensajes.Count;
+                    tiendas.SelectedIndex = 1;
+                    Ventanas.Procesar();
+                    Assert.StartsWith("Error: ", Ventanas.Mensajes.Skip(n).Single());
+                    Assert.Equal(Configuracion.Instance().Cod_Empresa, ((DataParametros)tiendas.SelectedItem).CodEmpresa);
+                });
+            }
+            finally
+            {
+                File.Delete(ini2);
+                Ventanas.EnUI(() => { foreach (Form f in main.MdiChildren) f.Dispose(); });
+                Cerrar(main);
+                BaseDatos.UsarAlmacen(1);
+            }
+        }
+
         const string BorrarVendedor = "DELETE FROM Permisos WHERE idGrupo = 61; DELETE FROM GruposUsuarios WHERE idGrupo = 61; DELETE FROM Grupos WHERE idGrupo = 61; DELETE FROM Usuarios WHERE Usuario = 'vendedorf'";
 
         [Fact]

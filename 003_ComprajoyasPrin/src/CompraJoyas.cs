@@ -146,7 +146,7 @@ namespace CompraJoyas
                 System.Diagnostics.Process.Start(appDir + "\\7za.exe", 
                     " a -tzip \"" + tempFolder + "\\RALBENIX" + (vista == 2 ? "-SINNIF" : "") + "-LOTE-" + this.NoLote.ToString() + ".zip\" " + 
                     (Configuracion.Instance().PasswordZip != "" ? " \"-p" + Configuracion.Instance().PasswordZip.Replace("\"", "\\\"") + "\" "  : "") +
-                    "\"" + tempFolder + "\\*.*\"");
+                    "\"" + tempFolder + "\\*.*\"").WaitForExit();
                 LstRutaArchivos.Add(tempFolder + "\\RALBENIX" + (vista == 2 ? "-SINNIF" : "") + "-LOTE-" + this.NoLote.ToString() + ".zip");
             } catch(Exception ex)
             {
@@ -373,6 +373,7 @@ namespace CompraJoyas
 
             // Save resized picture
             using (FileStream archivo = File.Create(NewFile)) NewImage.Save(archivo, System.Drawing.Imaging.ImageFormat.Jpeg);
+            NewImage.Dispose();
         }
 
         public void UpdateFechaIMpresionFichas()
@@ -555,7 +556,7 @@ namespace CompraJoyas
             DataSet ds = new DataSet();
             SqlCommand cmdSql = new SqlCommand();
             cmdSql.Connection = Configuracion.Instance().Conexion;
-            cmdSql.CommandText = "SELECT fc.NoRegistro as Lote, MIN(fc.Fecha) as Fecha, MIN(fc.Descripcion) as [Detalles Compra], MIN(fc.DNI) AS DNI, MIN(fc.Nombre) As Nombre, MIN(fc.Apellido) As Apellidos,MIN(fc.Domicilio) AS Domicilio, SUM(ISNULL(fcr.Peso,0)) AS Peso,  SUM(ISNULL(Round(fcr.Peso * fcr.Precio,2),0))+SUM(round(fcr.Peso*CONVERT(Numeric(3,2),fc.Tag),2)) as [€] FROM FichaCompra fc LEFT JOIN FichaCompraResumen fcr ON fcr.Cod_Empresa=fc.Cod_Empresa AND fcr.Periodo=fc.Periodo AND fcr.NoRegistro = fc.NoRegistro LEFT JOIN TiposMaterial tm ON tm.Codigo = fcr.Tipo WHERE fc.Cod_Empresa=@empresa AND fc.NoLote = @lote AND fc.Periodo=@periodo GROUP BY fc.NoRegistro ORDER BY fc.NoRegistro";
+            cmdSql.CommandText = "SELECT fc.NoRegistro as Lote, MIN(fc.Fecha) as Fecha, MIN(fc.Descripcion) as [Detalles Compra], MIN(fc.DNI) AS DNI, MIN(fc.Nombre) As Nombre, MIN(fc.Apellido) As Apellidos,MIN(fc.Domicilio) AS Domicilio, SUM(ISNULL(fcr.Peso,0)) AS Peso,  SUM(ISNULL(Round(fcr.Peso * fcr.Precio,2),0))+SUM(ISNULL(round(fcr.Peso*CONVERT(Numeric(3,2),fc.Tag),2),0)) as [€] FROM FichaCompra fc LEFT JOIN FichaCompraResumen fcr ON fcr.Cod_Empresa=fc.Cod_Empresa AND fcr.Periodo=fc.Periodo AND fcr.NoRegistro = fc.NoRegistro LEFT JOIN TiposMaterial tm ON tm.Codigo = fcr.Tipo WHERE fc.Cod_Empresa=@empresa AND fc.NoLote = @lote AND fc.Periodo=@periodo GROUP BY fc.NoRegistro ORDER BY fc.NoRegistro";
             cmdSql.CommandType = CommandType.Text;
             cmdSql.Parameters.AddWithValue("@empresa", Configuracion.Instance().Cod_Empresa);
             cmdSql.Parameters.AddWithValue("@lote", this.noLote);
@@ -579,7 +580,7 @@ namespace CompraJoyas
             DataSet ds = new DataSet();
             SqlCommand cmdSql = new SqlCommand();
             cmdSql.Connection = Configuracion.Instance().Conexion;
-            cmdSql.CommandText = "SELECT 8 AS NoPoli,  fc.NoRegistro as Lote, MIN(fc.Fecha) as Fecha, MIN(fc.Descripcion) as [Detalles Compra],MIN(fc.DescripcionJoyas) As [Detalles Joya], MIN(fc.DNI) AS DNI, MIN(fc.Nombre) As Nombre, MIN(fc.Apellido) As Apellidos,MIN(fc.Domicilio) AS Domicilio, SUM(ISNULL(fcr.Peso,0)) AS Peso,  SUM(ISNULL(Round(fcr.Peso * fcr.Precio,2),0))+SUM(round(fcr.Peso*CONVERT(Numeric(3,2),fc.Tag),2)) as [Importe] FROM FichaCompra fc LEFT JOIN FichaCompraResumen fcr ON fcr.Cod_Empresa=fc.Cod_Empresa AND fcr.Periodo=fc.Periodo AND fcr.NoRegistro = fc.NoRegistro LEFT JOIN TiposMaterial tm ON tm.Codigo = fcr.Tipo WHERE fc.Cod_Empresa=@empresa AND fc.NoLote = @lote AND fc.Periodo=@periodo GROUP BY fc.NoRegistro ORDER BY fc.NoRegistro";
+            cmdSql.CommandText = "SELECT 8 AS NoPoli,  fc.NoRegistro as Lote, MIN(fc.Fecha) as Fecha, MIN(fc.Descripcion) as [Detalles Compra],MIN(fc.DescripcionJoyas) As [Detalles Joya], MIN(fc.DNI) AS DNI, MIN(fc.Nombre) As Nombre, MIN(fc.Apellido) As Apellidos,MIN(fc.Domicilio) AS Domicilio, SUM(ISNULL(fcr.Peso,0)) AS Peso,  SUM(ISNULL(Round(fcr.Peso * fcr.Precio,2),0))+SUM(ISNULL(round(fcr.Peso*CONVERT(Numeric(3,2),fc.Tag),2),0)) as [Importe] FROM FichaCompra fc LEFT JOIN FichaCompraResumen fcr ON fcr.Cod_Empresa=fc.Cod_Empresa AND fcr.Periodo=fc.Periodo AND fcr.NoRegistro = fc.NoRegistro LEFT JOIN TiposMaterial tm ON tm.Codigo = fcr.Tipo WHERE fc.Cod_Empresa=@empresa AND fc.NoLote = @lote AND fc.Periodo=@periodo GROUP BY fc.NoRegistro ORDER BY fc.NoRegistro";
             cmdSql.CommandType = CommandType.Text;
             cmdSql.Parameters.AddWithValue("@empresa", Configuracion.Instance().Cod_Empresa);
             cmdSql.Parameters.AddWithValue("@lote", this.noLote);

@@ -328,15 +328,13 @@ namespace CompraJoyas
 
         private void MostrarInfoMensual()
         {
-            if (mtxtFechaIni.Text.Trim() != "/  /")
+            if (mtxtFechaIni.Text.Trim() != "/  /" && DateTime.TryParse(mtxtFechaIni.Text, out DateTime FechaInicial))
             {
-                var FechaInicial = System.Convert.ToDateTime(mtxtFechaIni.Text);                
                 lblFechaMensualIni.Text = ToCapitalCase(FechaInicial.ToString("MMMM")) + " - " + FechaInicial.Year.ToString();
             }
 
-            if (mtxtFechaFin.Text.Trim() != "/  /")
+            if (mtxtFechaFin.Text.Trim() != "/  /" && DateTime.TryParse(mtxtFechaFin.Text, out DateTime FechaFinal))
             {
-                var FechaFinal = System.Convert.ToDateTime(mtxtFechaFin.Text);
                 lblFechaMensualFin.Text = ToCapitalCase(FechaFinal.ToString("MMMM")) + " - " + FechaFinal.Year.ToString();
             }
         }

@@ -200,6 +200,7 @@ namespace CompraJoyas
                     serie = p.NoRegistroLetra;
                     p = null;
 
+                    domicilio.Dispose();
                     domicilio = new frmDomicilio();
                     domicilio.Width = 428;
                     domicilio.StartPosition = FormStartPosition.CenterParent;
@@ -219,6 +220,7 @@ namespace CompraJoyas
                     txtTelefono.Text = "";
                     txtDescripcionJoya.Text = "";
 
+                    noLote = DataControlLote.Instace().NoLoteActual;
                     Text = "Ficha Compra. Lote: " + DataControlLote.Instace().NoLoteActual.ToString();
 
                     string nombrePeriodo = DataPeriodo.Instace().getPeriodo(almacen, periodo).Descripcion;
@@ -519,6 +521,7 @@ namespace CompraJoyas
                      if (img1.Width > maxWidth || img1.Height > maxHeigth)
                      {
                         img2 = DataGeneral.Instance().resizeImage(img1, new Size(maxWidth, maxHeigth));
+                        img1.Dispose();
                      }
                      else
                         img2 = img1;
@@ -547,7 +550,6 @@ namespace CompraJoyas
                     {
                         ProcessStartInfo info = new ProcessStartInfo(Application.StartupPath + "\\uploadImage.exe");
                         info.WindowStyle = ProcessWindowStyle.Minimized;
-                        Process.Start(info);
                         info.Arguments = Configuracion.Instance().Servidor + " " + noLote.ToString();
                         Process.Start(info);
                     }
@@ -715,7 +717,8 @@ namespace CompraJoyas
                 }
                 else if (keyData == Keys.F8)
                 {
-                    btnImprimir_Click(null, null);
+                    if (btnImprimir.Enabled)
+                        btnImprimir_Click(null, null);
                     return true;
                 }
                 else if (keyData == Keys.F9)
@@ -828,10 +831,12 @@ namespace CompraJoyas
             int i = dgvResumenTipo.CurrentCell.ColumnIndex;
             if (i == 1 || i == 2)
             {
+                ((TextBox)e.Control).KeyPress -= new KeyPressEventHandler(TextGrid_KeyPress);
                 ((TextBox)e.Control).KeyPress += new KeyPressEventHandler(TextGrid_KeyPress);
             }
             else if (i == 0)
             {
+                ((ComboBox)e.Control).SelectedIndexChanged -= new EventHandler(ComboTipo_SelectedIndexChanged);
                 if (dgvResumenTipo.CurrentCell.Value != null)
                     ((ComboBox)e.Control).SelectedItem = BuscarMaterial(dgvResumenTipo.CurrentCell.Value);
                 ((ComboBox)e.Control).SelectedIndexChanged += new EventHandler(ComboTipo_SelectedIndexChanged);
@@ -950,19 +955,21 @@ namespace CompraJoyas
                         string nombreImagen = "Ficha_" + almacen.ToString() + "." + periodo.ToString() + "." + txtNoRegistro.Tag + ".JPG";
                         if (File.Exists(Application.StartupPath + "\\Images\\" + imgCarpeta + nombreImagen))
                         {
+                            Directory.CreateDirectory(Application.StartupPath + "\\Images_Bajas\\");
                             System.IO.File.Copy(Application.StartupPath + "\\Images\\" + imgCarpeta + nombreImagen,
                                 Application.StartupPath + "\\Images_Bajas\\" + nombreImagen + addDate);
                             System.IO.File.Delete(Application.StartupPath + "\\Images\\" + imgCarpeta + nombreImagen);
                         }
                         if (File.Exists(Application.StartupPath + "\\Images\\" + imgCarpeta + "_" + nombreImagen))
                         {
+                            Directory.CreateDirectory(Application.StartupPath + "\\Images_Bajas\\" + imgCarpeta);
                             System.IO.File.Copy(Application.StartupPath + "\\Images\\" + imgCarpeta + "_" + nombreImagen,
                                 Application.StartupPath + "\\Images_Bajas\\" + imgCarpeta + "_" + nombreImagen + addDate);
                             System.IO.File.Delete(Application.StartupPath + "\\Images\\" + imgCarpeta + "_" + nombreImagen);
                         }
                     }
-                    catch (Exception)
-                    { }
+                    catch (Exception ex)
+                    { MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
                     Nuevo();
 
                 }
@@ -1030,6 +1037,8 @@ namespace CompraJoyas
 
         private void btnImprimir_Click(object sender, EventArgs e)
         {
+            if (frmImprimir != null && (frmImprimir.NoRegistro != int.Parse(this.txtNoRegistro.Tag.ToString()) || frmImprimir.NoPeriodo != periodo))
+                frmImprimir.Close();
             if (frmImprimir == null)
             {
                 frmImprimir = new frmFichaPolicial();
@@ -1333,7 +1342,7 @@ namespace CompraJoyas
                 e.Handled = true;
 
             }
-            else if (e.KeyChar < Convert.ToChar(Keys.D0) || e.KeyChar > Convert.ToChar(Keys.D9))
+            else if ((e.KeyChar < Convert.ToChar(Keys.D0) || e.KeyChar > Convert.ToChar(Keys.D9)) && e.KeyChar != Convert.ToChar(Keys.Back))
             {
                 e.Handled = true;
             }

@@ -22,6 +22,8 @@ namespace CompraJoyas
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Close();
+                return;
             }
 
             this.Text = "Parámetros [" + prm.CodEmpresa.ToString() + "]";

@@ -403,7 +403,7 @@ namespace CompraJoyas
         {
             try
             {
-                if (e.RowIndex >= 0 & cboFichaEstados.SelectedIndex == 0)
+                if (e.RowIndex >= 0)
                 {
                     if (e.ColumnIndex == dgvRDepositos.Columns["cRDeposito_NoDeposito"].Index)
                     {

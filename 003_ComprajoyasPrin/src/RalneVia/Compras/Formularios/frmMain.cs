@@ -91,6 +91,7 @@ namespace CompraJoyas
             {
                 AutoClose = true;
             }
+            fLogin.Dispose();
         }
 
         private bool CambiarDeAlmacen(int Almacen)
@@ -177,7 +178,7 @@ namespace CompraJoyas
             { }
 
             if (valor == 0){ menu.Visible = false; }
-            else if (valor == 1) { menu.Enabled = false; }
+            else if (valor == 1) { menu.Visible = true; menu.Enabled = false; }
             else { menu.Visible = true; menu.Enabled = true; }
             return valor;
         }
@@ -558,7 +559,11 @@ namespace CompraJoyas
                         }
                     }
                     catch (Exception ex)
-                    { }
+                    {
+                        MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        if (Configuracion.Instance().Cod_Empresa != (cboAlmacenes.SelectedItem as DataParametros).CodEmpresa)
+                            cboAlmacenes.SelectedIndex = int.Parse(cboAlmacenes.Tag.ToString());
+                    }
 
                     cboAlmacenes.Enabled = true;
                     this.Cursor = Cursors.Default;
@@ -768,12 +773,14 @@ namespace CompraJoyas
         {
             frmClientesBloqueados f = new frmClientesBloqueados();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void exportarFichasHaciendaToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmExportar f = new frmExportar();
             f.ShowDialog();
+            f.Dispose();
         }
     }
 }
