@@ -104,11 +104,6 @@ namespace CompraJoyas
                 fichas.ImagenProcesada += new ProcessImageEventHandler(fichas_ImagenProcesada);
                 List<string> adjuntos = fichas.CrearFichasJPG(vista);
 
-                lblProgreso.Text = "Comprimiendo las fichas...";
-                Application.DoEvents();
-                foreach (string zip in adjuntos)
-                    EsperarZip(zip);
-
                 // resumen de compras del lote
                 lblProgreso.Text = "Preparando el resumen de compras...";
                 Application.DoEvents();
@@ -186,54 +181,6 @@ namespace CompraJoyas
                     smtp.Send(mensaje);
                 }
             }
-        }
-
-        /* CrearFichasJPG lanza 7za y no espera: el zip esta completo cuando termina con su directorio central */
-        private void EsperarZip(string archivo)
-        {
-            DateTime limite = DateTime.Now.AddMinutes(2);
-            while (DateTime.Now < limite)
-            {
-                if (ZipCompleto(archivo))
-                    return;
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(200);
-            }
-            throw new Exception("No se pudo comprimir las fichas: no se encuentra " + Path.GetFileName(archivo) + ".");
-        }
-
-        private bool ZipCompleto(string archivo)
-        {
-            try
-            {
-                if (!File.Exists(archivo))
-                    return false;
-                using (FileStream fs = new FileStream(archivo, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
-                {
-                    if (fs.Length < 22)
-                        return false;
-                    int leer = (int)Math.Min(fs.Length, 1024);
-                    byte[] cola = new byte[leer];
-                    fs.Seek(-leer, SeekOrigin.End);
-                    int n = 0;
-                    while (n < leer)
-                    {
-                        int r = fs.Read(cola, n, leer - n);
-                        if (r <= 0) return false;
-                        n += r;
-                    }
-                    // fin del directorio central: PK 05 06, a 22 bytes del final mas el comentario
-                    for (int i = leer - 22; i >= 0; i--)
-                    {
-                        if (cola[i] == 0x50 && cola[i + 1] == 0x4B && cola[i + 2] == 0x05 && cola[i + 3] == 0x06
-                            && i + 22 + (cola[i + 20] | (cola[i + 21] << 8)) == leer)
-                            return true;
-                    }
-                }
-            }
-            catch (IOException)
-            { }
-            return false;
         }
 
         private void fichas_ImagenProcesada(int total, int index)
