@@ -318,6 +318,7 @@ namespace CompraJoyas.Tests
 
             Assert.Equal("True|Objetos denunciados", leido);
             Assert.Equal("Rosa|0|Objetos denunciados", Valor(cliente));
+            Assert.Null(new DataCliente().getClienteFromFicha(nif));
         }
 
         [Fact]

@@ -96,9 +96,13 @@ namespace CompraJoyas.Tests
             LoteNuevo(1);
             int periodo = DataPeriodo.Instace().PeriodoActual;
             DataCompras compras = new DataCompras();
+            Assert.Empty(compras.getFichasAbiertas());
+            Assert.Empty(compras.getNoTicketFichasAbiertas());
             int primera = compras.Guardar(NuevaFicha("X1234567L", 1m, 10m), false);
             compras.Guardar(NuevaFicha("X1234567L", 1m, 10m), false);
             compras.Guardar(NuevaFicha("X1234567L", 1m, 10m), false);
+            Assert.Equal(new[] { primera, primera + 1, primera + 2 }, compras.getFichasAbiertas().OrderBy(n => n));
+            Assert.Equal(new[] { 0, 0, 0 }, compras.getNoTicketFichasAbiertas());
             compras.Eliminar(1, periodo, primera + 1);
 
             Assert.Equal(primera + 1, new DataCompras().getMinNoRegistroLibre());
@@ -153,10 +157,25 @@ namespace CompraJoyas.Tests
                 Assert.Equal(nuevo, int.Parse(BaseDatos.Valor("SELECT Periodo FROM Periodos WHERE Actual=1 AND Cod_Almacen=2").ToString()));
                 Assert.Equal(DateTime.Today.Year.ToString(), DataPeriodo.Instace().getPeriodo(2, nuevo).Descripcion);
                 Assert.Equal("1", BaseDatos.Valor("SELECT NoRegistro FROM FichaCompra_ControlNoRegistro WHERE Cod_Almacen=2").ToString());
+
+                // desde la tienda 1: sus periodos, y el nuevo periodo de la tienda 2 no toca el suyo
+                BaseDatos.UsarAlmacen(1);
+                Assert.Equal(new[] { 1 }, DataPeriodo.Instace().GetPeriodos().Select(p => p.Codigo));
+                Assert.Equal(1, DataPeriodo.Instace().PeriodoActual);
+                Assert.Equal(nuevo + 1, DataPeriodo.Instace().NuevoPeriodo(2));
+                Assert.Equal(nuevo + 1, int.Parse(BaseDatos.Valor("SELECT Periodo FROM Periodos WHERE Actual=1 AND Cod_Almacen=2").ToString()));
+                Assert.Equal(1, DataPeriodo.Instace().PeriodoActual);
+
+                // una tienda sin periodo todavia: periodo 0, y su nuevo periodo es el 1
+                BaseDatos.UsarAlmacen(3);
+                Assert.Equal(0, DataPeriodo.Instace().PeriodoActual);
+                Assert.Equal(1, DataPeriodo.Instace().NuevoPeriodo());
+                Assert.Equal(1, DataPeriodo.Instace().PeriodoActual);
             }
             finally
             {
-                BaseDatos.Valor("UPDATE Periodos SET Actual=0 WHERE Cod_Almacen=2 AND Periodo=" + nuevo);
+                BaseDatos.Valor("DELETE FROM Periodos WHERE Cod_Almacen=3");
+                BaseDatos.Valor("UPDATE Periodos SET Actual=0 WHERE Cod_Almacen=2");
                 BaseDatos.Valor("UPDATE Periodos SET Actual=1 WHERE Cod_Almacen=2 AND Periodo=" + anterior);
                 BaseDatos.UsarAlmacen(1);
                 Assert.Equal(1, DataPeriodo.Instace().getPeriodoActual().Codigo);

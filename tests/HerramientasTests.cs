@@ -190,14 +190,16 @@ namespace CompraJoyas.Tests
         public void Exportar_EscribeElModelo600DeLasFichasDeLaTienda()
         {
             string hoy = DateTime.Today.ToString("dd/MM/yyyy");
-            int no = new DataCompras().Guardar(DatosTests.NuevaFicha("Y7654321G", 3.5m, 40m), false);
+            DataComprasItem ficha = DatosTests.NuevaFicha("Y7654321G", 3.5m, 40m);
+            ficha.Domicilio = "Calle Mayor 3";
+            int no = new DataCompras().Guardar(ficha, false);
             string archivo = Exportar(hoy, hoy);
             try
             {
                 Assert.StartsWith("Exportar Fichas: Se han exportado", Ventanas.UltimoMensaje());
                 string[] lineas = File.ReadAllLines(archivo);
                 Assert.Contains(lineas, l => l.StartsWith("\"B\",\"" + no + "\",\"" + hoy + "\",\"ORO 18K 3.5g ") && l.Contains("\"14000\""));
-                Assert.Contains(lineas, l => l.StartsWith("\"T\",\"" + no + "\",\"Y7654321G\",\"Prez Ana\"") && l.Contains("\"28\",\"28079\",\"28001\""));
+                Assert.Contains(lineas, l => l.StartsWith("\"T\",\"" + no + "\",\"Y7654321G\",\"Prez Ana\"") && l.Contains("\"CALLE MAYOR 3\",\"28\",\"28079\",\"28001\""));
                 Assert.Equal(lineas.Count(l => l.StartsWith("\"B\"")), lineas.Count(l => l.StartsWith("\"T\"")));
             }
             finally { File.Delete(archivo); }
@@ -221,6 +223,12 @@ namespace CompraJoyas.Tests
                 Assert.StartsWith("Error: No se pudo exportar las fichas.", Ventanas.UltimoMensaje());
                 Assert.Contains("sin código modelo 600", Ventanas.UltimoMensaje());
                 Assert.False(File.Exists(archivo));
+
+                // lo escrito hasta el error queda en el archivo, cerrado
+                Exportar exp = new Exportar { Modelo = eModeloExporacion.TxtAgenciaTributaria, NombreArchivo = archivo };
+                Assert.Contains("sin código modelo 600", Assert.ThrowsAny<Exception>(() => exp.ExportarFicha(new[] { new DataCompras().CargarX(no) })).Message);
+                Assert.StartsWith("\"B\",\"" + no + "\"", File.ReadAllText(archivo));
+                File.Delete(archivo);
             }
             finally
             {

@@ -84,16 +84,12 @@ namespace CompraJoyas
         #region NuevoPeriodo
         public int NuevoPeriodo()
         {            
-            CrearNuevoPeriodo(Configuracion.Instance().Cod_Empresa);   
-            
-            return periodoActual.Codigo;
+            return CrearNuevoPeriodo(Configuracion.Instance().Cod_Empresa);
         }
 
         public int NuevoPeriodo(int Cod_Almacen)
         {
-            CrearNuevoPeriodo(Cod_Almacen);
-
-            return periodoActual.Codigo;
+            return CrearNuevoPeriodo(Cod_Almacen);
         }
         #endregion
 
@@ -114,19 +110,24 @@ namespace CompraJoyas
                 {
                     periodoActual = new Periodo(int.Parse(reader[0].ToString()), reader[1].ToString());
                 }
+                else
+                {
+                    periodoActual = new Periodo(0, "");
+                }
                 reader.Close();                
             }
             catch (Exception)
             {
+                throw;
             }
         }
         #endregion
 
         #region CrearNuevoPeriodo
 
-        private void CrearNuevoPeriodo(int cod_Almacen)
+        private int CrearNuevoPeriodo(int cod_Almacen)
         {
-            int periodo = periodoActual.Codigo;
+            int periodo = int.Parse(new SqlCommand("SELECT ISNULL(MAX(Periodo),0) FROM Periodos WHERE Actual=1 AND Cod_Almacen = " + cod_Almacen.ToString(), Configuracion.Instance().Conexion).ExecuteScalar().ToString());
             SqlTransaction tran = Configuracion.Instance().Conexion.BeginTransaction();
             try
             {
@@ -148,13 +149,18 @@ namespace CompraJoyas
                 comando.ExecuteNonQuery();
 
                 tran.Commit();
-                periodoActual.Codigo = periodo;
-                periodoActual.Descripcion = DateTime.Today.Year.ToString();
+                if (cod_Almacen == almacen && periodoActual != null)
+                {
+                    periodoActual.Codigo = periodo;
+                    periodoActual.Descripcion = DateTime.Today.Year.ToString();
+                }
             }
             catch (Exception)
             {
                 tran.Rollback();
+                throw;
             }
+            return periodo;
         }
         #endregion
 
@@ -186,7 +192,7 @@ namespace CompraJoyas
         public List<Periodo> GetPeriodos()
         {                        
             DataSet DS = new DataSet();
-            SqlDataAdapter DA = new SqlDataAdapter("SELECT Periodo, Descripcion FROM Periodos WHERE Cod_Almacen=" + almacen.ToString() + " ORDER BY Actual DESC, Periodo DESC", Configuracion.Instance().Conexion);
+            SqlDataAdapter DA = new SqlDataAdapter("SELECT Periodo, Descripcion FROM Periodos WHERE Cod_Almacen=" + Configuracion.Instance().Cod_Empresa.ToString() + " ORDER BY Actual DESC, Periodo DESC", Configuracion.Instance().Conexion);
             DA.Fill(DS);
 
             List<Periodo> periodos = new List<Periodo>();

@@ -20,7 +20,7 @@ namespace CompraJoyas
                     string line = file.ReadLine();
                     if (line != "")
                     {
-                        string[] pair = line.Split('=');
+                        string[] pair = line.Split(new char[] { '=' }, 2);
                         data.Add(pair[0], pair[1]);
                     }
                 }

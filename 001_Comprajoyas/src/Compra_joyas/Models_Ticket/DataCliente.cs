@@ -66,6 +66,8 @@ namespace CompraJoyas
         da.SelectCommand.Parameters.AddWithValue("@DNI", (object)DNI ?? "");
         DataSet ds = new DataSet();
         da.Fill(ds, "DatosCliente");
+        if (ds.Tables[0].Rows.Count == 0)
+          return null;
 
         DataRow row = ds.Tables[0].Rows[0];
         return new DataCliente() { DNI = row["NIF"].ToString(), Nombre = row["Nombre"].ToString(), Apellidos = row["Apellidos"].ToString() };

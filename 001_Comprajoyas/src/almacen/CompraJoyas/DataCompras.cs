@@ -226,30 +226,38 @@ namespace CompraJoyas
             DataComprasItem fichaData = CargarX(almacen, periodo, noRegistro);
             if (fichaData == null) return;
             SqlTransaction trans = Configuracion.Instance().Conexion.BeginTransaction();
-            /*AÑADIR A FICHACOMPRA_BAJAS*/
-            SqlCommand cmdBajas = new SqlCommand("INSERT INTO FichaCompra_Bajas (Cod_Empresa, NoRegistro,Nombre,Apellido,DNI,Fecha, Pais, Descripcion, NoLote, idUsuarioCreado,idUsuarioModificado,FechaModificado, Telefono, Tag, NoTicket, Domicilio, Periodo, FechaUltImpresion,DescripcionJoyas,IdUsuarioBaja) SELECT Cod_Empresa, NoRegistro,Nombre,Apellido,DNI,Fecha, Pais, Descripcion, NoLote, idUsuarioCreado,idUsuarioModificado,FechaModificado, Telefono, Tag, NoTicket, Domicilio, Periodo, FechaUltImpresion,DescripcionJoyas," + Configuracion.Instance().IdSystemUser.ToString() + " FROM FichaCompra WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
-            cmdBajas.ExecuteNonQuery();
-            cmdBajas.CommandText = "SELECT MAX(Id) FROM FichaCompra_Bajas";
-            Int32 idNewReg = Int32.Parse(cmdBajas.ExecuteScalar().ToString());
+            try
+            {
+                /*AÑADIR A FICHACOMPRA_BAJAS*/
+                SqlCommand cmdBajas = new SqlCommand("INSERT INTO FichaCompra_Bajas (Cod_Empresa, NoRegistro,Nombre,Apellido,DNI,Fecha, Pais, Descripcion, NoLote, idUsuarioCreado,idUsuarioModificado,FechaModificado, Telefono, Tag, NoTicket, Domicilio, Periodo, FechaUltImpresion,DescripcionJoyas,IdUsuarioBaja) SELECT Cod_Empresa, NoRegistro,Nombre,Apellido,DNI,Fecha, Pais, Descripcion, NoLote, idUsuarioCreado,idUsuarioModificado,FechaModificado, Telefono, Tag, NoTicket, Domicilio, Periodo, FechaUltImpresion,DescripcionJoyas," + Configuracion.Instance().IdSystemUser.ToString() + " FROM FichaCompra WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
+                cmdBajas.ExecuteNonQuery();
+                cmdBajas.CommandText = "SELECT @@IDENTITY";
+                Int32 idNewReg = Int32.Parse(cmdBajas.ExecuteScalar().ToString());
 
-            /*Añadir a FichaCompraResumen_Bajas */
-            cmdBajas.CommandText = "INSERT INTO FichaCompraResumen_Bajas (Id, Cod_Empresa, NoRegistro,Tipo, Linea,Peso, Precio, Periodo) SELECT " + idNewReg + ",Cod_Empresa, NoRegistro,Tipo, Linea,Peso, Precio, Periodo FROM FichaCompraResumen WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro;
-            cmdBajas.ExecuteNonQuery();
+                /*Añadir a FichaCompraResumen_Bajas */
+                cmdBajas.CommandText = "INSERT INTO FichaCompraResumen_Bajas (Id, Cod_Empresa, NoRegistro,Tipo, Linea,Peso, Precio, Periodo) SELECT " + idNewReg + ",Cod_Empresa, NoRegistro,Tipo, Linea,Peso, Precio, Periodo FROM FichaCompraResumen WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro;
+                cmdBajas.ExecuteNonQuery();
 
-            /*ELIMINAR FICHACOMPRARESUMEN*/
-            cmdBajas = new SqlCommand("DELETE FROM FichaCompraResumen WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
-            cmdBajas.ExecuteNonQuery();
+                /*ELIMINAR FICHACOMPRARESUMEN*/
+                cmdBajas = new SqlCommand("DELETE FROM FichaCompraResumen WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
+                cmdBajas.ExecuteNonQuery();
 
-            /*ELIMINAR FICHACOMPRA*/
-            cmdBajas = new SqlCommand("DELETE FROM FichaCompra WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
-            cmdBajas.ExecuteNonQuery();
+                /*ELIMINAR FICHACOMPRA*/
+                cmdBajas = new SqlCommand("DELETE FROM FichaCompra WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
+                cmdBajas.ExecuteNonQuery();
 
-            /*ACTUALIZAR NoFicha, PeriodoFicha en tickets*/
-            cmdBajas.CommandText = "UPDATE tickets SET NoFicha=0,PeriodoFicha =0 WHERE cod_Almacen = " + almacen + " AND codigo = " + fichaData.NoTicket;
-            cmdBajas.ExecuteNonQuery();
+                /*ACTUALIZAR NoFicha, PeriodoFicha en tickets*/
+                cmdBajas.CommandText = "UPDATE tickets SET NoFicha=0,PeriodoFicha =0 WHERE cod_Almacen = " + almacen + " AND codigo = " + fichaData.NoTicket;
+                cmdBajas.ExecuteNonQuery();
 
-            trans.Commit();
-            cmdBajas = null;
+                trans.Commit();
+                cmdBajas = null;
+            }
+            catch
+            {
+                trans.Rollback();
+                throw;
+            }
         }
         public DataSet Buscar(string noRegistro, string nombre, string DNI, string fechaIni, string fechaFin, string noLote, int periodo, int cod_Almacen , bool totalizar)
         {
@@ -277,7 +285,7 @@ namespace CompraJoyas
 
                 if (nombre != "")
                 {
-                    where = where + " AND (f.Nombre Like '%' + @Nombre + '%' OR f.Apellido like @Nombre)";
+                    where = where + " AND (f.Nombre Like '%' + @Nombre + '%' OR f.Apellido Like '%' + @Nombre + '%')";
                     parametros.Add(new SqlParameter("@Nombre", nombre ?? ""));
                 }
                 if (DNI != "")
@@ -335,7 +343,7 @@ namespace CompraJoyas
             {
                 if (nombre != "")
                 {
-                    where = where + " AND (f.Nombre Like '%' + @Nombre + '%' OR f.Apellido like @Nombre)";
+                    where = where + " AND (f.Nombre Like '%' + @Nombre + '%' OR f.Apellido Like '%' + @Nombre + '%')";
                     parametros.Add(new SqlParameter("@Nombre", nombre ?? ""));
                 }
                 if (DNI != "")
@@ -413,7 +421,7 @@ namespace CompraJoyas
                 }
                 else
                 {
-                    noRegistro = 1;
+                    noRegistro = 0;
                 }
                 myReader.Close();
                 myReader = null;
@@ -530,7 +538,7 @@ namespace CompraJoyas
                         aReturn = aReturn + "," + myReader[0].ToString();
                 }
 
-                return Array.ConvertAll(aReturn.Split(','), element => int.Parse(element));
+                return Array.ConvertAll(aReturn.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries), element => int.Parse(element));
             }
 
             catch (Exception e)
@@ -569,7 +577,7 @@ namespace CompraJoyas
                         aReturn = aReturn + "," + myReader[0].ToString();
                 }
 
-                return Array.ConvertAll(aReturn.Split(','), element => int.Parse(element));
+                return Array.ConvertAll(aReturn.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries), element => int.Parse(element));
             }
 
             catch (Exception e)

@@ -37,7 +37,7 @@ namespace CompraJoyas
                     if (noTicket != -1)
                     {
 
-                        if (tickets.FirstOrDefault(x => x == noTicket) == noTicket)
+                        if (tickets.Contains(noTicket))
                         {
                             Log.WriteLine("Mover  " + prm.FichaOrigenFoto + @"\" + s + @" -->" + prm.FichaOrigenFoto + @"\backup\" + s);
                             try
