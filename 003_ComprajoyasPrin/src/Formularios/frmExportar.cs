@@ -117,8 +117,6 @@ namespace CompraJoyas
         {
             try
             {
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
                 if (File.Exists(archivo))
                     File.Delete(archivo);
             }

@@ -228,30 +228,30 @@ namespace CompraJoyas
             SqlTransaction trans = Configuracion.Instance().Conexion.BeginTransaction();
             try
             {
-                /*AÑADIR A FICHACOMPRA_BAJAS*/
-                SqlCommand cmdBajas = new SqlCommand("INSERT INTO FichaCompra_Bajas (Cod_Empresa, NoRegistro,Nombre,Apellido,DNI,Fecha, Pais, Descripcion, NoLote, idUsuarioCreado,idUsuarioModificado,FechaModificado, Telefono, Tag, NoTicket, Domicilio, Periodo, FechaUltImpresion,DescripcionJoyas,IdUsuarioBaja) SELECT Cod_Empresa, NoRegistro,Nombre,Apellido,DNI,Fecha, Pais, Descripcion, NoLote, idUsuarioCreado,idUsuarioModificado,FechaModificado, Telefono, Tag, NoTicket, Domicilio, Periodo, FechaUltImpresion,DescripcionJoyas," + Configuracion.Instance().IdSystemUser.ToString() + " FROM FichaCompra WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
-                cmdBajas.ExecuteNonQuery();
-                cmdBajas.CommandText = "SELECT @@IDENTITY";
-                Int32 idNewReg = Int32.Parse(cmdBajas.ExecuteScalar().ToString());
+            /*AÑADIR A FICHACOMPRA_BAJAS*/
+            SqlCommand cmdBajas = new SqlCommand("INSERT INTO FichaCompra_Bajas (Cod_Empresa, NoRegistro,Nombre,Apellido,DNI,Fecha, Pais, Descripcion, NoLote, idUsuarioCreado,idUsuarioModificado,FechaModificado, Telefono, Tag, NoTicket, Domicilio, Periodo, FechaUltImpresion,DescripcionJoyas,IdUsuarioBaja) SELECT Cod_Empresa, NoRegistro,Nombre,Apellido,DNI,Fecha, Pais, Descripcion, NoLote, idUsuarioCreado,idUsuarioModificado,FechaModificado, Telefono, Tag, NoTicket, Domicilio, Periodo, FechaUltImpresion,DescripcionJoyas," + Configuracion.Instance().IdSystemUser.ToString() + " FROM FichaCompra WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
+            cmdBajas.ExecuteNonQuery();
+            cmdBajas.CommandText = "SELECT @@IDENTITY";
+            Int32 idNewReg = Int32.Parse(cmdBajas.ExecuteScalar().ToString());
 
-                /*Añadir a FichaCompraResumen_Bajas */
-                cmdBajas.CommandText = "INSERT INTO FichaCompraResumen_Bajas (Id, Cod_Empresa, NoRegistro,Tipo, Linea,Peso, Precio, Periodo) SELECT " + idNewReg + ",Cod_Empresa, NoRegistro,Tipo, Linea,Peso, Precio, Periodo FROM FichaCompraResumen WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro;
-                cmdBajas.ExecuteNonQuery();
+            /*Añadir a FichaCompraResumen_Bajas */
+            cmdBajas.CommandText = "INSERT INTO FichaCompraResumen_Bajas (Id, Cod_Empresa, NoRegistro,Tipo, Linea,Peso, Precio, Periodo) SELECT " + idNewReg + ",Cod_Empresa, NoRegistro,Tipo, Linea,Peso, Precio, Periodo FROM FichaCompraResumen WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro;
+            cmdBajas.ExecuteNonQuery();
 
-                /*ELIMINAR FICHACOMPRARESUMEN*/
-                cmdBajas = new SqlCommand("DELETE FROM FichaCompraResumen WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
-                cmdBajas.ExecuteNonQuery();
+            /*ELIMINAR FICHACOMPRARESUMEN*/
+            cmdBajas = new SqlCommand("DELETE FROM FichaCompraResumen WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
+            cmdBajas.ExecuteNonQuery();
 
-                /*ELIMINAR FICHACOMPRA*/
-                cmdBajas = new SqlCommand("DELETE FROM FichaCompra WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
-                cmdBajas.ExecuteNonQuery();
+            /*ELIMINAR FICHACOMPRA*/
+            cmdBajas = new SqlCommand("DELETE FROM FichaCompra WHERE Cod_Empresa=" + almacen + " AND Periodo = " + periodo + " AND NoRegistro=" + noRegistro, Configuracion.Instance().Conexion, trans);
+            cmdBajas.ExecuteNonQuery();
 
-                /*ACTUALIZAR NoFicha, PeriodoFicha en tickets*/
-                cmdBajas.CommandText = "UPDATE tickets SET NoFicha=0,PeriodoFicha =0 WHERE cod_Almacen = " + almacen + " AND codigo = " + fichaData.NoTicket;
-                cmdBajas.ExecuteNonQuery();
+            /*ACTUALIZAR NoFicha, PeriodoFicha en tickets*/
+            cmdBajas.CommandText = "UPDATE tickets SET NoFicha=0,PeriodoFicha =0 WHERE cod_Almacen = " + almacen + " AND codigo = " + fichaData.NoTicket;
+            cmdBajas.ExecuteNonQuery();
 
-                trans.Commit();
-                cmdBajas = null;
+            trans.Commit();
+            cmdBajas = null;
             }
             catch
             {

@@ -36,50 +36,50 @@ namespace CompraJoyas
             StreamWriter fileOut = File.CreateText(NombreArchivo);
             try
             {
-                foreach (DataComprasItem oRegistro in registros)
+            foreach (DataComprasItem oRegistro in registros)
+            {
+                //Linea 1
+                String line = Quote("B") + "," + Quote(oRegistro.NoRegistro.ToString()) + "," + Quote(oRegistro.Fecha.ToString("dd/MM/yyyy")) + ",";
+                //Calculamos importe total
+                String detalle = "";
+                decimal importe_total = 0;
+                foreach (DataComprasItemMaterial oMaterial in oRegistro.ResumenMateriales)
                 {
-                    //Linea 1
-                    String line = Quote("B") + "," + Quote(oRegistro.NoRegistro.ToString()) + "," + Quote(oRegistro.Fecha.ToString("dd/MM/yyyy")) + ",";
-                    //Calculamos importe total
-                    String detalle = "";
-                    decimal importe_total = 0;
-                    foreach (DataComprasItemMaterial oMaterial in oRegistro.ResumenMateriales)
-                    {
-                        detalle += oMaterial.Nombre + " " + oMaterial.Peso.ToString("0.####", System.Globalization.CultureInfo.InvariantCulture) + "g ";
-                        importe_total += Math.Round(oMaterial.Precio * oMaterial.Peso, 2);
-                    }
+                    detalle += oMaterial.Nombre + " " + oMaterial.Peso.ToString("0.####", System.Globalization.CultureInfo.InvariantCulture) + "g ";
+                    importe_total += Math.Round(oMaterial.Precio * oMaterial.Peso, 2);
+                }
 
-                    String[] importe = importe_total.ToString("000.00").Split(',');
-                    importe[0] = int.Parse(importe[0]).ToString("000");
-                    importe[1] = int.Parse(importe[1]).ToString("00");
+                String[] importe = importe_total.ToString("000.00").Split(',');
+                importe[0] = int.Parse(importe[0]).ToString("000");
+                importe[1] = int.Parse(importe[1]).ToString("00");
 
-                    String descr = DepurarTextos(detalle + " " + oRegistro.DescripcionJoyas);
-                    if (descr.Length > 240) descr = descr.Substring(0, 240);
-                    line += Quote(descr) + "," + Quote(importe[0] + importe[1]);
+                String descr = DepurarTextos(detalle + " " + oRegistro.DescripcionJoyas);
+                if (descr.Length > 240) descr = descr.Substring(0, 240);
+                line += Quote(descr) + "," + Quote(importe[0] + importe[1]);
 
-                    for (int i = 0; i < 12; i++)
-                    {
-                        line += "," + Quote("");
-                    }
+                for (int i = 0; i < 12; i++)
+                {
+                    line += "," + Quote("");
+                }
 
-                    fileOut.WriteLine(line);
+                fileOut.WriteLine(line);
 
-                    //Linea 2
-                    if (oRegistro.IdPais == 10 && String.IsNullOrEmpty(oRegistro.CodigoMunicipioModelo600)) throw new Exception("Muicipio " + oRegistro.CodigoMunicipio + " sin código modelo 600");
-                    line = Quote("T") + "," + Quote(oRegistro.NoRegistro.ToString()) + "," + Quote(oRegistro.NIF) + ","
-                           + Quote(DepurarTextos(oRegistro.Apellidos + " " + oRegistro.Nombre)) + ",";
+                //Linea 2
+                if (oRegistro.IdPais == 10 && String.IsNullOrEmpty(oRegistro.CodigoMunicipioModelo600)) throw new Exception("Muicipio " + oRegistro.CodigoMunicipio + " sin código modelo 600");
+                line = Quote("T") + "," + Quote(oRegistro.NoRegistro.ToString()) + "," + Quote(oRegistro.NIF) + ","
+                       + Quote(DepurarTextos(oRegistro.Apellidos + " " + oRegistro.Nombre)) + ",";
 
-                    line += Quote(oRegistro.TipoVia) + "," + Quote(DepurarTextos_Formato1(oRegistro.NombreVia.ToUpper())) + "," + Quote(oRegistro.Numero.ToString()) + ",";
-                    line += Quote(DepurarTextos(oRegistro.Escalera)) + "," + Quote(oRegistro.Piso) + "," + Quote(oRegistro.Puerta) + "," + Quote(oRegistro.CodigoPais) + ",";
-                    line += Quote(DepurarTextos_Formato1(oRegistro.Domicilio.ToUpper())) + ",";
-                    line += Quote(oRegistro.IdPais == 10 ? oRegistro.CodigoProvincia : "") + ",";
-                    line += Quote(oRegistro.IdPais == 10 ? oRegistro.CodigoMunicipioModelo600 : "") + ",";
-                    line += Quote(oRegistro.IdPais == 10 ? oRegistro.CodigoPostal.ToString("00000") : "") + ",";
-                    line += Quote(oRegistro.Telefono) + "," + Quote(oRegistro.email);
+                line += Quote(oRegistro.TipoVia) + "," + Quote(DepurarTextos_Formato1(oRegistro.NombreVia.ToUpper())) + "," + Quote(oRegistro.Numero.ToString()) + ",";
+                line += Quote(DepurarTextos(oRegistro.Escalera)) + "," + Quote(oRegistro.Piso) + "," + Quote(oRegistro.Puerta) + "," + Quote(oRegistro.CodigoPais) + ",";
+                line += Quote(DepurarTextos_Formato1(oRegistro.Domicilio.ToUpper())) + ",";
+                line += Quote(oRegistro.IdPais == 10 ? oRegistro.CodigoProvincia : "") + ",";
+                line += Quote(oRegistro.IdPais == 10 ? oRegistro.CodigoMunicipioModelo600 : "") + ",";
+                line += Quote(oRegistro.IdPais == 10 ? oRegistro.CodigoPostal.ToString("00000") : "") + ",";
+                line += Quote(oRegistro.Telefono) + "," + Quote(oRegistro.email);
                 
 
-                    fileOut.WriteLine(line);
-                }
+                fileOut.WriteLine(line);
+            }
             }
             finally
             {
