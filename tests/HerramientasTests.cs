@@ -201,6 +201,13 @@ namespace CompraJoyas.Tests
                 Assert.Contains(lineas, l => l.StartsWith("\"B\",\"" + no + "\",\"" + hoy + "\",\"ORO 18K 3.5g ") && l.Contains("\"14000\""));
                 Assert.Contains(lineas, l => l.StartsWith("\"T\",\"" + no + "\",\"Y7654321G\",\"Prez Ana\"") && l.Contains("\"CALLE MAYOR 3\",\"28\",\"28079\",\"28001\""));
                 Assert.Equal(lineas.Count(l => l.StartsWith("\"B\"")), lineas.Count(l => l.StartsWith("\"T\"")));
+
+                // en un ordenador con el punto como separador decimal, el mismo importe
+                System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                try { new Exportar { Modelo = eModeloExporacion.TxtAgenciaTributaria, NombreArchivo = archivo }.ExportarFicha(new[] { new DataCompras().CargarX(1, ficha.Periodo, no) }); }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
+                Assert.Contains("\"14000\"", File.ReadAllText(archivo));
             }
             finally { File.Delete(archivo); }
         }

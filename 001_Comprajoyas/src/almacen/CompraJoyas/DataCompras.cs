@@ -72,8 +72,8 @@ namespace CompraJoyas
                         + ", @Apellido"
                         + ", @DNI"
                         + ", @Pais"
-                        + ", '" + compra.Fecha
-                        + "', @Descripcion"
+                        + ", @Fecha"
+                        + ", @Descripcion"
                         + "," + compra.NoLote
                         + ", " + Configuracion.Instance().IdSystemUser
                         + ", @Telefono"
@@ -102,10 +102,10 @@ namespace CompraJoyas
                         + ", Apellido= @Apellido"
                         + ", DNI= @DNI"
                         + ", Pais = @Pais"
-                        + ", Fecha = '" + compra.Fecha
-                        + "', Descripcion = @Descripcion"
-                        + ", FechaModificado = '" + DateTime.Now
-                        + "', idUsuarioModificado = " + Configuracion.Instance().IdSystemUser
+                        + ", Fecha = @Fecha"
+                        + ", Descripcion = @Descripcion"
+                        + ", FechaModificado = @FechaModificado"
+                        + ", idUsuarioModificado = " + Configuracion.Instance().IdSystemUser
                         + ", Telefono=@Telefono"
                         + ", DescripcionJoyas=@DescripcionJoyas"
                         + ", IdTipoVia = '" + compra.IdTipoVia
@@ -141,6 +141,8 @@ namespace CompraJoyas
                 cmd.Parameters.AddWithValue("@Piso", compra.Piso ?? "");
                 cmd.Parameters.AddWithValue("@Puerta", compra.Puerta ?? "");
                 cmd.Parameters.AddWithValue("@email", compra.email ?? "");
+                cmd.Parameters.AddWithValue("@Fecha", compra.Fecha);
+                cmd.Parameters.AddWithValue("@FechaModificado", DateTime.Now);
                 cmd.ExecuteNonQuery();
 
                 compra.NoRegistro = noRegistroOriginal;

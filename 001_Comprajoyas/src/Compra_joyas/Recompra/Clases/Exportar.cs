@@ -49,7 +49,7 @@ namespace CompraJoyas
                     importe_total += Math.Round(oMaterial.Precio * oMaterial.Peso, 2);
                 }
 
-                String[] importe = importe_total.ToString("000.00").Split(',');
+                String[] importe = importe_total.ToString("000.00", System.Globalization.CultureInfo.InvariantCulture).Split('.');
                 importe[0] = int.Parse(importe[0]).ToString("000");
                 importe[1] = int.Parse(importe[1]).ToString("00");
 
