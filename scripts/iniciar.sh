@@ -4,10 +4,10 @@
 set -euo pipefail
 raiz="$(cd "$(dirname "$0")/.." && pwd)"
 bash "$raiz/scripts/instalar.sh"
-dotnet build "$raiz/003_ComprajoyasPrin/ComprajoyasPrin.csproj" -c Debug -nologo -v q
+dotnet build "$raiz/ComprajoyasPrin/ComprajoyasPrin.csproj" -c Debug -nologo -v q
 (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null || bash "$raiz/stubs/SqlServer/iniciar.sh"
 
-salida="$raiz/003_ComprajoyasPrin/bin/Debug/net48"
+salida="$raiz/ComprajoyasPrin/bin/Debug/net48"
 install -m 755 "$raiz/stubs/7za/7za.exe" "$salida/7za.exe"
 [ -f "$salida/mail.cfg" ] || cp "$raiz/stubs/Smtp/mail.cfg" "$salida/mail.cfg"
 

@@ -40,7 +40,7 @@ namespace SqlServer
         /// <summary>This project's folder (stubs/SqlServer), found upwards from the program.</summary>
         public static readonly string CarpetaStub = Buscar();
         public static string CarpetaEsquema = Environment.GetEnvironmentVariable("SQLSERVER_ESQUEMA") is string s && s != ""
-            ? Path.GetFullPath(s) : Path.GetFullPath(Path.Combine(CarpetaStub, "..", "..", "001_Comprajoyas", "sql"));
+            ? Path.GetFullPath(s) : Path.GetFullPath(Path.Combine(CarpetaStub, "..", "..", "CompraJoyas.Lib", "sql"));
         static readonly string conexionPg = Environment.GetEnvironmentVariable("PG_CONEXION") is string c && c != ""
             ? c : "Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres";
         static readonly object cerrojo = new object();

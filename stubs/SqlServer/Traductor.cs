@@ -1,5 +1,5 @@
 // Parte del sustituto de SQL Server (stubs/SqlServer): lleva a PostgreSQL el T-SQL que escribe el
-// código del proyecto (y el esquema de 001_Comprajoyas/sql). Lo que se puede resolver con funciones y
+// código del proyecto (y el esquema de CompraJoyas.Lib/sql). Lo que se puede resolver con funciones y
 // operadores de PostgreSQL está en preparacion.sql (ISNULL, GETDATE, YEAR, '+' de cadenas, número = texto,
 // POWER(2, x) & n...); aquí, la reescritura que queda, por expresiones regulares y paréntesis, sin
 // analizador completo:

@@ -3,7 +3,7 @@
 # Starts it: installs PostgreSQL if missing, starts the cluster, builds and starts the stand-in on 127.0.0.1:1433.
 # Uso: iniciar.sh [--nueva BASE]... [--esquema CARPETA]
 #   --nueva BASE      borra antes la base de datos BASE (la próxima conexión la crea de nuevo desde el esquema)
-#   --esquema CARPETA carpeta de los *.sql del esquema (por omisión 001_Comprajoyas/sql del repositorio)
+#   --esquema CARPETA carpeta de los *.sql del esquema (por omisión CompraJoyas.Lib/sql del repositorio)
 set -euo pipefail
 DIR=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 ESTADO="$DIR/bin"

@@ -1,5 +1,5 @@
 -- Parte del sustituto de SQL Server (stubs/SqlServer): el T-SQL del proyecto se lleva a PostgreSQL.
--- PostgreSQL puro, ejecutado una vez en cada base nueva, antes del esquema (001_Comprajoyas/sql/*.sql)
+-- PostgreSQL puro, ejecutado una vez en cada base nueva, antes del esquema (CompraJoyas.Lib/sql/*.sql)
 -- y de erp.sql. Crea las funciones y operadores con los que el T-SQL que escribe el código corre
 -- sin cambios; lo que no se puede hacer así lo reescribe Traductor.cs.
 

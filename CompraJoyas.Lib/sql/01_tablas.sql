@@ -1,5 +1,5 @@
 -- Esquema del proyecto CompraJoyas (SQL Server, T-SQL): las tablas que leen y escriben
--- 001_Comprajoyas, 002 (CJTicket) y 003 (ComprajoyasPrin). Se aplica a una base vacía, en orden de
+-- CompraJoyas.Lib, CJTicket y ComprajoyasPrin. Se aplica a una base vacía, en orden de
 -- nombre con 02_procedimientos.sql y 03_datos.sql; lotes separados por GO.
 
 -- Almacenes (tiendas) y su configuración: DataParametros
