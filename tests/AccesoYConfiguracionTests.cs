@@ -8,7 +8,7 @@ using Xunit;
 
 namespace CompraJoyas.Tests
 {
-    /* Instalacion, acceso y configuracion del programa de oficina (P1, P2, P4, P5, P6), por sus formularios */
+    /* Instalacion, acceso y configuracion del programa de oficina por sus formularios */
     [Collection("BaseDatos")]
     public class AccesoYConfiguracionTests
     {

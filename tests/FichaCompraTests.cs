@@ -9,8 +9,8 @@ using Xunit;
 
 namespace CompraJoyas.Tests
 {
-    /* P7 Ficha Compra (frmFichaCompra con frmDomicilio, frmBuscar, frmImageDialog, frmListTickets) y
-       P11 Ficha Policial (frmFichaPolicial, InformeFichas), por sus botones, bajo Xvfb */
+    /* Ficha Compra (frmFichaCompra con frmDomicilio, frmBuscar, frmImageDialog, frmListTickets) y
+       Ficha Policial (frmFichaPolicial, InformeFichas), por sus botones, bajo Xvfb */
     [Collection("BaseDatos")]
     public class FichaCompraTests
     {

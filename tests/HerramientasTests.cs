@@ -18,7 +18,7 @@ using Xunit;
 
 namespace CompraJoyas.Tests
 {
-    /* Herramientas: Corregir Ticket (P17), Visor Tickets (P19), Exportar a Hacienda (P20) y Enviar Documentos (P14) */
+    /* Herramientas: Corregir Ticket, Visor Tickets, Exportar a Hacienda y Enviar Documentos */
     [Collection("BaseDatos")]
     public class HerramientasTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace CompraJoyas.Tests
 {
-    /* P12 Informe de Produccion: frmInformeProduccion como hija MDI (como la abre frmMain), al visor frmView o a la impresora */
+    /* Informe de Produccion: frmInformeProduccion como hija MDI (como la abre frmMain), al visor frmView o a la impresora */
     [Collection("BaseDatos")]
     public class InformesTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace CompraJoyas.Tests
 {
-    /* Lotes, resumenes de compra y saldos por sus formularios (P8, P9, P10, P13, P15, P16) */
+    /* Lotes, resumenes de compra y saldos por sus formularios */
     [Collection("BaseDatos")]
     public class LotesTests : IDisposable
     {
