@@ -355,7 +355,7 @@ namespace CompraJoyas.Tests
                     Elegir(main, "Visor...");
                     frmVisor visor = main.MdiChildren.OfType<frmVisor>().Single();
                     Assert.Equal(1, Ventanas.Control<ComboBox>(visor, "cboFichaTienda").SelectedIndex); // (TODAS), tienda 1, tienda 2
-                    DataGridView fichas = Actualizar(visor, 0, "btnFichaActualzar", "dgvFichas");
+                    DataGridView fichas = Actualizar(visor, 0, "btnFichaActualizar", "dgvFichas");
                     Assert.Equal(77m, Convert.ToDecimal(Fila(fichas, "cNoFicha", noFicha).Cells["cImporte"].Value));
                     Assert.Null(Fila(fichas, "cNoFicha", borrada));
                     Assert.False(fichas.Columns["cFechaBaja"].Visible);
@@ -377,7 +377,7 @@ namespace CompraJoyas.Tests
 
                     // las borradas, con su fecha de baja y sin enlace
                     Ventanas.Control<ComboBox>(visor, "cboFichaEstados").SelectedIndex = 1;
-                    Actualizar(visor, 0, "btnFichaActualzar", "dgvFichas");
+                    Actualizar(visor, 0, "btnFichaActualizar", "dgvFichas");
                     Assert.True(fichas.Columns["cFechaBaja"].Visible);
                     int mensajes = Ventanas.Mensajes.Count;
                     Enlace(fichas, "cNoFicha", Fila(fichas, "cNoFicha", borrada));

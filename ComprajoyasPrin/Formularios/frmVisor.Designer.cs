@@ -70,7 +70,7 @@ namespace CompraJoyas
             this.txtFicha_NoLote = new System.Windows.Forms.TextBox();
             this.txtFicha_FechaIni = new System.Windows.Forms.MaskedTextBox();
             this.txtFicha_FechaFin = new System.Windows.Forms.MaskedTextBox();
-            this.btnFichaActualzar = new System.Windows.Forms.Button();
+            this.btnFichaActualizar = new System.Windows.Forms.Button();
             this.dgvFichas = new System.Windows.Forms.DataGridView();
             this.cPeriodo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.cDesPeriodo = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -171,7 +171,7 @@ namespace CompraJoyas
             this.tabPage1.Controls.Add(this.txtFicha_NoLote);
             this.tabPage1.Controls.Add(this.txtFicha_FechaIni);
             this.tabPage1.Controls.Add(this.txtFicha_FechaFin);
-            this.tabPage1.Controls.Add(this.btnFichaActualzar);
+            this.tabPage1.Controls.Add(this.btnFichaActualizar);
             this.tabPage1.Controls.Add(this.dgvFichas);
             this.tabPage1.Location = new System.Drawing.Point(4, 22);
             this.tabPage1.Name = "tabPage1";
@@ -252,16 +252,16 @@ namespace CompraJoyas
             this.txtFicha_FechaFin.KeyDown += new System.Windows.Forms.KeyEventHandler(Control_KeyDown);
             this.txtFicha_FechaFin.KeyPress += new System.Windows.Forms.KeyPressEventHandler(Control_KeyPress);
             // 
-            // btnFichaActualzar
+            // btnFichaActualizar
             // 
-            this.btnFichaActualzar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnFichaActualzar.Location = new System.Drawing.Point(977, 6);
-            this.btnFichaActualzar.Name = "btnFichaActualzar";
-            this.btnFichaActualzar.Size = new System.Drawing.Size(75, 22);
-            this.btnFichaActualzar.TabIndex = 7;
-            this.btnFichaActualzar.Text = "Actualizar";
-            this.btnFichaActualzar.UseVisualStyleBackColor = true;
-            this.btnFichaActualzar.Click += new System.EventHandler(this.btnFichaActualzar_Click);
+            this.btnFichaActualizar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnFichaActualizar.Location = new System.Drawing.Point(977, 6);
+            this.btnFichaActualizar.Name = "btnFichaActualizar";
+            this.btnFichaActualizar.Size = new System.Drawing.Size(75, 22);
+            this.btnFichaActualizar.TabIndex = 7;
+            this.btnFichaActualizar.Text = "Actualizar";
+            this.btnFichaActualizar.UseVisualStyleBackColor = true;
+            this.btnFichaActualizar.Click += new System.EventHandler(this.btnFichaActualizar_Click);
             // 
             // dgvFichas
             // 
@@ -1124,7 +1124,7 @@ namespace CompraJoyas
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.DataGridView dgvFichas;
         private System.Windows.Forms.TabPage tabPage2;
-        private System.Windows.Forms.Button btnFichaActualzar;
+        private System.Windows.Forms.Button btnFichaActualizar;
         private System.Windows.Forms.MaskedTextBox txtFicha_FechaIni;
         private System.Windows.Forms.MaskedTextBox txtFicha_FechaFin;
         private System.Windows.Forms.TextBox txtFicha_NoLote;

@@ -29,7 +29,7 @@ namespace CompraJoyas
 
         }
 
-        private void btnFichaActualzar_Click(object sender, EventArgs e)
+        private void btnFichaActualizar_Click(object sender, EventArgs e)
         {
             DataCompras d = new DataCompras();
             dgvFichas.AutoGenerateColumns=false;
