@@ -83,7 +83,7 @@ namespace CompraJoyas
             this.pctBtnFotoSinDNI = new System.Windows.Forms.PictureBox();
             this.pctBtnFotoConDNI = new System.Windows.Forms.PictureBox();
             this.pctFoto = new System.Windows.Forms.PictureBox();
-            this.btnZoon = new System.Windows.Forms.Button();
+            this.btnZoom = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvResumenTipo)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pctFotoSinDNI)).BeginInit();
@@ -616,25 +616,25 @@ namespace CompraJoyas
             this.pctFoto.TabStop = false;
             this.pctFoto.Click += new System.EventHandler(this.pctFoto_Click);
             // 
-            // btnZoon
+            // btnZoom
             // 
-            this.btnZoon.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnZoon.ImageIndex = 2;
-            this.btnZoon.ImageList = this.imageList1;
-            this.btnZoon.Location = new System.Drawing.Point(573, 3);
-            this.btnZoon.Name = "btnZoon";
-            this.btnZoon.Size = new System.Drawing.Size(32, 27);
-            this.btnZoon.TabIndex = 24;
-            this.btnZoon.Tag = "0";
-            this.btnZoon.UseVisualStyleBackColor = true;
-            this.btnZoon.Click += new System.EventHandler(this.btnZoon_Click);
+            this.btnZoom.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnZoom.ImageIndex = 2;
+            this.btnZoom.ImageList = this.imageList1;
+            this.btnZoom.Location = new System.Drawing.Point(573, 3);
+            this.btnZoom.Name = "btnZoom";
+            this.btnZoom.Size = new System.Drawing.Size(32, 27);
+            this.btnZoom.TabIndex = 24;
+            this.btnZoom.Tag = "0";
+            this.btnZoom.UseVisualStyleBackColor = true;
+            this.btnZoom.Click += new System.EventHandler(this.btnZoom_Click);
             // 
             // frmFichaCompra
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(610, 459);
-            this.Controls.Add(this.btnZoon);
+            this.Controls.Add(this.btnZoom);
             this.Controls.Add(this.pctFoto);
             this.Controls.Add(this.pctFotoSinDNI);
             this.Controls.Add(this.label9);
@@ -736,7 +736,7 @@ namespace CompraJoyas
         private System.Windows.Forms.Button btnModificarDomicilio;
         private frmDomicilio domicilio = new frmDomicilio();
         private System.Windows.Forms.Label label9;
-        private System.Windows.Forms.Button btnZoon;
+        private System.Windows.Forms.Button btnZoom;
     }
 
     public enum TipoImgFoto { imgSinGrabar=1, imgGrabada = 0 };

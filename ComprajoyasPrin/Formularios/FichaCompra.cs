@@ -1264,14 +1264,14 @@ namespace CompraJoyas
             }
         }
 
-        private void btnZoon_Click(object sender, EventArgs e)
+        private void btnZoom_Click(object sender, EventArgs e)
         {
             PictureBox pictureImg = pctFotoSinDNI;
             int avance = 0;
             if (!pctFotoSinDNI.Visible)
                 pictureImg = pctFoto;
 
-            if (btnZoon.Tag.ToString() == "0")
+            if (btnZoom.Tag.ToString() == "0")
             {
                 avance = 1;
                 while (pictureImg.Width < this.Width - 20 && pictureImg.Height < this.Height - 20)
@@ -1283,8 +1283,8 @@ namespace CompraJoyas
                     Application.DoEvents();
                     avance++;
                 }
-                btnZoon.Tag = "1";
-                btnZoon.ImageIndex = 3;
+                btnZoom.Tag = "1";
+                btnZoom.ImageIndex = 3;
             }
             else
             {
@@ -1302,8 +1302,8 @@ namespace CompraJoyas
                     if (avance < 0)
                         avance = 1;
                 }
-                btnZoon.ImageIndex = 2;
-                btnZoon.Tag = "0";
+                btnZoom.ImageIndex = 2;
+                btnZoom.Tag = "0";
             }
         }
 
