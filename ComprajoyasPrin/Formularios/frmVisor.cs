@@ -110,7 +110,7 @@ namespace CompraJoyas
             cboFichaEstados.Items.Add("Borradas");
             cboFichaEstados.SelectedIndex = 0;
 
-            LoadSateColumns();
+            LoadStateColumns();
 
             txtFicha_FechaIni.Text= DateTime.Today.ToString("dd/MM/yyyy");
             txtFicha_FechaFin.Text = DateTime.Today.ToString("dd/MM/yyyy");
@@ -339,15 +339,15 @@ namespace CompraJoyas
             }
         }
 
-        void SaveSateColumns()
+        void SaveStateColumns()
         {
-            Properties.Settings.Default.DGViewFichaColumnsState = SaveGridSateColumns(dgvFichas);
-            Properties.Settings.Default.DGViewTicketColumnsState = SaveGridSateColumns(dgvTickets);
-            Properties.Settings.Default.DGViewRDepositoColumnsState= SaveGridSateColumns(dgvRDepositos);
+            Properties.Settings.Default.DGViewFichaColumnsState = SaveGridStateColumns(dgvFichas);
+            Properties.Settings.Default.DGViewTicketColumnsState = SaveGridStateColumns(dgvTickets);
+            Properties.Settings.Default.DGViewRDepositoColumnsState= SaveGridStateColumns(dgvRDepositos);
             Properties.Settings.Default.Save();
         }
 
-        private StringCollection SaveGridSateColumns(DataGridView grid)
+        private StringCollection SaveGridStateColumns(DataGridView grid)
         {
             StringCollection sc = null;
             try
@@ -366,14 +366,14 @@ namespace CompraJoyas
             return sc;
         }
 
-        void LoadSateColumns()
+        void LoadStateColumns()
         {
-            LoadGridSateColumns(dgvFichas, Properties.Settings.Default.DGViewFichaColumnsState);
-            LoadGridSateColumns(dgvTickets, Properties.Settings.Default.DGViewTicketColumnsState);
-            LoadGridSateColumns(dgvRDepositos, Properties.Settings.Default.DGViewRDepositoColumnsState);
+            LoadGridStateColumns(dgvFichas, Properties.Settings.Default.DGViewFichaColumnsState);
+            LoadGridStateColumns(dgvTickets, Properties.Settings.Default.DGViewTicketColumnsState);
+            LoadGridStateColumns(dgvRDepositos, Properties.Settings.Default.DGViewRDepositoColumnsState);
         }
 
-        private void LoadGridSateColumns(DataGridView grid, StringCollection ColumnsState)
+        private void LoadGridStateColumns(DataGridView grid, StringCollection ColumnsState)
         {
             if (ColumnsState != null)
             {
@@ -391,7 +391,7 @@ namespace CompraJoyas
 
         private void frmVisor_FormClosing(object sender, FormClosingEventArgs e)
         {
-            SaveSateColumns();
+            SaveStateColumns();
         }
 
         private void btnRDepositoActualizar_Click(object sender, EventArgs e)
