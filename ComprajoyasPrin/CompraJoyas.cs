@@ -376,7 +376,7 @@ namespace CompraJoyas
             NewImage.Dispose();
         }
 
-        public void UpdateFechaIMpresionFichas()
+        public void UpdateFechaImpresionFichas()
         {
             try
             {

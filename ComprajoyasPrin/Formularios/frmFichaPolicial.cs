@@ -159,7 +159,7 @@ namespace CompraJoyas
                 informe.ImagenProcesada += new ProcessImageEventHandler(informe_ImagenProcesada);
                 informe.Imprimir(chkSinNIF.Checked ? (short)TipoFoto.SinDNI : (short)TipoFoto.ConDNI);
                 if (informe.Dispositivo != OutputDevice.Preview)
-                    informe.UpdateFechaIMpresionFichas();
+                    informe.UpdateFechaImpresionFichas();
             }
             catch (Exception ex)
             {
