@@ -511,16 +511,16 @@ namespace CompraJoyas
                 {
 
                  int maxWidth = Configuracion.Instance().Foto_Width;
-                 int maxHeigth = Configuracion.Instance().Foto_Height;
+                 int maxHeight = Configuracion.Instance().Foto_Height;
 
                  System.Drawing.Image img1 = System.Drawing.Image.FromFile(f.SelectImage);
                  System.Drawing.Image img2 = null;
 
-                  if (maxWidth > 0 && maxHeigth > 0)
+                  if (maxWidth > 0 && maxHeight > 0)
                   {
-                     if (img1.Width > maxWidth || img1.Height > maxHeigth)
+                     if (img1.Width > maxWidth || img1.Height > maxHeight)
                      {
-                        img2 = DataGeneral.Instance().resizeImage(img1, new Size(maxWidth, maxHeigth));
+                        img2 = DataGeneral.Instance().resizeImage(img1, new Size(maxWidth, maxHeight));
                         img1.Dispose();
                      }
                      else
