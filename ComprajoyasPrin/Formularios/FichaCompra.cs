@@ -513,30 +513,30 @@ namespace CompraJoyas
                  int maxWidth = Configuracion.Instance().Foto_Width;
                  int maxHeight = Configuracion.Instance().Foto_Height;
 
-                 System.Drawing.Image img1 = System.Drawing.Image.FromFile(f.SelectImage);
-                 System.Drawing.Image img2 = null;
+                 System.Drawing.Image imgOriginal = System.Drawing.Image.FromFile(f.SelectImage);
+                 System.Drawing.Image imgAjustada = null;
 
                   if (maxWidth > 0 && maxHeight > 0)
                   {
-                     if (img1.Width > maxWidth || img1.Height > maxHeight)
+                     if (imgOriginal.Width > maxWidth || imgOriginal.Height > maxHeight)
                      {
-                        img2 = DataGeneral.Instance().resizeImage(img1, new Size(maxWidth, maxHeight));
-                        img1.Dispose();
+                        imgAjustada = DataGeneral.Instance().resizeImage(imgOriginal, new Size(maxWidth, maxHeight));
+                        imgOriginal.Dispose();
                      }
                      else
-                        img2 = img1;
+                        imgAjustada = imgOriginal;
                   }
                   else
-                      img2 = img1;
+                      imgAjustada = imgOriginal;
 
-                    System.Drawing.Bitmap bmp = new Bitmap(img2);
+                    System.Drawing.Bitmap bmp = new Bitmap(imgAjustada);
 
                     if (System.IO.File.Exists(carpeta + destinoImagen))
                         System.IO.File.Delete(carpeta + destinoImagen);
 
                     DataGeneral.Instance().saveJpeg(carpeta + "_" + destinoImagen, bmp, 100);
 
-                    pct.Image = img2;
+                    pct.Image = imgAjustada;
 
                     bmp.Dispose();
                     bmp = null;
