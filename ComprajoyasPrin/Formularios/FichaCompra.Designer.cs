@@ -474,7 +474,7 @@ namespace CompraJoyas
             this.txtTelefono.TextChanged += new System.EventHandler(this.txt_TextChanged);
             this.txtTelefono.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_KeyDown);
             this.txtTelefono.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtTelefono_KeyPress);
-            this.txtTelefono.Leave += new System.EventHandler(this.txtPais_Leave);
+            this.txtTelefono.Leave += new System.EventHandler(this.txtTelefono_Leave);
             // 
             // label12
             // 

@@ -1073,7 +1073,7 @@ namespace CompraJoyas
             }
         }
 
-        private void txtPais_Leave(object sender, EventArgs e)
+        private void txtTelefono_Leave(object sender, EventArgs e)
         {
 
         }
