@@ -136,8 +136,8 @@ namespace CompraJoyas
                     jpg.Apellidos = (vista == 1 ? item.Apellidos :"");
                     jpg.NIF = (vista ==1 ? item.NIF :"");
                     string imagePath = Directory.GetFiles(sPath, "*Ficha_" + Configuracion.Instance().Cod_Empresa.ToString() + "." + this.periodo.ToString() + "." + i.ToString() + ".JPG")[0];
-                    string sPDFPath = tempFolder + "\\RALBENIX" +  (vista == 2 ? "-SINNIF" : "") + "-LOTE-" + i.ToString() + ".JPG";
-                    jpg.Crear(imagePath, sPDFPath);
+                    string sJPGPath = tempFolder + "\\RALBENIX" +  (vista == 2 ? "-SINNIF" : "") + "-LOTE-" + i.ToString() + ".JPG";
+                    jpg.Crear(imagePath, sJPGPath);
                     System.GC.Collect();
                     if (ImagenProcesada != null)
                         ImagenProcesada(total, i - this.noRegistroIni + 1);
