@@ -341,12 +341,12 @@ namespace CompraJoyas
 
         private string ToCapitalCase(string text)
         {
-            string textLower = "";
+            string textCapital = "";
 
             if (text.Length > 1)
-                textLower = (text[0].ToString().ToUpper() + text.Substring(1).ToLower());
+                textCapital = (text[0].ToString().ToUpper() + text.Substring(1).ToLower());
             
-            return textLower;
+            return textCapital;
         }
 
         private void mtxtFechaIni_MaskInputRejected(object sender, MaskInputRejectedEventArgs e)
