@@ -129,7 +129,7 @@ namespace CompraJoyas
                 DataCompras Compras = new DataCompras();
                 for (int i = this.noRegistroIni; i <= this.noRegistroFin;i++)
                 {
-                    DataComprasItem item = (DataComprasItem)Compras.CargarX(i);
+                    DataComprasItem item = Compras.CargarX(i);
                     jpg.Fecha = item.Fecha.ToString("dd/MM/yyyy");
                     jpg.Lote = i.ToString();
                     jpg.Nombre = (vista == 1 ? item.Nombre :"");

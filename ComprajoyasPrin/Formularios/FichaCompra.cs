@@ -128,7 +128,7 @@ namespace CompraJoyas
                     row.ReadOnly = true;
                 }
                 DataTicketsAdmin tAdm = new DataTicketsAdmin();
-                ticket = ((DataDocAdmin)tAdm).Cargar(noticket, false,almacen);
+                ticket = tAdm.Cargar(noticket, false,almacen);
             }
         }
 
