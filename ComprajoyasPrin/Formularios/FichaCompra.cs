@@ -103,14 +103,14 @@ namespace CompraJoyas
             
             lblPictureMsg.Text = "";
             lblPictureMsg.Visible = true;
-            MostrarImagen(ficha, 1);
+            MostrarImagen(ficha, (short)TipoFoto.ConDNI);
             pctFoto.Visible = true;
             pctFotoSinDNI.Visible = false;
 
             if (Configuracion.Instance().ActivarFotosSinNIF)
             {
-                MostrarImagen(ficha, 2);
-                CambiarVistaFoto(1);
+                MostrarImagen(ficha, (short)TipoFoto.SinDNI);
+                CambiarVistaFoto((short)TipoFoto.ConDNI);
             }
        
             datosModificados = false;
@@ -488,7 +488,7 @@ namespace CompraJoyas
             param.Cargar();
 
             string carpeta = Application.StartupPath + "\\Images\\" + imgCarpeta;
-            if (tipo != 1)
+            if (tipo != (short)TipoFoto.ConDNI)
                 carpeta += "SinNIF\\";
 
             PictureBox pct = null;
