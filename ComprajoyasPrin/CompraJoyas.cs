@@ -107,7 +107,7 @@ namespace CompraJoyas
             FichaJPG jpg = new FichaJPG();
             try
             {
-                string tempFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\ccj\\Fichas\\" + Path.GetFileName(Path.GetTempFileName()) + "\\" +Configuracion.Instance().Cod_Empresa.ToString() +"\\Images" + (vista == 2 ? "_SINNIF" : "");
+                string tempFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\ccj\\Fichas\\" + Path.GetFileName(Path.GetTempFileName()) + "\\" +Configuracion.Instance().Cod_Empresa.ToString() +"\\Images" + (vista == (int)TipoFoto.SinDNI ? "_SINNIF" : "");
                 if (Directory.Exists(tempFolder))
                 {
                     Directory.Delete(tempFolder, true);
@@ -117,7 +117,7 @@ namespace CompraJoyas
                 int total;
                 total = this.noRegistroFin - this.noRegistroIni + 1;
                 string sPath = appDir + "\\Images\\" + Configuracion.Instance().Cod_Empresa.ToString() + "\\" + this.descPeriodo + "\\" + this.noLote.ToString() + "\\";
-                if (vista == 2)
+                if (vista == (int)TipoFoto.SinDNI)
                 {
                     sPath += "SinNIF\\";
                 }
@@ -132,11 +132,11 @@ namespace CompraJoyas
                     DataComprasItem item = Compras.CargarX(i);
                     jpg.Fecha = item.Fecha.ToString("dd/MM/yyyy");
                     jpg.Lote = i.ToString();
-                    jpg.Nombre = (vista == 1 ? item.Nombre :"");
-                    jpg.Apellidos = (vista == 1 ? item.Apellidos :"");
-                    jpg.NIF = (vista ==1 ? item.NIF :"");
+                    jpg.Nombre = (vista == (int)TipoFoto.ConDNI ? item.Nombre :"");
+                    jpg.Apellidos = (vista == (int)TipoFoto.ConDNI ? item.Apellidos :"");
+                    jpg.NIF = (vista ==(int)TipoFoto.ConDNI ? item.NIF :"");
                     string imagePath = Directory.GetFiles(sPath, "*Ficha_" + Configuracion.Instance().Cod_Empresa.ToString() + "." + this.periodo.ToString() + "." + i.ToString() + ".JPG")[0];
-                    string sJPGPath = tempFolder + "\\RALBENIX" +  (vista == 2 ? "-SINNIF" : "") + "-LOTE-" + i.ToString() + ".JPG";
+                    string sJPGPath = tempFolder + "\\RALBENIX" +  (vista == (int)TipoFoto.SinDNI ? "-SINNIF" : "") + "-LOTE-" + i.ToString() + ".JPG";
                     jpg.Crear(imagePath, sJPGPath);
                     System.GC.Collect();
                     if (ImagenProcesada != null)
@@ -144,10 +144,10 @@ namespace CompraJoyas
                 }
                 System.GC.Collect();
                 System.Diagnostics.Process.Start(appDir + "\\7za.exe", 
-                    " a -tzip \"" + tempFolder + "\\RALBENIX" + (vista == 2 ? "-SINNIF" : "") + "-LOTE-" + this.NoLote.ToString() + ".zip\" " + 
+                    " a -tzip \"" + tempFolder + "\\RALBENIX" + (vista == (int)TipoFoto.SinDNI ? "-SINNIF" : "") + "-LOTE-" + this.NoLote.ToString() + ".zip\" " + 
                     (Configuracion.Instance().PasswordZip != "" ? " \"-p" + Configuracion.Instance().PasswordZip.Replace("\"", "\\\"") + "\" "  : "") +
                     "\"" + tempFolder + "\\*.*\"").WaitForExit();
-                LstRutaArchivos.Add(tempFolder + "\\RALBENIX" + (vista == 2 ? "-SINNIF" : "") + "-LOTE-" + this.NoLote.ToString() + ".zip");
+                LstRutaArchivos.Add(tempFolder + "\\RALBENIX" + (vista == (int)TipoFoto.SinDNI ? "-SINNIF" : "") + "-LOTE-" + this.NoLote.ToString() + ".zip");
             } catch(Exception ex)
             {
                 throw ex;
@@ -280,7 +280,7 @@ namespace CompraJoyas
                 }
                 catch (Exception) { }
 
-                fichas.Rows.Add(item.NoRegistro, item.Fecha, item.NoLote, (vista == 1 ? item.Nombre : ""), (vista == 1 ? item.Apellidos : ""), (vista == 1 ? item.NIF : ""),
+                fichas.Rows.Add(item.NoRegistro, item.Fecha, item.NoLote, (vista == (short)TipoFoto.ConDNI ? item.Nombre : ""), (vista == (short)TipoFoto.ConDNI ? item.Apellidos : ""), (vista == (short)TipoFoto.ConDNI ? item.NIF : ""),
                     domicilio, (item.CodigoPostal == 0 ? "" : item.CodigoPostal.ToString("00000")), item.Municipio, item.Provincia, item.Pais, item.Telefono,
                     item.Descripcion, item.DescripcionJoyas, item.NoTicket, total, imagen);
             }
@@ -305,7 +305,7 @@ namespace CompraJoyas
                 int total;
                 total = this.noRegistroFin - this.noRegistroIni + 1;
                 string sPath = appDir + "\\Images\\" + Configuracion.Instance().Cod_Empresa.ToString() + "\\" + this.descPeriodo + "\\" + this.noLote.ToString() + "\\";
-                if (vista == 2)
+                if (vista == (short)TipoFoto.SinDNI)
                 {
                     sPath += "SinNIF\\";
                 }

@@ -34,9 +34,9 @@ namespace CompraJoyas
 
             cboVista.DisplayMember = "Description";
             cboVista.ValueMember = "Value";
-            cboVista.Items.Add(new GenericItem(1, "Con los datos del cliente"));
+            cboVista.Items.Add(new GenericItem((int)TipoFoto.ConDNI, "Con los datos del cliente"));
             if (Configuracion.Instance().ActivarFotosSinNIF)
-                cboVista.Items.Add(new GenericItem(2, "Sin NIF"));
+                cboVista.Items.Add(new GenericItem((int)TipoFoto.SinDNI, "Sin NIF"));
             cboVista.SelectedIndex = 0;
             cboVista.Enabled = cboVista.Items.Count > 1;
 
