@@ -26,8 +26,7 @@ namespace CompraJoyas
 
         private void mainToolbar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
         {
-            string b = e.Button.Name;
-            switch (b)
+            switch (e.Button.Name)
             {
                 case "tbMateriales":
                     {

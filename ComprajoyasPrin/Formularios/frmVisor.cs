@@ -355,8 +355,7 @@ namespace CompraJoyas
                 sc = new StringCollection();
                 foreach (DataGridViewColumn r in grid.Columns)
                 {
-                    string my = string.Format("{0},{1},{2}", r.DisplayIndex.ToString("D2"), r.Width, r.Visible);
-                    sc.Add(my);
+                    sc.Add(string.Format("{0},{1},{2}", r.DisplayIndex.ToString("D2"), r.Width, r.Visible));
                 }
             }
             catch (Exception ex)
