@@ -470,17 +470,17 @@ namespace CompraJoyas
 
         private void Ordenar(DataGridView grid, DataGridViewColumn newColumn)
         {
-            DataGridViewColumn Old_oClickedColumn = grid.SortedColumn;
+            DataGridViewColumn oldColumn = grid.SortedColumn;
             ListSortDirection direction;
-            if (Old_oClickedColumn != null)
+            if (oldColumn != null)
             {
-                if (Old_oClickedColumn == newColumn && grid.SortOrder == SortOrder.Ascending)
+                if (oldColumn == newColumn && grid.SortOrder == SortOrder.Ascending)
                     direction = ListSortDirection.Descending;
                 else
                 {
                     direction = ListSortDirection.Ascending;
-                    if (Old_oClickedColumn != null)
-                        Old_oClickedColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
+                    if (oldColumn != null)
+                        oldColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
                 }
             }
             else
