@@ -103,14 +103,14 @@ namespace CompraJoyas
             
             lblPictureMsg.Text = "";
             lblPictureMsg.Visible = true;
-            MostrarImagen(ficha, 1);
+            MostrarImagen(ficha, (short)TipoFoto.ConDNI);
             pctFoto.Visible = true;
             pctFotoSinDNI.Visible = false;
 
             if (Configuracion.Instance().ActivarFotosSinNIF)
             {
-                MostrarImagen(ficha, 2);
-                CambiarVistaFoto(1);
+                MostrarImagen(ficha, (short)TipoFoto.SinDNI);
+                CambiarVistaFoto((short)TipoFoto.ConDNI);
             }
        
             datosModificados = false;
@@ -128,7 +128,7 @@ namespace CompraJoyas
                     row.ReadOnly = true;
                 }
                 DataTicketsAdmin tAdm = new DataTicketsAdmin();
-                ticket = ((DataDocAdmin)tAdm).Cargar(noticket, false,almacen);
+                ticket = tAdm.Cargar(noticket, false,almacen);
             }
         }
 
@@ -488,7 +488,7 @@ namespace CompraJoyas
             param.Cargar();
 
             string carpeta = Application.StartupPath + "\\Images\\" + imgCarpeta;
-            if (tipo != 1)
+            if (tipo != (short)TipoFoto.ConDNI)
                 carpeta += "SinNIF\\";
 
             PictureBox pct = null;
@@ -511,32 +511,32 @@ namespace CompraJoyas
                 {
 
                  int maxWidth = Configuracion.Instance().Foto_Width;
-                 int maxHeigth = Configuracion.Instance().Foto_Height;
+                 int maxHeight = Configuracion.Instance().Foto_Height;
 
-                 System.Drawing.Image img1 = System.Drawing.Image.FromFile(f.SelectImage);
-                 System.Drawing.Image img2 = null;
+                 System.Drawing.Image imgOriginal = System.Drawing.Image.FromFile(f.SelectImage);
+                 System.Drawing.Image imgAjustada = null;
 
-                  if (maxWidth > 0 && maxHeigth > 0)
+                  if (maxWidth > 0 && maxHeight > 0)
                   {
-                     if (img1.Width > maxWidth || img1.Height > maxHeigth)
+                     if (imgOriginal.Width > maxWidth || imgOriginal.Height > maxHeight)
                      {
-                        img2 = DataGeneral.Instance().resizeImage(img1, new Size(maxWidth, maxHeigth));
-                        img1.Dispose();
+                        imgAjustada = DataGeneral.Instance().resizeImage(imgOriginal, new Size(maxWidth, maxHeight));
+                        imgOriginal.Dispose();
                      }
                      else
-                        img2 = img1;
+                        imgAjustada = imgOriginal;
                   }
                   else
-                      img2 = img1;
+                      imgAjustada = imgOriginal;
 
-                    System.Drawing.Bitmap bmp = new Bitmap(img2);
+                    System.Drawing.Bitmap bmp = new Bitmap(imgAjustada);
 
                     if (System.IO.File.Exists(carpeta + destinoImagen))
                         System.IO.File.Delete(carpeta + destinoImagen);
 
                     DataGeneral.Instance().saveJpeg(carpeta + "_" + destinoImagen, bmp, 100);
 
-                    pct.Image = img2;
+                    pct.Image = imgAjustada;
 
                     bmp.Dispose();
                     bmp = null;
@@ -1073,7 +1073,7 @@ namespace CompraJoyas
             }
         }
 
-        private void txtPais_Leave(object sender, EventArgs e)
+        private void txtTelefono_Leave(object sender, EventArgs e)
         {
 
         }
@@ -1264,14 +1264,14 @@ namespace CompraJoyas
             }
         }
 
-        private void btnZoon_Click(object sender, EventArgs e)
+        private void btnZoom_Click(object sender, EventArgs e)
         {
             PictureBox pictureImg = pctFotoSinDNI;
             int avance = 0;
             if (!pctFotoSinDNI.Visible)
                 pictureImg = pctFoto;
 
-            if (btnZoon.Tag.ToString() == "0")
+            if (btnZoom.Tag.ToString() == "0")
             {
                 avance = 1;
                 while (pictureImg.Width < this.Width - 20 && pictureImg.Height < this.Height - 20)
@@ -1283,8 +1283,8 @@ namespace CompraJoyas
                     Application.DoEvents();
                     avance++;
                 }
-                btnZoon.Tag = "1";
-                btnZoon.ImageIndex = 3;
+                btnZoom.Tag = "1";
+                btnZoom.ImageIndex = 3;
             }
             else
             {
@@ -1302,8 +1302,8 @@ namespace CompraJoyas
                     if (avance < 0)
                         avance = 1;
                 }
-                btnZoon.ImageIndex = 2;
-                btnZoon.Tag = "0";
+                btnZoom.ImageIndex = 2;
+                btnZoom.Tag = "0";
             }
         }
 

@@ -29,7 +29,7 @@ namespace CompraJoyas
 
         }
 
-        private void btnFichaActualzar_Click(object sender, EventArgs e)
+        private void btnFichaActualizar_Click(object sender, EventArgs e)
         {
             DataCompras d = new DataCompras();
             dgvFichas.AutoGenerateColumns=false;
@@ -110,7 +110,7 @@ namespace CompraJoyas
             cboFichaEstados.Items.Add("Borradas");
             cboFichaEstados.SelectedIndex = 0;
 
-            LoadSateColumns();
+            LoadStateColumns();
 
             txtFicha_FechaIni.Text= DateTime.Today.ToString("dd/MM/yyyy");
             txtFicha_FechaFin.Text = DateTime.Today.ToString("dd/MM/yyyy");
@@ -339,15 +339,15 @@ namespace CompraJoyas
             }
         }
 
-        void SaveSateColumns()
+        void SaveStateColumns()
         {
-            Properties.Settings.Default.DGViewFichaColumnsState = SaveGridSateColumns(dgvFichas);
-            Properties.Settings.Default.DGViewTicketColumnsState = SaveGridSateColumns(dgvTickets);
-            Properties.Settings.Default.DGViewRDepositoColumnsState= SaveGridSateColumns(dgvRDepositos);
+            Properties.Settings.Default.DGViewFichaColumnsState = SaveGridStateColumns(dgvFichas);
+            Properties.Settings.Default.DGViewTicketColumnsState = SaveGridStateColumns(dgvTickets);
+            Properties.Settings.Default.DGViewRDepositoColumnsState= SaveGridStateColumns(dgvRDepositos);
             Properties.Settings.Default.Save();
         }
 
-        private StringCollection SaveGridSateColumns(DataGridView grid)
+        private StringCollection SaveGridStateColumns(DataGridView grid)
         {
             StringCollection sc = null;
             try
@@ -355,8 +355,7 @@ namespace CompraJoyas
                 sc = new StringCollection();
                 foreach (DataGridViewColumn r in grid.Columns)
                 {
-                    string my = string.Format("{0},{1},{2}", r.DisplayIndex.ToString("D2"), r.Width, r.Visible);
-                    sc.Add(my);
+                    sc.Add(string.Format("{0},{1},{2}", r.DisplayIndex.ToString("D2"), r.Width, r.Visible));
                 }
             }
             catch (Exception ex)
@@ -366,14 +365,14 @@ namespace CompraJoyas
             return sc;
         }
 
-        void LoadSateColumns()
+        void LoadStateColumns()
         {
-            LoadGridSateColumns(dgvFichas, Properties.Settings.Default.DGViewFichaColumnsState);
-            LoadGridSateColumns(dgvTickets, Properties.Settings.Default.DGViewTicketColumnsState);
-            LoadGridSateColumns(dgvRDepositos, Properties.Settings.Default.DGViewRDepositoColumnsState);
+            LoadGridStateColumns(dgvFichas, Properties.Settings.Default.DGViewFichaColumnsState);
+            LoadGridStateColumns(dgvTickets, Properties.Settings.Default.DGViewTicketColumnsState);
+            LoadGridStateColumns(dgvRDepositos, Properties.Settings.Default.DGViewRDepositoColumnsState);
         }
 
-        private void LoadGridSateColumns(DataGridView grid, StringCollection ColumnsState)
+        private void LoadGridStateColumns(DataGridView grid, StringCollection ColumnsState)
         {
             if (ColumnsState != null)
             {
@@ -391,7 +390,7 @@ namespace CompraJoyas
 
         private void frmVisor_FormClosing(object sender, FormClosingEventArgs e)
         {
-            SaveSateColumns();
+            SaveStateColumns();
         }
 
         private void btnRDepositoActualizar_Click(object sender, EventArgs e)
@@ -471,17 +470,17 @@ namespace CompraJoyas
 
         private void Ordenar(DataGridView grid, DataGridViewColumn newColumn)
         {
-            DataGridViewColumn Old_oClickedColumn = grid.SortedColumn;
+            DataGridViewColumn oldColumn = grid.SortedColumn;
             ListSortDirection direction;
-            if (Old_oClickedColumn != null)
+            if (oldColumn != null)
             {
-                if (Old_oClickedColumn == newColumn && grid.SortOrder == SortOrder.Ascending)
+                if (oldColumn == newColumn && grid.SortOrder == SortOrder.Ascending)
                     direction = ListSortDirection.Descending;
                 else
                 {
                     direction = ListSortDirection.Ascending;
-                    if (Old_oClickedColumn != null)
-                        Old_oClickedColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
+                    if (oldColumn != null)
+                        oldColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
                 }
             }
             else
