@@ -55,7 +55,7 @@ namespace CJTicket
 
                     try
                     {
-                        ticket = ((DataDocAdmin)da).Cargar(int.Parse(txtCodigo.Text), false, config.Cod_Empresa);
+                        ticket = da.Cargar(int.Parse(txtCodigo.Text), false, config.Cod_Empresa);
                     }
                     catch (Exception ex)
                     {
