@@ -114,7 +114,7 @@ namespace CJTicket
 
             if (ticket.Asiento == 0)
             {
-                MessageBox.Show("No es posible realizar la conversión del ticket: " + txtCodigo.Text.ToString() + "\n\rContacte con JaltaLix para continuar", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show("No es posible realizar la conversión del ticket: " + txtCodigo.Text + "\n\rContacte con JaltaLix para continuar", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
             }
             else
             {
