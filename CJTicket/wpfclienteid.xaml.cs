@@ -22,10 +22,10 @@ namespace CJTicket
             Cargando = true;
             InitializeComponent();
             TxtNIF.Focus();
-            Thread t = new Thread(Window_Loaded);
+            Thread t = new Thread(TerminarCarga);
             t.Start();
         }
-        private void Window_Loaded()
+        private void TerminarCarga()
         {
             System.Threading.Thread.Sleep(1000);
             Cargando = false;
