@@ -22,7 +22,7 @@ namespace CompraJoyas
 		public DataCompras()
 		{
 			almacenActual = Configuracion.Instance().Cod_Empresa;
-			periodoActual = DataPeriodo.Instace().PeriodoActual;
+			periodoActual = DataPeriodo.Instance().PeriodoActual;
 			noLoteActual = DataControlLote.Instace().NoLoteActual;
 		}
 

@@ -83,7 +83,7 @@ namespace CompraJoyas
         {
             noLoteActual = getNoLoteActual();
             SqlConnection conn = Configuracion.Instance().Conexion;
-            SqlCommand cmdd = new SqlCommand("SELECT TOP 1 NoRegistro FROM FichaCompra WHERE Periodo = "+ DataPeriodo.Instace().PeriodoActual.ToString() +" AND NoLote="+noLoteActual.ToString()+" AND Cod_Empresa="+cod_Empresa, conn);
+            SqlCommand cmdd = new SqlCommand("SELECT TOP 1 NoRegistro FROM FichaCompra WHERE Periodo = "+ DataPeriodo.Instance().PeriodoActual.ToString() +" AND NoLote="+noLoteActual.ToString()+" AND Cod_Empresa="+cod_Empresa, conn);
             SqlDataReader dr = cmdd.ExecuteReader();
             if (dr.Read())
             {
@@ -98,7 +98,7 @@ namespace CompraJoyas
                     {
 
                     cmd.Parameters.Add("Cod_Empresa", System.Data.SqlDbType.Int).Value = cod_Empresa;
-                    cmd.Parameters.Add("Periodo", System.Data.SqlDbType.Int).Value = DataPeriodo.Instace().PeriodoActual;
+                    cmd.Parameters.Add("Periodo", System.Data.SqlDbType.Int).Value = DataPeriodo.Instance().PeriodoActual;
                     cmd.CommandType = System.Data.CommandType.StoredProcedure;
                     cmd.CommandText = "ActualizarSaldo";
                     cmd.ExecuteNonQuery();
@@ -108,10 +108,10 @@ namespace CompraJoyas
                     cmd.ExecuteNonQuery();
 
                     cmd.Parameters.Add("@Fecha", System.Data.SqlDbType.DateTime).Value = System.DateTime.Now.Date;
-                    cmd.CommandText = "UPDATE Lotes SET Fecha = @Fecha WHERE Periodo = " + DataPeriodo.Instace().PeriodoActual.ToString() + " AND Cod_Almacen=" + cod_Empresa + " AND NoLote=" + noLoteActual.ToString();
+                    cmd.CommandText = "UPDATE Lotes SET Fecha = @Fecha WHERE Periodo = " + DataPeriodo.Instance().PeriodoActual.ToString() + " AND Cod_Almacen=" + cod_Empresa + " AND NoLote=" + noLoteActual.ToString();
                     if (cmd.ExecuteNonQuery() == 0)
                     {
-                        cmd.CommandText = "INSERT INTO Lotes (Periodo, Cod_Almacen,NoLote,Fecha) VALUES (" + DataPeriodo.Instace().PeriodoActual.ToString() + "," + cod_Empresa + "," + noLoteActual.ToString() + ",@Fecha)";
+                        cmd.CommandText = "INSERT INTO Lotes (Periodo, Cod_Almacen,NoLote,Fecha) VALUES (" + DataPeriodo.Instance().PeriodoActual.ToString() + "," + cod_Empresa + "," + noLoteActual.ToString() + ",@Fecha)";
                     }
                     cmd.ExecuteNonQuery();
                     cmd.Transaction.Commit();
@@ -179,7 +179,7 @@ namespace CompraJoyas
 
             SqlCommand cmd = new SqlCommand(" SELECT SUM(ROUND(Peso*Precio,2)) FROM FichaCompraResumen fcr " +
                                             " INNER JOIN FichaCompra fc ON fc.Cod_Empresa = fcr.Cod_Empresa AND fc.NoRegistro = fcr.NoRegistro " +
-                                            " WHERE fc.NoLote =" + this.NoLoteActual.ToString() +" AND fc.Cod_Empresa ="+Configuracion.Instance().Cod_Empresa.ToString()+" AND fc.Periodo ="+DataPeriodo.Instace().PeriodoActual.ToString(),conn);
+                                            " WHERE fc.NoLote =" + this.NoLoteActual.ToString() +" AND fc.Cod_Empresa ="+Configuracion.Instance().Cod_Empresa.ToString()+" AND fc.Periodo ="+DataPeriodo.Instance().PeriodoActual.ToString(),conn);
 
             SqlDataReader dr = cmd.ExecuteReader();
 
@@ -202,7 +202,7 @@ namespace CompraJoyas
 
             SqlCommand cmd = new SqlCommand(" SELECT SUM(Peso) FROM FichaCompraResumen fcr " +
                                             " INNER JOIN FichaCompra fc ON fc.Cod_Empresa = fcr.Cod_Empresa AND fc.NoRegistro = fcr.NoRegistro " +
-                                            " WHERE fc.NoLote =" + this.NoLoteActual.ToString() + " AND fc.Cod_Empresa =" + Configuracion.Instance().Cod_Empresa.ToString() + " AND fc.Periodo =" + DataPeriodo.Instace().PeriodoActual.ToString(), conn);
+                                            " WHERE fc.NoLote =" + this.NoLoteActual.ToString() + " AND fc.Cod_Empresa =" + Configuracion.Instance().Cod_Empresa.ToString() + " AND fc.Periodo =" + DataPeriodo.Instance().PeriodoActual.ToString(), conn);
 
             SqlDataReader dr = cmd.ExecuteReader();
 
@@ -222,7 +222,7 @@ namespace CompraJoyas
 
         public DateTime getFechaLote(int noLote, int tipoFecha)
         {
-            return this.getFechaLote(DataPeriodo.Instace().PeriodoActual, noLote, tipoFecha);
+            return this.getFechaLote(DataPeriodo.Instance().PeriodoActual, noLote, tipoFecha);
         }
 
         public DateTime getFechaLote(int periodo, int noLote, int tipoFecha)
@@ -308,7 +308,7 @@ namespace CompraJoyas
         {
             bool resultado = false;
             SqlConnection conn = Configuracion.Instance().Conexion;
-            SqlCommand cmd = new SqlCommand("SELECT Top 1 NoLote FROM FichaCompra WHERE Cod_Empresa = " + cod_Empresa+ " AND Periodo = "+ DataPeriodo.Instace().PeriodoActual.ToString(), conn);
+            SqlCommand cmd = new SqlCommand("SELECT Top 1 NoLote FROM FichaCompra WHERE Cod_Empresa = " + cod_Empresa+ " AND Periodo = "+ DataPeriodo.Instance().PeriodoActual.ToString(), conn);
             SqlDataReader dr = cmd.ExecuteReader();
             if (dr.Read())
                 resultado = false;

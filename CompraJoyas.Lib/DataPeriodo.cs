@@ -7,7 +7,7 @@ namespace CompraJoyas
 {
     public class DataPeriodo
     {
-        private static DataPeriodo instace;
+        private static DataPeriodo instance;
         private static Periodo periodoActual = null;
 
         static int almacen = Configuracion.Instance().Cod_Empresa;
@@ -16,14 +16,14 @@ namespace CompraJoyas
         {          
         }
 
-        public static DataPeriodo Instace()
+        public static DataPeriodo Instance()
         {
-            if (instace == null)
+            if (instance == null)
             {
-                instace = new DataPeriodo();
+                instance = new DataPeriodo();
             }
 
-            return instace;
+            return instance;
         }
 
         #region Propiedades

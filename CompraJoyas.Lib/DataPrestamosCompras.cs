@@ -17,7 +17,7 @@ namespace CompraJoyas
             cmd.Connection = conn;
             
             cmd.Parameters.Add("Cod_Empresa", System.Data.SqlDbType.Int).Value = 0;
-            cmd.Parameters.Add("Periodo", System.Data.SqlDbType.Int).Value = DataPeriodo.Instace().PeriodoActual;
+            cmd.Parameters.Add("Periodo", System.Data.SqlDbType.Int).Value = DataPeriodo.Instance().PeriodoActual;
             cmd.CommandText = "SaldoxEmpresa";
             SqlDataReader Reader = cmd.ExecuteReader();
             List<DataObjectSaldo> result = new List<DataObjectSaldo>();
@@ -69,7 +69,7 @@ namespace CompraJoyas
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Connection = conn;
             cmd.Parameters.Add("Cod_Empresa", System.Data.SqlDbType.Int).Value = cod_Empresa;
-            cmd.Parameters.Add("Periodo", System.Data.SqlDbType.Int).Value = DataPeriodo.Instace().PeriodoActual;
+            cmd.Parameters.Add("Periodo", System.Data.SqlDbType.Int).Value = DataPeriodo.Instance().PeriodoActual;
             cmd.Parameters.Add("Fecha", System.Data.SqlDbType.DateTime).Value = fecha;
             cmd.Parameters.Add("Importe", System.Data.SqlDbType.Money).Value = importe;
             cmd.Parameters.Add("IdUsuario", System.Data.SqlDbType.Int).Value = Configuracion.Instance().IdSystemUser;

@@ -67,7 +67,7 @@ namespace CompraJoyas
             get { return periodo; }
             set {
                 periodo = value;
-                Periodo dp = DataPeriodo.Instace().getPeriodo(Configuracion.Instance().Cod_Empresa, periodo);
+                Periodo dp = DataPeriodo.Instance().getPeriodo(Configuracion.Instance().Cod_Empresa, periodo);
                 descPeriodo = dp.Descripcion;
             }
         }
@@ -509,7 +509,7 @@ namespace CompraJoyas
             DataParametros prm = new DataParametros();
             prm.Cargar();
             string dir_empresa = prm.Direccion + ((prm.CP == "") ? "" : " (" + prm.CP + ")") + ((prm.NIF == "") ? "" : " NIF:" + prm.NIF) + ((prm.Telefono == "") ? "" : " TLF: " + prm.Telefono);
-            Periodo per = DataPeriodo.Instace().getPeriodo(Configuracion.Instance().Cod_Empresa, this.periodo);
+            Periodo per = DataPeriodo.Instance().getPeriodo(Configuracion.Instance().Cod_Empresa, this.periodo);
 
             report.ParameterFields["Empresa"].CurrentValues.Add(NewParameter(prm.NombreEmpresa));
             report.ParameterFields["Direccion"].CurrentValues.Add(NewParameter(dir_empresa));

@@ -20,7 +20,7 @@ namespace CompraJoyas.Tests
         {
             DataComprasItem ficha = new DataComprasItem
             {
-                Almacen = Configuracion.Instance().Cod_Empresa, Periodo = DataPeriodo.Instace().PeriodoActual,
+                Almacen = Configuracion.Instance().Cod_Empresa, Periodo = DataPeriodo.Instance().PeriodoActual,
                 NoLote = DataControlLote.Instace().NoLoteActual, Fecha = DateTime.Now, NIF = nif, Nombre = "Ana", Apellidos = "Pérez",
                 Descripcion = "compra", DescripcionJoyas = "anillo", IdTipoVia = 1, NombreVia = "Mayor", Numero = 3, Piso = "2",
                 IdPais = 10, IdProvincia = 28, IdMunicipio = 79, CodigoPostal = 28001, Telefono = "600000000", email = "a@b.es"
@@ -45,7 +45,7 @@ namespace CompraJoyas.Tests
         static void LoteNuevo(int almacen)
         {
             DataControlLote lote = DataControlLote.Instace();
-            if (lote.getCantidadFichas(almacen, DataPeriodo.Instace().PeriodoActual, lote.NoLoteActual) > 0)
+            if (lote.getCantidadFichas(almacen, DataPeriodo.Instance().PeriodoActual, lote.NoLoteActual) > 0)
             {
                 lote.BloquearLote(true);
                 lote.CerrarLote();
@@ -61,7 +61,7 @@ namespace CompraJoyas.Tests
         public void Ficha_SeGuardaCargaBuscaEditaYBorra()
         {
             DataCompras compras = new DataCompras();
-            int periodo = DataPeriodo.Instace().PeriodoActual;
+            int periodo = DataPeriodo.Instance().PeriodoActual;
             int no = compras.Guardar(NuevaFicha("Y1234567X", 2.5m, 38.5m, 10m, 0.45m), false);
 
             DataComprasItem ficha = compras.CargarX(1, periodo, no);
@@ -94,7 +94,7 @@ namespace CompraJoyas.Tests
         public void Ficha_NumeroDeRegistroLibreSeReutiliza()
         {
             LoteNuevo(1);
-            int periodo = DataPeriodo.Instace().PeriodoActual;
+            int periodo = DataPeriodo.Instance().PeriodoActual;
             DataCompras compras = new DataCompras();
             Assert.Empty(compras.getFichasAbiertas());
             Assert.Empty(compras.getNoTicketFichasAbiertas());
@@ -116,7 +116,7 @@ namespace CompraJoyas.Tests
             BaseDatos.UsarAlmacen(2);
             LoteNuevo(2);
             DataControlLote lote = DataControlLote.Instace();
-            int periodo = DataPeriodo.Instace().PeriodoActual;
+            int periodo = DataPeriodo.Instance().PeriodoActual;
             int noLote = lote.NoLoteActual;
 
             lote.BloquearLote(true);
@@ -149,28 +149,28 @@ namespace CompraJoyas.Tests
         public void Periodo_NuevoPeriodoPasaAActualYReiniciaElRegistro()
         {
             BaseDatos.UsarAlmacen(2);
-            int anterior = DataPeriodo.Instace().PeriodoActual;
-            int nuevo = DataPeriodo.Instace().NuevoPeriodo();
+            int anterior = DataPeriodo.Instance().PeriodoActual;
+            int nuevo = DataPeriodo.Instance().NuevoPeriodo();
             try
             {
                 Assert.Equal(anterior + 1, nuevo);
                 Assert.Equal(nuevo, int.Parse(BaseDatos.Valor("SELECT Periodo FROM Periodos WHERE Actual=1 AND Cod_Almacen=2").ToString()));
-                Assert.Equal(DateTime.Today.Year.ToString(), DataPeriodo.Instace().getPeriodo(2, nuevo).Descripcion);
+                Assert.Equal(DateTime.Today.Year.ToString(), DataPeriodo.Instance().getPeriodo(2, nuevo).Descripcion);
                 Assert.Equal("1", BaseDatos.Valor("SELECT NoRegistro FROM FichaCompra_ControlNoRegistro WHERE Cod_Almacen=2").ToString());
 
                 // desde la tienda 1: sus periodos, y el nuevo periodo de la tienda 2 no toca el suyo
                 BaseDatos.UsarAlmacen(1);
-                Assert.Equal(new[] { 1 }, DataPeriodo.Instace().GetPeriodos().Select(p => p.Codigo));
-                Assert.Equal(1, DataPeriodo.Instace().PeriodoActual);
-                Assert.Equal(nuevo + 1, DataPeriodo.Instace().NuevoPeriodo(2));
+                Assert.Equal(new[] { 1 }, DataPeriodo.Instance().GetPeriodos().Select(p => p.Codigo));
+                Assert.Equal(1, DataPeriodo.Instance().PeriodoActual);
+                Assert.Equal(nuevo + 1, DataPeriodo.Instance().NuevoPeriodo(2));
                 Assert.Equal(nuevo + 1, int.Parse(BaseDatos.Valor("SELECT Periodo FROM Periodos WHERE Actual=1 AND Cod_Almacen=2").ToString()));
-                Assert.Equal(1, DataPeriodo.Instace().PeriodoActual);
+                Assert.Equal(1, DataPeriodo.Instance().PeriodoActual);
 
                 // una tienda sin periodo todavia: periodo 0, y su nuevo periodo es el 1
                 BaseDatos.UsarAlmacen(3);
-                Assert.Equal(0, DataPeriodo.Instace().PeriodoActual);
-                Assert.Equal(1, DataPeriodo.Instace().NuevoPeriodo());
-                Assert.Equal(1, DataPeriodo.Instace().PeriodoActual);
+                Assert.Equal(0, DataPeriodo.Instance().PeriodoActual);
+                Assert.Equal(1, DataPeriodo.Instance().NuevoPeriodo());
+                Assert.Equal(1, DataPeriodo.Instance().PeriodoActual);
             }
             finally
             {
@@ -178,7 +178,7 @@ namespace CompraJoyas.Tests
                 BaseDatos.Valor("UPDATE Periodos SET Actual=0 WHERE Cod_Almacen=2");
                 BaseDatos.Valor("UPDATE Periodos SET Actual=1 WHERE Cod_Almacen=2 AND Periodo=" + anterior);
                 BaseDatos.UsarAlmacen(1);
-                Assert.Equal(1, DataPeriodo.Instace().getPeriodoActual().Codigo);
+                Assert.Equal(1, DataPeriodo.Instance().getPeriodoActual().Codigo);
             }
         }
 

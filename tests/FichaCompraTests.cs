@@ -21,7 +21,7 @@ namespace CompraJoyas.Tests
         {
             BaseDatos.UsarAlmacen(1);
             Ventanas.Respuesta = DialogResult.Yes;
-            periodo = DataPeriodo.Instace().PeriodoActual;
+            periodo = DataPeriodo.Instance().PeriodoActual;
         }
 
         /* un DNI nuevo y valido en cada llamada */
@@ -145,7 +145,7 @@ namespace CompraJoyas.Tests
 
         static string CarpetaImagenes(int periodo, int lote)
         {
-            return Path.Combine(BaseDatos.Carpeta, "Images", "1", DataPeriodo.Instace().getPeriodo(1, periodo).Descripcion, lote.ToString());
+            return Path.Combine(BaseDatos.Carpeta, "Images", "1", DataPeriodo.Instance().getPeriodo(1, periodo).Descripcion, lote.ToString());
         }
 
         static string FotoDePrueba()
@@ -195,7 +195,7 @@ namespace CompraJoyas.Tests
 
         static DataComprasItem Ficha(int no)
         {
-            return new DataCompras().CargarX(1, DataPeriodo.Instace().PeriodoActual, no);
+            return new DataCompras().CargarX(1, DataPeriodo.Instance().PeriodoActual, no);
         }
 
         [Fact]

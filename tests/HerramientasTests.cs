@@ -239,7 +239,7 @@ namespace CompraJoyas.Tests
             }
             finally
             {
-                new DataCompras().Eliminar(1, DataPeriodo.Instace().PeriodoActual, no);
+                new DataCompras().Eliminar(1, DataPeriodo.Instance().PeriodoActual, no);
                 BaseDatos.Valor("DELETE FROM Paises_Municipios WHERE Cod_Pais=10 AND Cod_Provincia=28 AND Cod_Municipio=990");
             }
         }
@@ -289,14 +289,14 @@ namespace CompraJoyas.Tests
         static void EnviarLote(bool rechazar, Action<Correo, int, int[]> comprobar)
         {
             DataControlLote lote = DataControlLote.Instace();
-            int periodo = DataPeriodo.Instace().PeriodoActual;
+            int periodo = DataPeriodo.Instance().PeriodoActual;
             if (lote.getCantidadFichas(1, periodo, lote.NoLoteActual) > 0)
             {
                 lote.BloquearLote(true);
                 lote.CerrarLote();
             }
             int noLote = lote.NoLoteActual;
-            string fotos = Path.Combine(BaseDatos.Carpeta, "Images", "1", DataPeriodo.Instace().getPeriodo(1, periodo).Descripcion, noLote.ToString());
+            string fotos = Path.Combine(BaseDatos.Carpeta, "Images", "1", DataPeriodo.Instance().getPeriodo(1, periodo).Descripcion, noLote.ToString());
             Directory.CreateDirectory(fotos);
             try
             {
@@ -380,7 +380,7 @@ namespace CompraJoyas.Tests
         {
             EnviarLote(false, (correo, noLote, fichas) =>
             {
-                int periodo = DataPeriodo.Instace().PeriodoActual;
+                int periodo = DataPeriodo.Instance().PeriodoActual;
                 InformeFichas jpg = new InformeFichas(null) { Periodo = periodo, NoLote = noLote, NoRegistroIni = fichas[0], NoRegistroFin = fichas[1] };
                 Assert.Equal(2, EntradasZip(File.ReadAllBytes(jpg.CrearFichasJPG(1).Single())).Count);
 

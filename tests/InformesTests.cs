@@ -188,7 +188,7 @@ namespace CompraJoyas.Tests
             finally
             {
                 Cerrar();
-                string donde = " WHERE Cod_Empresa = 1 AND Periodo = " + DataPeriodo.Instace().PeriodoActual + " AND NoRegistro IN (SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = 1 AND NoLote = " + lote + ")";
+                string donde = " WHERE Cod_Empresa = 1 AND Periodo = " + DataPeriodo.Instance().PeriodoActual + " AND NoRegistro IN (SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = 1 AND NoLote = " + lote + ")";
                 BaseDatos.Valor("DELETE FROM FichaCompraResumen" + donde);
                 BaseDatos.Valor("DELETE FROM FichaCompra" + donde);
             }

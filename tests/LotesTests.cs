@@ -54,7 +54,7 @@ namespace CompraJoyas.Tests
         static int LoteNuevo(params string[] nifs)
         {
             DataControlLote lote = DataControlLote.Instace();
-            if (lote.getCantidadFichas(2, DataPeriodo.Instace().PeriodoActual, lote.NoLoteActual) > 0)
+            if (lote.getCantidadFichas(2, DataPeriodo.Instance().PeriodoActual, lote.NoLoteActual) > 0)
             {
                 lote.BloquearLote(true);
                 lote.CerrarLote();
@@ -88,7 +88,7 @@ namespace CompraJoyas.Tests
         public void CerrarLote_BloqueaMuestraImprimeYPasaAlLoteSiguiente()
         {
             int noLote = LoteNuevo("11111111H");
-            int periodo = DataPeriodo.Instace().PeriodoActual;
+            int periodo = DataPeriodo.Instance().PeriodoActual;
             decimal saldo = new DataPrestamosCompras().getSaldoAlmacen(2);
             string[] antes = Impresas();
 
@@ -126,7 +126,7 @@ namespace CompraJoyas.Tests
         public void CerrarLote_VacioOBloqueadoPorOtroPuestoNoSeCierra()
         {
             int noLote = LoteNuevo();
-            int periodo = DataPeriodo.Instace().PeriodoActual;
+            int periodo = DataPeriodo.Instance().PeriodoActual;
 
             // vacio: el error de CerrarLote, el lote sigue abierto y se desbloquea al salir
             frmResumenCompras f = Abrir(() => new frmResumenCompras { Preview = false });
@@ -263,7 +263,7 @@ namespace CompraJoyas.Tests
             LoteNuevo("11111111H");
             int noLote = LoteNuevo("22222222J");
             int actual = LoteNuevo();
-            int periodo = DataPeriodo.Instace().PeriodoActual;
+            int periodo = DataPeriodo.Instance().PeriodoActual;
             string fichasDe = "FichaCompra WHERE Cod_Empresa = 2 AND Periodo = " + periodo + " AND NoLote = ";
             int anterior = Contar(fichasDe + (noLote - 1));
 
@@ -330,7 +330,7 @@ namespace CompraJoyas.Tests
                     {
                         string almacen = " WHERE Cod_Empresa = " + fila.Cells["cCodEmpresa"].Value;
                         Assert.Equal(BaseDatos.Valor("SELECT Nombre_Emp FROM Parametros" + almacen), fila.Cells["cNombreEmpresa"].Value);
-                        Assert.Equal(BaseDatos.Valor("SELECT ISNULL(SUM(Importe),0) FROM MovimientosSaldo" + almacen + " AND Periodo = " + DataPeriodo.Instace().PeriodoActual), fila.Cells["cSaldo"].Value);
+                        Assert.Equal(BaseDatos.Valor("SELECT ISNULL(SUM(Importe),0) FROM MovimientosSaldo" + almacen + " AND Periodo = " + DataPeriodo.Instance().PeriodoActual), fila.Cells["cSaldo"].Value);
                     }
                 });
             }

@@ -73,7 +73,7 @@ namespace CompraJoyas
             txtDescripcionJoya.Text = ficha.DescripcionJoyas;
 
             this.periodo = ficha.Periodo;
-            string nombrePeriodo = DataPeriodo.Instace().getPeriodo(this.almacen, this.periodo).Descripcion;
+            string nombrePeriodo = DataPeriodo.Instance().getPeriodo(this.almacen, this.periodo).Descripcion;
             imgCarpeta = this.almacen.ToString() + "\\" + nombrePeriodo + "\\" + noLote.ToString() + "\\";
 
             domicilio.IdTipoVia = ficha.IdTipoVia;
@@ -136,7 +136,7 @@ namespace CompraJoyas
         {
             try
             {
-                string strPeriodo = DataPeriodo.Instace().getPeriodoActual().Descripcion;
+                string strPeriodo = DataPeriodo.Instance().getPeriodoActual().Descripcion;
                 imgCarpeta = Configuracion.Instance().Cod_Empresa.ToString() + "\\" + strPeriodo + "\\" + DataControlLote.Instace().NoLoteActual.ToString() + "\\";
                 if (!Directory.Exists(Application.StartupPath + "\\Images\\" + imgCarpeta))
                 {
@@ -206,7 +206,7 @@ namespace CompraJoyas
                     domicilio.StartPosition = FormStartPosition.CenterParent;
 
                     almacen = Configuracion.Instance().Cod_Empresa;
-                    periodo = DataPeriodo.Instace().PeriodoActual;
+                    periodo = DataPeriodo.Instance().PeriodoActual;
                     txtNoRegistro.Text = "";
                     txtNoRegistro.Tag = null;
                     txtNombre.Text = "";
@@ -223,7 +223,7 @@ namespace CompraJoyas
                     noLote = DataControlLote.Instace().NoLoteActual;
                     Text = "Ficha Compra. Lote: " + DataControlLote.Instace().NoLoteActual.ToString();
 
-                    string nombrePeriodo = DataPeriodo.Instace().getPeriodo(almacen, periodo).Descripcion;
+                    string nombrePeriodo = DataPeriodo.Instance().getPeriodo(almacen, periodo).Descripcion;
                     imgCarpeta = almacen.ToString() + "\\" + nombrePeriodo + "\\" + DataControlLote.Instace().NoLoteActual.ToString() + "\\";
 
                     dgvResumenTipo.Rows.Clear();

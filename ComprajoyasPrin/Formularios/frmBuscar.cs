@@ -43,8 +43,8 @@ namespace CompraJoyas
                 cboPeriodo.DisplayMember = "Descripcion";
                 cboPeriodo.Items.Add(new Periodo(0, "(Todos)"));
                 cboPeriodo.SelectedIndex = 0;
-                int periodoActual = DataPeriodo.Instace().PeriodoActual;
-                foreach (Periodo p in DataPeriodo.Instace().GetPeriodos())
+                int periodoActual = DataPeriodo.Instance().PeriodoActual;
+                foreach (Periodo p in DataPeriodo.Instance().GetPeriodos())
                 {
                     int i = cboPeriodo.Items.Add(p);
                     if (p.Codigo == periodoActual)

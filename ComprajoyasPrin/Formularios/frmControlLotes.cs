@@ -14,10 +14,10 @@ namespace CompraJoyas
         {
             lblTienda.Text = new DataParametros().getNombreAlmacen(Configuracion.Instance().Cod_Empresa);
 
-            int periodoActual = DataPeriodo.Instace().PeriodoActual;
+            int periodoActual = DataPeriodo.Instance().PeriodoActual;
             cboPeriodo.Items.Clear();
             cboPeriodo.DisplayMember = "Descripcion";
-            foreach (Periodo p in DataPeriodo.Instace().GetPeriodos())
+            foreach (Periodo p in DataPeriodo.Instance().GetPeriodos())
             {
                 int idx = cboPeriodo.Items.Add(p);
                 if (p.Codigo == periodoActual)

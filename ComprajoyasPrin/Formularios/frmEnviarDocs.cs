@@ -18,8 +18,8 @@ namespace CompraJoyas
         {
             cboPeriodo.DisplayMember = "Descripcion";
             cboPeriodo.ValueMember = "Codigo";
-            int periodoActual = DataPeriodo.Instace().PeriodoActual;
-            foreach (Periodo p in DataPeriodo.Instace().GetPeriodos())
+            int periodoActual = DataPeriodo.Instance().PeriodoActual;
+            foreach (Periodo p in DataPeriodo.Instance().GetPeriodos())
             {
                 int idx = cboPeriodo.Items.Add(p);
                 if (p.Codigo == periodoActual)

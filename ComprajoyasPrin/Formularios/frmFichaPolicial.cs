@@ -37,10 +37,10 @@ namespace CompraJoyas
         {
             try
             {
-                int periodo = noPeriodo == 0 ? DataPeriodo.Instace().PeriodoActual : noPeriodo;
+                int periodo = noPeriodo == 0 ? DataPeriodo.Instance().PeriodoActual : noPeriodo;
                 cboPeriodo.Items.Clear();
                 cboPeriodo.DisplayMember = "Descripcion";
-                foreach (Periodo p in DataPeriodo.Instace().GetPeriodos())
+                foreach (Periodo p in DataPeriodo.Instance().GetPeriodos())
                 {
                     int i = cboPeriodo.Items.Add(p);
                     if (p.Codigo == periodo)

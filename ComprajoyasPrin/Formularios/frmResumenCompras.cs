@@ -27,12 +27,12 @@ namespace CompraJoyas
         {
             cboDispositivo.SelectedIndex = 0;
 
-            periodo = DataPeriodo.Instace().PeriodoActual;
+            periodo = DataPeriodo.Instance().PeriodoActual;
             noLote = DataControlLote.Instace().NoLoteActual;
 
             cboPeriodo.Items.Clear();
             cboPeriodo.DisplayMember = "Descripcion";
-            foreach (Periodo p in DataPeriodo.Instace().GetPeriodos())
+            foreach (Periodo p in DataPeriodo.Instance().GetPeriodos())
             {
                 int idx = cboPeriodo.Items.Add(p);
                 if (p.Codigo == periodo)

@@ -21,10 +21,10 @@ namespace CompraJoyas
         {
             cboDispositivo.SelectedIndex = 0;
 
-            int periodoActual = DataPeriodo.Instace().PeriodoActual;
+            int periodoActual = DataPeriodo.Instance().PeriodoActual;
             cboPeriodo.Items.Clear();
             cboPeriodo.DisplayMember = "Descripcion";
-            foreach (Periodo p in DataPeriodo.Instace().GetPeriodos())
+            foreach (Periodo p in DataPeriodo.Instance().GetPeriodos())
             {
                 int idx = cboPeriodo.Items.Add(p);
                 if (p.Codigo == periodoActual)

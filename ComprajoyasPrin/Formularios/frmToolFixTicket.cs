@@ -52,7 +52,7 @@ namespace CompraJoyas
             cboPeriodoFicha.DisplayMember = "Descripcion";
             cboPeriodoFicha.ValueMember = "Codigo";
             cboPeriodoFicha.Items.Add(new Periodo(0, "(Ninguno)"));
-            foreach (Periodo p in DataPeriodo.Instace().GetPeriodos())
+            foreach (Periodo p in DataPeriodo.Instance().GetPeriodos())
                 cboPeriodoFicha.Items.Add(p);
         }
 
