@@ -23,7 +23,7 @@ namespace CompraJoyas
 		{
 			almacenActual = Configuracion.Instance().Cod_Empresa;
 			periodoActual = DataPeriodo.Instance().PeriodoActual;
-			noLoteActual = DataControlLote.Instace().NoLoteActual;
+			noLoteActual = DataControlLote.Instance().NoLoteActual;
 		}
 
         public int Guardar(DataComprasItem compra, bool buscarNoRegLibres)
@@ -524,7 +524,7 @@ namespace CompraJoyas
         public int[] getFichasAbiertas()
         {
 
-            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instace().NoLoteActual;
+            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instance().NoLoteActual;
             SqlCommand miCommand = new SqlCommand(sql, Configuracion.Instance().Conexion);
             miCommand.CommandType = CommandType.Text;
             SqlDataReader myReader = null;
@@ -563,7 +563,7 @@ namespace CompraJoyas
         public int[] getNoTicketFichasAbiertas()
         {
 
-            string sql = "SELECT NoTicket FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instace().NoLoteActual;
+            string sql = "SELECT NoTicket FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instance().NoLoteActual;
             SqlCommand miCommand = new SqlCommand(sql, Configuracion.Instance().Conexion);
             miCommand.CommandType = CommandType.Text;
             SqlDataReader myReader = null;
@@ -600,7 +600,7 @@ namespace CompraJoyas
         public int[] getFichasXImprimir()
         {
 
-            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instace().NoLoteActual + " AND FechaModificado > FechaUltImpresion";
+            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instance().NoLoteActual + " AND FechaModificado > FechaUltImpresion";
             SqlCommand miCommand = new SqlCommand(sql, Configuracion.Instance().Conexion);
             miCommand.CommandType = CommandType.Text;
             SqlDataReader myReader = null;
@@ -642,7 +642,7 @@ namespace CompraJoyas
 
         public bool Existe(int noRegistro)
         {
-            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instace().NoLoteActual
+            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instance().NoLoteActual
                     + " AND NoRegistro=" + noRegistro;
             SqlCommand miCommand = new SqlCommand(sql, Configuracion.Instance().Conexion);
             return (miCommand.ExecuteScalar() != null);

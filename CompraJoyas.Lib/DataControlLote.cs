@@ -7,7 +7,7 @@ namespace CompraJoyas
 {
     public class DataControlLote
     {
-        private static DataControlLote instace;
+        private static DataControlLote instance;
         private static int noLoteActual;
         private string cod_Empresa;
         private long ticks;
@@ -17,11 +17,11 @@ namespace CompraJoyas
             CambioEmpresa();        
         }
 
-        public static DataControlLote Instace()
+        public static DataControlLote Instance()
         {
-            if (instace == null)
-                instace = new DataControlLote();
-            return instace;
+            if (instance == null)
+                instance = new DataControlLote();
+            return instance;
         }
 
         public void CambioEmpresa()

@@ -212,9 +212,9 @@ namespace CompraJoyas
             cmd = null;
 
 
-            if (DataControlLote.Instace().PermitirInicilizarLote())
+            if (DataControlLote.Instance().PermitirInicilizarLote())
             {
-                DataControlLote.Instace().InitLote();
+                DataControlLote.Instance().InitLote();
             }
 
 		}

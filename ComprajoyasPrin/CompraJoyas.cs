@@ -515,7 +515,7 @@ namespace CompraJoyas
             report.ParameterFields["Direccion"].CurrentValues.Add(NewParameter(dir_empresa));
             report.ParameterFields["Periodo"].CurrentValues.Add(NewParameter(per == null ? this.periodo.ToString() : per.Descripcion));
             report.ParameterFields["NoLote"].CurrentValues.Add(NewParameter(this.noLote));
-            report.ParameterFields["FechaCierre"].CurrentValues.Add(NewParameter(DataControlLote.Instace().getFechaCierreLote(this.periodo, this.noLote)));
+            report.ParameterFields["FechaCierre"].CurrentValues.Add(NewParameter(DataControlLote.Instance().getFechaCierreLote(this.periodo, this.noLote)));
             report.ParameterFields["Totalizar"].CurrentValues.Add(NewParameter(this.totalizar));
             report.ParameterFields["PaginaInicial"].CurrentValues.Add(NewParameter(this.paginaInicial));
             prm = null;
@@ -568,7 +568,7 @@ namespace CompraJoyas
             DataParametros parametros = new DataParametros();
             parametros.Cargar();
             DataExcel excel = new DataExcel();
-            string[] encabezado = { "LIBRO DE REGISTROS", parametros.NombreEmpresa, DataControlLote.Instace().getFechaCierreLote(this.periodo, this.noLote).ToShortDateString() };
+            string[] encabezado = { "LIBRO DE REGISTROS", parametros.NombreEmpresa, DataControlLote.Instance().getFechaCierreLote(this.periodo, this.noLote).ToShortDateString() };
             excel.Encabezado = encabezado;
             excel.Exportar(ds, nombrePdfExportado);
             excel = null;
@@ -592,7 +592,7 @@ namespace CompraJoyas
             DataParametros parametros = new DataParametros();
             parametros.Cargar();
             DataExcel excel = new DataExcel();
-            string[] encabezado = { parametros.NombreEmpresa, parametros.NIF, parametros.Direccion, parametros.CP, parametros.Telefono, DataControlLote.Instace().getFechaLote(noLote,0).ToShortDateString(), DataControlLote.Instace().getFechaCierreLote(this.periodo, this.noLote).ToShortDateString() };
+            string[] encabezado = { parametros.NombreEmpresa, parametros.NIF, parametros.Direccion, parametros.CP, parametros.Telefono, DataControlLote.Instance().getFechaLote(noLote,0).ToShortDateString(), DataControlLote.Instance().getFechaCierreLote(this.periodo, this.noLote).ToShortDateString() };
             excel.Encabezado = encabezado;
             excel.Source = ds;
             excel.Exportar_conPlantilla(appDir + "\\plantillas\\comprooro.xls", nombrePdfExportado);

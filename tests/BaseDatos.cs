@@ -28,7 +28,7 @@ namespace CompraJoyas.Tests
                 "Password=" + DataGeneral.Instance().Encript("admin"), "Empresa=" + almacen, "AlmacenEstadisticas=" + almacen, "Contabilidad=1" });
             Configuracion.Instance().CargarIni(ini);
             Configuracion.Instance().IdSystemUser = 0;
-            DataControlLote.Instace().CambioEmpresa();
+            DataControlLote.Instance().CambioEmpresa();
         }
 
         public static object Valor(string sql)

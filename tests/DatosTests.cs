@@ -21,7 +21,7 @@ namespace CompraJoyas.Tests
             DataComprasItem ficha = new DataComprasItem
             {
                 Almacen = Configuracion.Instance().Cod_Empresa, Periodo = DataPeriodo.Instance().PeriodoActual,
-                NoLote = DataControlLote.Instace().NoLoteActual, Fecha = DateTime.Now, NIF = nif, Nombre = "Ana", Apellidos = "Pérez",
+                NoLote = DataControlLote.Instance().NoLoteActual, Fecha = DateTime.Now, NIF = nif, Nombre = "Ana", Apellidos = "Pérez",
                 Descripcion = "compra", DescripcionJoyas = "anillo", IdTipoVia = 1, NombreVia = "Mayor", Numero = 3, Piso = "2",
                 IdPais = 10, IdProvincia = 28, IdMunicipio = 79, CodigoPostal = 28001, Telefono = "600000000", email = "a@b.es"
             };
@@ -44,7 +44,7 @@ namespace CompraJoyas.Tests
         /* el lote actual sin fichas (las que dejen otras pruebas quedan en un lote cerrado) */
         static void LoteNuevo(int almacen)
         {
-            DataControlLote lote = DataControlLote.Instace();
+            DataControlLote lote = DataControlLote.Instance();
             if (lote.getCantidadFichas(almacen, DataPeriodo.Instance().PeriodoActual, lote.NoLoteActual) > 0)
             {
                 lote.BloquearLote(true);
@@ -115,7 +115,7 @@ namespace CompraJoyas.Tests
         {
             BaseDatos.UsarAlmacen(2);
             LoteNuevo(2);
-            DataControlLote lote = DataControlLote.Instace();
+            DataControlLote lote = DataControlLote.Instance();
             int periodo = DataPeriodo.Instance().PeriodoActual;
             int noLote = lote.NoLoteActual;
 

@@ -391,7 +391,7 @@ namespace CompraJoyas.Tests
         [Fact]
         public void FichaNueva_F8EsperaAGuardarlaYTrasVerOtraSeImprimeConSuLoteYNumero()
         {
-            int vieja = FichaGuardada(NuevoDNI()), lote = DataControlLote.Instace().NoLoteActual;
+            int vieja = FichaGuardada(NuevoDNI()), lote = DataControlLote.Instance().NoLoteActual;
             BaseDatos.Valor("UPDATE FichaCompra SET NoLote = " + (lote + 100) + " WHERE Cod_Empresa = 1 AND Periodo = " + periodo + " AND NoRegistro = " + vieja);
             EnFicha(f =>
             {
@@ -417,7 +417,7 @@ namespace CompraJoyas.Tests
         public void FichaPolicial_ExportaLaFichaAPdfEImprimeElLoteAnotandoLaFecha()
         {
             string dni = NuevoDNI();
-            int no = FichaGuardada(dni), lote = DataControlLote.Instace().NoLoteActual;
+            int no = FichaGuardada(dni), lote = DataControlLote.Instance().NoLoteActual;
             string impresiones = Path.Combine(BaseDatos.Carpeta, "Impresiones");
             Directory.CreateDirectory(impresiones);
             Directory.CreateDirectory(CarpetaImagenes(periodo, lote));

@@ -288,7 +288,7 @@ namespace CompraJoyas.Tests
         /* un lote nuevo de la tienda 1 con dos fichas y sus fotos donde las guarda FichaCompra, enviado con frmEnviarDocs y cerrado */
         static void EnviarLote(bool rechazar, Action<Correo, int, int[]> comprobar)
         {
-            DataControlLote lote = DataControlLote.Instace();
+            DataControlLote lote = DataControlLote.Instance();
             int periodo = DataPeriodo.Instance().PeriodoActual;
             if (lote.getCantidadFichas(1, periodo, lote.NoLoteActual) > 0)
             {

@@ -53,7 +53,7 @@ namespace CompraJoyas.Tests
         /* un lote actual nuevo (el que hubiera con fichas se cierra) con una ficha por cada NIF */
         static int LoteNuevo(params string[] nifs)
         {
-            DataControlLote lote = DataControlLote.Instace();
+            DataControlLote lote = DataControlLote.Instance();
             if (lote.getCantidadFichas(2, DataPeriodo.Instance().PeriodoActual, lote.NoLoteActual) > 0)
             {
                 lote.BloquearLote(true);
@@ -111,9 +111,9 @@ namespace CompraJoyas.Tests
                 string impreso = NuevaImpresion(antes);
                 Assert.Contains("NoLote: " + noLote, impreso);
                 Assert.Contains("11111111H", impreso);
-                Assert.Equal(noLote + 1, DataControlLote.Instace().NoLoteActual);
+                Assert.Equal(noLote + 1, DataControlLote.Instance().NoLoteActual);
                 Assert.Equal(0L, Cerrando());
-                Assert.Equal(DateTime.Today, DataControlLote.Instace().getLote(2, periodo, noLote).FechaCerrado);
+                Assert.Equal(DateTime.Today, DataControlLote.Instance().getLote(2, periodo, noLote).FechaCerrado);
                 Assert.Equal(saldo - 87m, new DataPrestamosCompras().getSaldoAlmacen(2));
             }
             finally
@@ -144,8 +144,8 @@ namespace CompraJoyas.Tests
             {
                 Cerrar(f);
             }
-            Assert.Equal(noLote, DataControlLote.Instace().NoLoteActual);
-            Assert.Null(DataControlLote.Instace().getLote(2, periodo, noLote));
+            Assert.Equal(noLote, DataControlLote.Instance().NoLoteActual);
+            Assert.Null(DataControlLote.Instance().getLote(2, periodo, noLote));
             Assert.Equal(0L, Cerrando());
 
             // bloqueado por otro puesto: se avisa, no deja cerrar y el bloqueo ajeno sigue
@@ -163,7 +163,7 @@ namespace CompraJoyas.Tests
                 Cerrar(f);
             }
             Assert.Equal(ajeno, Cerrando());
-            Assert.Equal(noLote, DataControlLote.Instace().NoLoteActual);
+            Assert.Equal(noLote, DataControlLote.Instance().NoLoteActual);
         }
 
         [Fact]
@@ -171,7 +171,7 @@ namespace CompraJoyas.Tests
         {
             int noLote = LoteNuevo("11111111H", "22222222J");
             LoteNuevo("33333333P");
-            int actual = DataControlLote.Instace().NoLoteActual;
+            int actual = DataControlLote.Instance().NoLoteActual;
             string modelo = Configuracion.Instance().ModeloimpresionResumenCompra;
             string[] antes = Impresas();
 
@@ -198,7 +198,7 @@ namespace CompraJoyas.Tests
                 Assert.Contains("NoLote: " + noLote, impreso);
                 Assert.Contains("22222222J", impreso);
                 Assert.DoesNotContain("33333333P", impreso);
-                Assert.Equal(actual, DataControlLote.Instace().NoLoteActual);
+                Assert.Equal(actual, DataControlLote.Instance().NoLoteActual);
                 Assert.Equal(0L, Cerrando());
 
                 // en pantalla, con el modelo 1: el visor con el mismo resumen
@@ -278,7 +278,7 @@ namespace CompraJoyas.Tests
                     dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().Single(r => r.DataBoundItem == reabierto()).Cells[0];
                     Ventanas.Pulsar(f, "btnCerrarLote");
                     Assert.Null(reabierto());
-                    Assert.False(DataControlLote.Instace().isLoteAbierto(2, periodo, noLote));
+                    Assert.False(DataControlLote.Instance().isLoteAbierto(2, periodo, noLote));
                 };
 
                 Ventanas.EnUI(() =>
@@ -312,7 +312,7 @@ namespace CompraJoyas.Tests
             finally
             {
                 Cerrar(f);
-                DataControlLote.Instace().CerrarLoteReAbierto(2, periodo, noLote);
+                DataControlLote.Instance().CerrarLoteReAbierto(2, periodo, noLote);
             }
         }
 

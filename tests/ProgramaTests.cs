@@ -190,7 +190,7 @@ namespace CompraJoyas.Tests
                     Assert.Equal(2, Configuracion.Instance().Cod_Empresa);
                     Assert.Equal("Parámetros [2]", parametros);
                     Assert.Equal(BaseDatos.Valor("SELECT Nombre_Emp FROM Parametros WHERE Cod_Empresa = 2"), main.Text);
-                    Assert.Equal(lote, DataControlLote.Instace().NoLoteActual);
+                    Assert.Equal(lote, DataControlLote.Instance().NoLoteActual);
                     Assert.Equal(BaseDatos.Valor("SELECT Periodo FROM Periodos WHERE Cod_Almacen = 2 AND Actual = 1"), DataPeriodo.Instance().PeriodoActual);
                     Assert.True(ficha.IsDisposed);
                     ficha = main.MdiChildren.Single();

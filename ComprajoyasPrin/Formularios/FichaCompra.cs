@@ -65,7 +65,7 @@ namespace CompraJoyas
             mtxtFecha.Text = ficha.Fecha.ToString();
             txtDetalleCompra.Text = ficha.Descripcion;
 
-            noLote = ficha.NoLote == 0 ? DataControlLote.Instace().NoLoteActual : ficha.NoLote;
+            noLote = ficha.NoLote == 0 ? DataControlLote.Instance().NoLoteActual : ficha.NoLote;
                 
             Text = "Ficha Compra. Lote: " + noLote.ToString() + " [" + new DataParametros().getNombreAlmacen( almacen) + "]";
             txtTelefono.Text = ficha.Telefono;
@@ -118,7 +118,7 @@ namespace CompraJoyas
 
             CalcularPrecioPeso();
 
-            bool isLoteAbierto = ficha.NoLote == DataControlLote.Instace().NoLoteActual || DataControlLote.Instace().isLoteAbierto(ficha.Almacen, ficha.Periodo, ficha.NoLote);
+            bool isLoteAbierto = ficha.NoLote == DataControlLote.Instance().NoLoteActual || DataControlLote.Instance().isLoteAbierto(ficha.Almacen, ficha.Periodo, ficha.NoLote);
             FichaSoloLectura(!isLoteAbierto);
 
             if (noticket != 0)
@@ -137,7 +137,7 @@ namespace CompraJoyas
             try
             {
                 string strPeriodo = DataPeriodo.Instance().getPeriodoActual().Descripcion;
-                imgCarpeta = Configuracion.Instance().Cod_Empresa.ToString() + "\\" + strPeriodo + "\\" + DataControlLote.Instace().NoLoteActual.ToString() + "\\";
+                imgCarpeta = Configuracion.Instance().Cod_Empresa.ToString() + "\\" + strPeriodo + "\\" + DataControlLote.Instance().NoLoteActual.ToString() + "\\";
                 if (!Directory.Exists(Application.StartupPath + "\\Images\\" + imgCarpeta))
                 {
                     Directory.CreateDirectory(Application.StartupPath + "\\Images\\" + imgCarpeta);
@@ -182,7 +182,7 @@ namespace CompraJoyas
         {
             if (btnNuevo.Enabled)
             {
-                if (DataControlLote.Instace().isLoteBloqueado())
+                if (DataControlLote.Instance().isLoteBloqueado())
                 {
                     MessageBox.Show("El lote actual esta bloqueado.\n\rPor favor, espere unos minutos antes de crear la nueva ficha.", "¡ATENCION!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     FichaSoloLectura(true);
@@ -220,11 +220,11 @@ namespace CompraJoyas
                     txtTelefono.Text = "";
                     txtDescripcionJoya.Text = "";
 
-                    noLote = DataControlLote.Instace().NoLoteActual;
-                    Text = "Ficha Compra. Lote: " + DataControlLote.Instace().NoLoteActual.ToString();
+                    noLote = DataControlLote.Instance().NoLoteActual;
+                    Text = "Ficha Compra. Lote: " + DataControlLote.Instance().NoLoteActual.ToString();
 
                     string nombrePeriodo = DataPeriodo.Instance().getPeriodo(almacen, periodo).Descripcion;
-                    imgCarpeta = almacen.ToString() + "\\" + nombrePeriodo + "\\" + DataControlLote.Instace().NoLoteActual.ToString() + "\\";
+                    imgCarpeta = almacen.ToString() + "\\" + nombrePeriodo + "\\" + DataControlLote.Instance().NoLoteActual.ToString() + "\\";
 
                     dgvResumenTipo.Rows.Clear();
 
@@ -339,7 +339,7 @@ namespace CompraJoyas
             {
                 if (ValidarDatos())
                 {
-                    if (DataControlLote.Instace().isLoteBloqueado())
+                    if (DataControlLote.Instance().isLoteBloqueado())
                     {
                         MessageBox.Show("El lote actual esta bloqueado.\n\rPor favor, espere unos minutos e intente confirmar la ficha nuevamente.", "¡ATENCION!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
@@ -373,7 +373,7 @@ namespace CompraJoyas
                         }
 
                         ficha.NoRegistro = 0;
-                        ficha.NoLote = DataControlLote.Instace().NoLoteActual;
+                        ficha.NoLote = DataControlLote.Instance().NoLoteActual;
                     }
 
                     ficha.Nombre = txtNombre.Text;
@@ -1153,7 +1153,7 @@ namespace CompraJoyas
                 if (f.ShowDialog() == DialogResult.OK)
                 {
                     ticket = f.SelTicket;
-                    if (ticket.Fecha >= DataControlLote.Instace().getFechaLote(noLote - 1, 1))
+                    if (ticket.Fecha >= DataControlLote.Instance().getFechaLote(noLote - 1, 1))
                         mtxtFecha.Text = ticket.Fecha.ToShortDateString();
                     domicilio.CodigoPostal = ticket.CodigoPostal;
                     foreach (DataTicketLinea lin in ticket.Detalles)

@@ -50,7 +50,7 @@ namespace CompraJoyas
                     if (p.Codigo == periodoActual)
                         cboPeriodo.SelectedIndex = i;
                 }
-                txtNoLote.Text = DataControlLote.Instace().NoLoteActual.ToString();
+                txtNoLote.Text = DataControlLote.Instance().NoLoteActual.ToString();
             }
             catch (Exception ex)
             {

@@ -34,7 +34,7 @@ namespace CompraJoyas
             dgvLotes.DataSource = null;
             try
             {
-                dgvLotes.DataSource = DataControlLote.Instace().getLotesAbiertos();
+                dgvLotes.DataSource = DataControlLote.Instance().getLotesAbiertos();
             }
             catch (Exception ex)
             {
@@ -62,19 +62,19 @@ namespace CompraJoyas
             int almacen = Configuracion.Instance().Cod_Empresa;
             int periodo = ((Periodo)cboPeriodo.SelectedItem).Codigo;
 
-            DataLote dl = DataControlLote.Instace().getLote(almacen, periodo, noLote);
+            DataLote dl = DataControlLote.Instance().getLote(almacen, periodo, noLote);
             if (dl == null)
             {
                 lblInfoLote.Text = "El lote " + noLote.ToString() + " no existe o aún no se ha cerrado.";
                 return null;
             }
-            if (DataControlLote.Instace().isLoteAbierto(almacen, periodo, noLote))
+            if (DataControlLote.Instance().isLoteAbierto(almacen, periodo, noLote))
             {
                 lblInfoLote.Text = "El lote " + noLote.ToString() + " ya está reabierto.";
                 return null;
             }
 
-            dl.CantFichas = DataControlLote.Instace().getCantidadFichas(almacen, periodo, noLote);
+            dl.CantFichas = DataControlLote.Instance().getCantidadFichas(almacen, periodo, noLote);
             lblInfoLote.Text = "Lote " + noLote.ToString() + " cerrado el " + dl.FechaCerrado.ToShortDateString() + ", " + dl.CantFichas.ToString() + " fichas.";
             chkMoverFichas.Text = "Mover sus fichas al lote " + (noLote - 1).ToString();
             return dl;
@@ -106,7 +106,7 @@ namespace CompraJoyas
 
                 if (DialogResult.Yes == MessageBox.Show(mensaje, "Confirmación", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
                 {
-                    DataControlLote.Instace().ReabrirLote(dl.Cod_Almacen, dl.Periodo, dl.NoLote, chkMoverFichas.Checked);
+                    DataControlLote.Instance().ReabrirLote(dl.Cod_Almacen, dl.Periodo, dl.NoLote, chkMoverFichas.Checked);
                     lblInfoLote.Text = "Lote " + dl.NoLote.ToString() + " reabierto.";
                     CargarLotesAbiertos();
                 }
@@ -131,7 +131,7 @@ namespace CompraJoyas
             {
                 try
                 {
-                    DataControlLote.Instace().CerrarLoteReAbierto(dl.Cod_Almacen, dl.Periodo, dl.NoLote);
+                    DataControlLote.Instance().CerrarLoteReAbierto(dl.Cod_Almacen, dl.Periodo, dl.NoLote);
                 }
                 catch (Exception ex)
                 {

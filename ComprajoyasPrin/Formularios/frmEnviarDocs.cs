@@ -29,7 +29,7 @@ namespace CompraJoyas
                 cboPeriodo.SelectedIndex = 0;
 
             // por defecto el ultimo lote cerrado
-            int lote = DataControlLote.Instace().NoLoteActual;
+            int lote = DataControlLote.Instance().NoLoteActual;
             txtNoLote.Text = (lote > 1 ? lote - 1 : lote).ToString();
 
             cboVista.DisplayMember = "Description";
@@ -82,7 +82,7 @@ namespace CompraJoyas
                     throw new Exception("No se pudo leer la configuración del correo (mail.cfg).\n" + ex.Message);
                 }
 
-                int[] rango = DataControlLote.Instace().getRangoFichas(periodo.Codigo, noLote);
+                int[] rango = DataControlLote.Instance().getRangoFichas(periodo.Codigo, noLote);
                 if (rango == null || rango[0] == 0)
                 {
                     Cursor = Cursors.Default;

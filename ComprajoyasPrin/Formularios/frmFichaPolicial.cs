@@ -49,7 +49,7 @@ namespace CompraJoyas
                 if (cboPeriodo.SelectedIndex == -1 && cboPeriodo.Items.Count > 0)
                     cboPeriodo.SelectedIndex = 0;
 
-                txtNoLote.Text = (noLote == 0 ? DataControlLote.Instace().NoLoteActual : noLote).ToString();
+                txtNoLote.Text = (noLote == 0 ? DataControlLote.Instance().NoLoteActual : noLote).ToString();
                 if (noRegistro != 0)
                 {
                     txtRegistroIni.Text = noRegistro.ToString();
@@ -86,7 +86,7 @@ namespace CompraJoyas
 
             try
             {
-                int[] rango = DataControlLote.Instace().getRangoFichas(PeriodoSeleccionado(), lote);
+                int[] rango = DataControlLote.Instance().getRangoFichas(PeriodoSeleccionado(), lote);
                 if (rango != null && rango[1] != 0)
                 {
                     txtRegistroIni.Text = rango[0].ToString();

@@ -30,7 +30,7 @@ namespace CompraJoyas
                 if (txtNoLoteI.Text == "")
                     mtxtFechaIni.Text = DateTime.Now.ToString();
                 else
-                    mtxtFechaIni.Text = DataControlLote.Instace().getFechaLote(int.Parse(txtNoLoteI.Text), 0).ToString();
+                    mtxtFechaIni.Text = DataControlLote.Instance().getFechaLote(int.Parse(txtNoLoteI.Text), 0).ToString();
 
             }
 
@@ -47,7 +47,7 @@ namespace CompraJoyas
                 if (txtNoLoteF.Text == "")
                     mtxtFechaFin.Text = DateTime.Now.ToString();
                 else
-                    mtxtFechaFin.Text = DataControlLote.Instace().getFechaLote(int.Parse(txtNoLoteF.Text), 1).ToString();
+                    mtxtFechaFin.Text = DataControlLote.Instance().getFechaLote(int.Parse(txtNoLoteF.Text), 1).ToString();
             }
 
             if(cboModelos.SelectedIndex == 1)

@@ -105,7 +105,7 @@ namespace CompraJoyas
                 if (this.MdiChildren.Length != 0)
                     return false;
                 Configuracion.Instance().Cod_Empresa = Almacen;
-                DataControlLote.Instace().CambioEmpresa();
+                DataControlLote.Instance().CambioEmpresa();
                 Configuracion.Instance().CargarIni(Almacen);
             }
 
@@ -121,9 +121,9 @@ namespace CompraJoyas
                 f.Dispose();
             }
 
-            if (DataControlLote.Instace().PermitirInicilizarLote())
+            if (DataControlLote.Instance().PermitirInicilizarLote())
             {
-                DataControlLote.Instace().InitLote();
+                DataControlLote.Instance().InitLote();
             }
 
             this.Text = prm.NombreEmpresa;

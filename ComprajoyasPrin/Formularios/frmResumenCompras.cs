@@ -28,7 +28,7 @@ namespace CompraJoyas
             cboDispositivo.SelectedIndex = 0;
 
             periodo = DataPeriodo.Instance().PeriodoActual;
-            noLote = DataControlLote.Instace().NoLoteActual;
+            noLote = DataControlLote.Instance().NoLoteActual;
 
             cboPeriodo.Items.Clear();
             cboPeriodo.DisplayMember = "Descripcion";
@@ -55,7 +55,7 @@ namespace CompraJoyas
                 this.Text = "Cerrar Lote " + noLote.ToString();
                 try
                 {
-                    DataControlLote.Instace().BloquearLote(true);
+                    DataControlLote.Instance().BloquearLote(true);
                     loteBloqueado = true;
                 }
                 catch (Exception ex)
@@ -77,15 +77,15 @@ namespace CompraJoyas
 
         private void MostrarTotalesLoteActual()
         {
-            int[] rango = DataControlLote.Instace().getRangoFichas(periodo, noLote);
-            int cantidad = DataControlLote.Instace().getCantidadFichas(Configuracion.Instance().Cod_Empresa, periodo, noLote);
+            int[] rango = DataControlLote.Instance().getRangoFichas(periodo, noLote);
+            int cantidad = DataControlLote.Instance().getCantidadFichas(Configuracion.Instance().Cod_Empresa, periodo, noLote);
 
             if (rango != null && rango[0] != 0)
                 txtFichas.Text = cantidad.ToString() + " (del " + rango[0].ToString() + " al " + rango[1].ToString() + ")";
             else
                 txtFichas.Text = "0";
-            txtPeso.Text = DataControlLote.Instace().getPesoLoteActual().ToString("N2");
-            txtImporte.Text = DataControlLote.Instace().getImporteLoteActual().ToString("N2");
+            txtPeso.Text = DataControlLote.Instance().getPesoLoteActual().ToString("N2");
+            txtImporte.Text = DataControlLote.Instance().getImporteLoteActual().ToString("N2");
         }
 
         private bool LeerLote()
@@ -211,12 +211,12 @@ namespace CompraJoyas
             decimal importe;
             try
             {
-                importe = DataControlLote.Instace().getImporteLoteActual();
-                int[] rango = DataControlLote.Instace().getRangoFichas(periodo, noLote);
+                importe = DataControlLote.Instance().getImporteLoteActual();
+                int[] rango = DataControlLote.Instance().getRangoFichas(periodo, noLote);
                 if (rango != null && rango[0] != 0)
                     Imprimir();
 
-                DataControlLote.Instace().CerrarLote();
+                DataControlLote.Instance().CerrarLote();
                 loteBloqueado = false;
             }
             catch (Exception ex)
@@ -289,7 +289,7 @@ namespace CompraJoyas
             {
                 try
                 {
-                    DataControlLote.Instace().BloquearLote(false);
+                    DataControlLote.Instance().BloquearLote(false);
                 }
                 catch (Exception)
                 { }

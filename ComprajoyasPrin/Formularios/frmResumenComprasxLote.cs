@@ -31,7 +31,7 @@ namespace CompraJoyas
                     cboPeriodo.SelectedIndex = idx;
             }
 
-            int loteActual = DataControlLote.Instace().NoLoteActual;
+            int loteActual = DataControlLote.Instance().NoLoteActual;
             txtNoLoteI.Text = (loteActual > 1 ? loteActual - 1 : loteActual).ToString();
             txtNoLoteF.Text = loteActual.ToString();
         }
