@@ -486,7 +486,7 @@ namespace CJTicket
 				{
 					lblDesc.Content = M.Descripcion;
 					lblDesc.Tag = M.Codigo;
-					txtCodigo.Tag = M.IngonarEnFicha;
+					txtCodigo.Tag = M.IgnorarEnFicha;
 					txtPrecio.Text = M.Precio.ToString("#0.00");
 					txtPeso.Focus();
 					this.clasificacionMaterial = M.Clasificacion;

@@ -10,7 +10,7 @@ namespace CompraJoyas
         private decimal precio;
         private int estado;
         private int alrivan_CodArticulo ;
-        private bool ingonarEnFicha ;
+        private bool ignorarEnFicha ;
         private int clasificacion;
         public string AccesoRapido { get { return accesoRapido; } set { accesoRapido = value; } }
         private string accesoRapido ="";
@@ -26,7 +26,7 @@ namespace CompraJoyas
         {
             descripcion = Descripcion; orden = Orden; codigo = Codigo; precio = Precio; estado = Estado; 
             this.accesoRapido = accesoRapido; this.alrivan_CodArticulo = alrivan_CodArticulo;
-            IngonarEnFicha   = ignorarEnF;
+            IgnorarEnFicha   = ignorarEnF;
             this.clasificacion = clasificacion;
         }
         public int Codigo
@@ -59,10 +59,10 @@ namespace CompraJoyas
             get { return alrivan_CodArticulo; }
             set { alrivan_CodArticulo = value; }
         }
-        public bool IngonarEnFicha
+        public bool IgnorarEnFicha
         {
-            get { return ingonarEnFicha; }
-            set { ingonarEnFicha = value; }
+            get { return ignorarEnFicha; }
+            set { ignorarEnFicha = value; }
         }
         public int Clasificacion
         {
