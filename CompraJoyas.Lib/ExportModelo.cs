@@ -1,6 +1,6 @@
 namespace CompraJoyas
 {
-    public enum eModeloExporacion
+    public enum eModeloExportacion
     { 
         TxtAgenciaTributaria = 1
     }

@@ -11,7 +11,7 @@ namespace CompraJoyas
     /*Objeto para exportar agencia tributaria modelo 600*/
     public class Exportar
     {
-        public eModeloExporacion Modelo { get; set; }
+        public eModeloExportacion Modelo { get; set; }
         public String NombreArchivo { get; set; }
 
 
@@ -24,7 +24,7 @@ namespace CompraJoyas
 
         public void ExportarFicha(DataComprasItem[] registros)
         {
-            if (Modelo == eModeloExporacion.TxtAgenciaTributaria)
+            if (Modelo == eModeloExportacion.TxtAgenciaTributaria)
                 ExportarToTxtAgenciaTributaria(registros);
         }
 

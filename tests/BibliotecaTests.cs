@@ -27,7 +27,7 @@ namespace CompraJoyas.Tests
         public void Exportar_Modelo600_EscribeLineasByT()
         {
             string archivo = Path.GetTempFileName();
-            new Exportar { Modelo = eModeloExporacion.TxtAgenciaTributaria, NombreArchivo = archivo }.ExportarFicha(new[] { Ficha("28079") });
+            new Exportar { Modelo = eModeloExportacion.TxtAgenciaTributaria, NombreArchivo = archivo }.ExportarFicha(new[] { Ficha("28079") });
             string[] lineas = File.ReadAllLines(archivo);
 
             Assert.Equal(2, lineas.Length);
@@ -42,7 +42,7 @@ namespace CompraJoyas.Tests
         {
             string archivo = Path.GetTempFileName();
             Exception ex = Assert.Throws<Exception>(() =>
-                new Exportar { Modelo = eModeloExporacion.TxtAgenciaTributaria, NombreArchivo = archivo }.ExportarFicha(new[] { Ficha(null) }));
+                new Exportar { Modelo = eModeloExportacion.TxtAgenciaTributaria, NombreArchivo = archivo }.ExportarFicha(new[] { Ficha(null) }));
             Assert.Contains("079", ex.Message);
         }
 

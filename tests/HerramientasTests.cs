@@ -205,7 +205,7 @@ namespace CompraJoyas.Tests
                 // en un ordenador con el punto como separador decimal, el mismo importe
                 System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-                try { new Exportar { Modelo = eModeloExporacion.TxtAgenciaTributaria, NombreArchivo = archivo }.ExportarFicha(new[] { new DataCompras().CargarX(1, ficha.Periodo, no) }); }
+                try { new Exportar { Modelo = eModeloExportacion.TxtAgenciaTributaria, NombreArchivo = archivo }.ExportarFicha(new[] { new DataCompras().CargarX(1, ficha.Periodo, no) }); }
                 finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
                 Assert.Contains("\"14000\"", File.ReadAllText(archivo));
             }
@@ -232,7 +232,7 @@ namespace CompraJoyas.Tests
                 Assert.False(File.Exists(archivo));
 
                 // lo escrito hasta el error queda en el archivo, cerrado
-                Exportar exp = new Exportar { Modelo = eModeloExporacion.TxtAgenciaTributaria, NombreArchivo = archivo };
+                Exportar exp = new Exportar { Modelo = eModeloExportacion.TxtAgenciaTributaria, NombreArchivo = archivo };
                 Assert.Contains("sin código modelo 600", Assert.ThrowsAny<Exception>(() => exp.ExportarFicha(new[] { new DataCompras().CargarX(no) })).Message);
                 Assert.StartsWith("\"B\",\"" + no + "\"", File.ReadAllText(archivo));
                 File.Delete(archivo);

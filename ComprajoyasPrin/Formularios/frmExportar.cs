@@ -93,7 +93,7 @@ namespace CompraJoyas
                     return;
                 }
 
-                Exportar exp = new Exportar { Modelo = eModeloExporacion.TxtAgenciaTributaria, NombreArchivo = archivo };
+                Exportar exp = new Exportar { Modelo = eModeloExportacion.TxtAgenciaTributaria, NombreArchivo = archivo };
                 escribiendo = true;
                 exp.ExportarFicha(fichas);
 
