@@ -32,7 +32,7 @@ namespace CompraJoyas
                 alrivanArticulo.SetHistoricoDataInfo(alrivanAppData);
                 foreach (DataTicketLinea linea in ticket.Detalles)
                 {
-                    Int32 cod_articulo = oMat.BuscarxCodigo(linea.Tipo).Alrivan_CodArticulo;
+                    Int32 cod_articulo = oMat.BuscarxCodigo(linea.Tipo).Tisa_CodArticulo;
                     Decimal cantidad = -linea.Peso;
                     alrivanArticulo.ActualizarStock(Alrivan_CodEmpresa, Alrivan_CodAlmacen, cod_articulo, cantidad, (linea.Importe / linea.Peso));
 

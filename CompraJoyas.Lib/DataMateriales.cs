@@ -133,7 +133,7 @@ namespace CompraJoyas
                     cmd.Parameters[0].Value = mat.Descripcion;
                     cmd.Parameters[1].Value = mat.Orden;
                     cmd.Parameters[2].Value = mat.Precio;
-                    cmd.Parameters[3].Value = mat.Alrivan_CodArticulo;
+                    cmd.Parameters[3].Value = mat.Tisa_CodArticulo;
                     cmd.Parameters[4].Value = mat.Codigo;
                     cmd.ExecuteNonQuery();
                 }
@@ -142,7 +142,7 @@ namespace CompraJoyas
                     cmdInsert.Parameters[0].Value = mat.Descripcion;
                     cmdInsert.Parameters[1].Value = mat.Orden;
                     cmdInsert.Parameters[2].Value = mat.Precio;
-                    cmdInsert.Parameters[3].Value = mat.Alrivan_CodArticulo;
+                    cmdInsert.Parameters[3].Value = mat.Tisa_CodArticulo;
                     cmdInsert.ExecuteNonQuery();
                 }
 

@@ -558,7 +558,7 @@ namespace CompraJoyas
 
                 
                 //anadir stock
-                artObj.ActualizarStock((short)Cod_Empresa, Cod_Almacen, materiales.BuscarxCodigo(det.Tipo).Alrivan_CodArticulo,
+                artObj.ActualizarStock((short)Cod_Empresa, Cod_Almacen, materiales.BuscarxCodigo(det.Tipo).Tisa_CodArticulo,
                     det.Peso, (det.Importe/det.Peso) );
                 
             }

@@ -9,7 +9,7 @@ namespace CompraJoyas
         private int orden;
         private decimal precio;
         private int estado;
-        private int alrivan_CodArticulo ;
+        private int tisa_CodArticulo ;
         private bool ignorarEnFicha ;
         private int clasificacion;
         public string AccesoRapido { get { return accesoRapido; } set { accesoRapido = value; } }
@@ -21,11 +21,11 @@ namespace CompraJoyas
             descripcion = Descripcion; orden = Orden;
         }
         public Material(int Orden, string Descripcion,
-            int Codigo, decimal Precio, string accesoRapido, int alrivan_CodArticulo,
+            int Codigo, decimal Precio, string accesoRapido, int tisa_CodArticulo,
             bool ignorarEnF, int clasificacion)
         {
             descripcion = Descripcion; orden = Orden; codigo = Codigo; precio = Precio; estado = Estado; 
-            this.accesoRapido = accesoRapido; this.alrivan_CodArticulo = alrivan_CodArticulo;
+            this.accesoRapido = accesoRapido; this.tisa_CodArticulo = tisa_CodArticulo;
             IgnorarEnFicha   = ignorarEnF;
             this.clasificacion = clasificacion;
         }
@@ -54,10 +54,10 @@ namespace CompraJoyas
             get { return estado; }
             set { estado = value; }
         }
-        public int Alrivan_CodArticulo
+        public int Tisa_CodArticulo
         {
-            get { return alrivan_CodArticulo; }
-            set { alrivan_CodArticulo = value; }
+            get { return tisa_CodArticulo; }
+            set { tisa_CodArticulo = value; }
         }
         public bool IgnorarEnFicha
         {

@@ -221,7 +221,7 @@ namespace CompraJoyas.Tests
             materiales.Salvar();
 
             Material nuevo = new DataMateriales().Materiales.Single(m => m.Descripcion == "ORO 22K");
-            Assert.Equal(1022, nuevo.Alrivan_CodArticulo);
+            Assert.Equal(1022, nuevo.Tisa_CodArticulo);
             Assert.True(new DataMateriales().CheckFicha(nuevo.Codigo));
 
             new DataCompras().Guardar(NuevaFicha("12345678Z", 1m, 38.5m), false);

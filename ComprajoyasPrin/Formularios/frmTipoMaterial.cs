@@ -33,7 +33,7 @@ namespace CompraJoyas
             dgvMateriales.Rows.Clear();
             foreach (Material mat in dataMateriales.Materiales)
             {
-                int idx = dgvMateriales.Rows.Add(new object[] { mat.Codigo, mat.Orden, mat.Descripcion, mat.AccesoRapido, mat.Precio, mat.Alrivan_CodArticulo });
+                int idx = dgvMateriales.Rows.Add(new object[] { mat.Codigo, mat.Orden, mat.Descripcion, mat.AccesoRapido, mat.Precio, mat.Tisa_CodArticulo });
                 dgvMateriales.Rows[idx].Tag = mat;
             }
         }
@@ -154,7 +154,7 @@ namespace CompraJoyas
                     mat = new Material();
                 mat.Descripcion = descripcion;
                 mat.Precio = valorPrecio;
-                mat.Alrivan_CodArticulo = valorArticulo;
+                mat.Tisa_CodArticulo = valorArticulo;
                 mat.AccesoRapido = Convert.ToString(row.Cells["AccesoRapido"].Value).Trim().ToUpper();
                 mat.Orden = row.Index + 1;
                 materiales.Add(mat);
