@@ -34,7 +34,7 @@ namespace CompraJoyas
         private static string ctaTicket_Debe;
         private static string ctaTicket_Haber;
         private static string appPath;
-        private static string alrivanModaPath;
+        private static string tisaModaPath;
         private static bool crearDiarioCaja;
         private static int usuarioDiario;
         private static int almacenestadisticas;
@@ -182,10 +182,10 @@ namespace CompraJoyas
             get { return ctaTicket_Haber; }
             set { ctaTicket_Haber = value; }
         }
-        public string AlrivanModaPath
+        public string TisaModaPath
         {
-            get { return alrivanModaPath; }
-            set { alrivanModaPath = value; }
+            get { return tisaModaPath; }
+            set { tisaModaPath = value; }
         }
         public bool CrearDiarioCaja
         {
@@ -344,7 +344,7 @@ namespace CompraJoyas
             autochangeperiod = false;
             ctaTicket_Debe = "";
             ctaTicket_Haber = "";
-            alrivanModaPath = "";
+            tisaModaPath = "";
             crearDiarioCaja = false;
             usuarioDiario = 0;
             intervaloBloqueo = 10;
@@ -444,7 +444,7 @@ namespace CompraJoyas
                             case "carpetatisamoda":
                                 if (valor != "" && valor[valor.Length - 1] != '\\')
                                     valor += "\\";
-                                alrivanModaPath = valor;
+                                tisaModaPath = valor;
                                 break;
                             case "creardiariocaja":
                                 crearDiarioCaja = valor == "1" ? true : false;

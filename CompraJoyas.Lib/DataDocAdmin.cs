@@ -70,7 +70,7 @@ namespace CompraJoyas
         public Agente getAgentActual()
         {
             Agente oAgent = new Agente();
-            String strFile = Configuracion.Instance().AlrivanModaPath + "ag.txt";
+            String strFile = Configuracion.Instance().TisaModaPath + "ag.txt";
             if (File.Exists(strFile))
             {
                 StreamReader fileIn = File.OpenText(strFile);
