@@ -15,9 +15,9 @@ namespace CompraJoyas
      {
 	    DataParametros Prm=new DataParametros();
 		Prm.Cargar (Configuracion.Instance ().AlmacenEstadisticas);
-        Int32 Alrivan_CodAlmacen = Prm.Tisa_CodAlmacen;
-        Int16 Alrivan_CodEmpresa = Prm.Tisa_CodEmpresa;
-        if (Alrivan_CodAlmacen != 0)
+        Int32 Tisa_CodAlmacen = Prm.Tisa_CodAlmacen;
+        Int16 Tisa_CodEmpresa = Prm.Tisa_CodEmpresa;
+        if (Tisa_CodAlmacen != 0)
         {
             DataMateriales oMat = new DataMateriales();
             try
@@ -34,7 +34,7 @@ namespace CompraJoyas
                 {
                     Int32 cod_articulo = oMat.BuscarxCodigo(linea.Tipo).Tisa_CodArticulo;
                     Decimal cantidad = -linea.Peso;
-                    alrivanArticulo.ActualizarStock(Alrivan_CodEmpresa, Alrivan_CodAlmacen, cod_articulo, cantidad, (linea.Importe / linea.Peso));
+                    alrivanArticulo.ActualizarStock(Tisa_CodEmpresa, Tisa_CodAlmacen, cod_articulo, cantidad, (linea.Importe / linea.Peso));
 
                 }
 
