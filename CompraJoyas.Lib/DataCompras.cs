@@ -217,7 +217,7 @@ namespace CompraJoyas
                                             " LEFT JOIN Paises_Municipios pm ON pm.Cod_Pais = pv.Cod_Pais And pm.Cod_Provincia = pv.Cod_Provincia And pm.Cod_Municipio = f.IdMunicipio" +
                                             " LEFT JOIN Periodos p ON p.Cod_Almacen = f.Cod_Empresa AND p.Periodo=f.Periodo" +
                                                " LEFT JOIN Parametros prm ON prm.Cod_Empresa = f.Cod_Empresa";
-            DataComprasItem[] fichas = ExeceuteCommandFicha(sql, where);
+            DataComprasItem[] fichas = ExecuteCommandFicha(sql, where);
             if (fichas == null || fichas.Length == 0)
                 return null;
             else return fichas[0];
@@ -663,7 +663,7 @@ namespace CompraJoyas
                                             " LEFT JOIN Periodos p ON p.Cod_Almacen = f.Cod_Empresa AND p.Periodo = f.Periodo" +
                                             " LEFT JOIN Parametros prm ON prm.Cod_Empresa = f.Cod_Empresa";
             string where = " WHERE f.Cod_Empresa = " + cod_Almacen + " AND f.fecha BETWEEN @FechaIni AND @FechaFin + ' 23:59:59'";
-            return ExeceuteCommandFicha(sql, where, new SqlParameter("@FechaIni", fechaIni ?? ""), new SqlParameter("@FechaFin", fechaFin ?? ""));
+            return ExecuteCommandFicha(sql, where, new SqlParameter("@FechaIni", fechaIni ?? ""), new SqlParameter("@FechaFin", fechaFin ?? ""));
         }
 
         public DataComprasItem[] getFichasxDNI(string NIF)
@@ -680,10 +680,10 @@ namespace CompraJoyas
                                             " LEFT JOIN Periodos p ON p.Cod_Almacen = f.Cod_Empresa AND p.Periodo = f.Periodo" +
                                             " LEFT JOIN Parametros prm ON prm.Cod_Empresa = f.Cod_Empresa";
             string where = " WHERE f.DNI = @NIF ORDER BY f.Fecha Desc";
-            return ExeceuteCommandFicha(sql, where, new SqlParameter("@NIF", NIF ?? ""));
+            return ExecuteCommandFicha(sql, where, new SqlParameter("@NIF", NIF ?? ""));
         }
 
-        DataComprasItem[] ExeceuteCommandFicha(string sql, string where, params SqlParameter[] parametros)
+        DataComprasItem[] ExecuteCommandFicha(string sql, string where, params SqlParameter[] parametros)
         {
             SqlDataAdapter SqlDA = new SqlDataAdapter(sql + where, Configuracion.Instance().Conexion);
             SqlDA.SelectCommand.Parameters.AddRange(parametros);
