@@ -304,7 +304,7 @@ namespace CompraJoyas
         }
 
 
-        public bool PermitirInicilizarLote()
+        public bool PermitirInicializarLote()
         {
             bool resultado = false;
             SqlConnection conn = Configuracion.Instance().Conexion;

@@ -212,7 +212,7 @@ namespace CompraJoyas
             cmd = null;
 
 
-            if (DataControlLote.Instance().PermitirInicilizarLote())
+            if (DataControlLote.Instance().PermitirInicializarLote())
             {
                 DataControlLote.Instance().InitLote();
             }

@@ -121,7 +121,7 @@ namespace CompraJoyas
                 f.Dispose();
             }
 
-            if (DataControlLote.Instance().PermitirInicilizarLote())
+            if (DataControlLote.Instance().PermitirInicializarLote())
             {
                 DataControlLote.Instance().InitLote();
             }
