@@ -89,7 +89,7 @@ namespace CompraJoyas
             return codigo;
         }
 
-        public DataSet getTikets(int cod_Almacen, string fechaIni, string fechaFin, int agente)
+        public DataSet getTickets(int cod_Almacen, string fechaIni, string fechaFin, int agente)
         {
             string filtro = "";
             if (cod_Almacen != 0)

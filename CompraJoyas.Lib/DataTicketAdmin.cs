@@ -322,7 +322,7 @@ namespace CompraJoyas
 
         }
 
-        public DataSet getTikets(int cod_Almacen, string fechaIni, string fechaFin, bool ticketlibre, int agente
+        public DataSet getTickets(int cod_Almacen, string fechaIni, string fechaFin, bool ticketlibre, int agente
             , int tipoTicket, bool addrowTotal, int Cod_AlmExcluir)
         {
             string filtro = "";
@@ -402,7 +402,7 @@ namespace CompraJoyas
             return ds;
         }
 
-        public List< DataTicket> getTiketsSinFicha(int cod_Almacen)
+        public List< DataTicket> getTicketsSinFicha(int cod_Almacen)
         {
             List<DataTicket> lst = new List<DataTicket>() ;
 
@@ -438,7 +438,7 @@ namespace CompraJoyas
             return lst;
         }
 
-        public int[] getTiketsCerrados()
+        public int[] getTicketsCerrados()
         {
             int cod_Almacen =  Configuracion.Instance().Cod_Empresa;
 

@@ -25,7 +25,7 @@ namespace CompraJoyas
 
 
             DataTicketsAdmin ticketsAdmin = new DataTicketsAdmin();
-            tickets = ticketsAdmin.getTiketsCerrados();
+            tickets = ticketsAdmin.getTicketsCerrados();
             if (tickets.Length != 0)
             {
                 Log.WriteLine("tickets: " + tickets.Length); 

@@ -256,7 +256,7 @@ namespace CompraJoyas.Tests
             Assert.True(leido.Asiento > 0);
             Assert.Equal(caja - 81.5m, SaldoCaja(1));
             Assert.Contains(InterfaseTGest.Libro.Abrir().Stock, s => s.Documento == codigo && s.Articulo == 1004 && s.Cantidad == 10m);
-            Assert.Contains(admin.getTiketsSinFicha(1), t => t.Codigo == codigo);
+            Assert.Contains(admin.getTicketsSinFicha(1), t => t.Codigo == codigo);
         }
 
         [Fact]
@@ -351,7 +351,7 @@ namespace CompraJoyas.Tests
             Assert.Single(leida.Detalles);
             Assert.Equal("Efectivo", leida.Pagos.Single().Nombre);
             Assert.Contains(InterfaseTGest.Libro.Abrir().Stock, s => s.Documento == codigo && s.Cantidad == -2m);
-            DataRow fila = rdAdmin.getTikets(1, "  /  /", "  /  /", 0).Tables[0].Rows.Cast<DataRow>().Single(r => r["Codigo"].ToString() == codigo.ToString());
+            DataRow fila = rdAdmin.getTickets(1, "  /  /", "  /  /", 0).Tables[0].Rows.Cast<DataRow>().Single(r => r["Codigo"].ToString() == codigo.ToString());
             Assert.Equal(noDeposito.ToString(), fila["NoDeposito"].ToString());
             Assert.Equal("JOYERÍA CENTRO", fila["Tienda"]);
         }

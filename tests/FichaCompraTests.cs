@@ -345,7 +345,7 @@ namespace CompraJoyas.Tests
                     Assert.Equal(codigo, ficha.NoTicket);
                     Assert.Equal(new[] { 2m, 10m }, ficha.ResumenMateriales.Select(m => m.Peso));
                     Assert.Equal(ficha.NoRegistro, admin.Cargar(codigo, false, 1).NoFicha);
-                    Assert.DoesNotContain(admin.getTiketsSinFicha(1), x => x.Codigo == codigo);
+                    Assert.DoesNotContain(admin.getTicketsSinFicha(1), x => x.Codigo == codigo);
                 });
             }
             finally

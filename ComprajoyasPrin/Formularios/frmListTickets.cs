@@ -30,7 +30,7 @@ namespace CompraJoyas
             dgvTickets.DataSource = null;
             try
             {
-                List<DataTicket> tickets = d.getTiketsSinFicha(Configuracion.Instance().Cod_Empresa);
+                List<DataTicket> tickets = d.getTicketsSinFicha(Configuracion.Instance().Cod_Empresa);
                 dgvTickets.DataSource = tickets;
                 lblMensaje.Text = tickets.Count == 0 ? "No hay tickets pendientes de ficha." : "Tickets sin ficha: " + tickets.Count.ToString();
             }

@@ -608,7 +608,7 @@ namespace CompraJoyas
 
         private void verificarTicketsPendientes()
         {
-            List<DataTicket> tl = new DataTicketsAdmin().getTiketsSinFicha(Configuracion.Instance().Cod_Empresa);
+            List<DataTicket> tl = new DataTicketsAdmin().getTicketsSinFicha(Configuracion.Instance().Cod_Empresa);
             
             if (tl != null && tl.Count > 0)
             {

@@ -179,7 +179,7 @@ namespace CompraJoyas
                 int agente = 0;
                 int.TryParse(txtTicketAgente.Text, out agente);
 
-                foreach (DataRow r in d.getTikets(tienda,  txtTicket_FechaIni.Text, txtTicket_FechaFin.Text, chkTicketsSinFicha.Checked,
+                foreach (DataRow r in d.getTickets(tienda,  txtTicket_FechaIni.Text, txtTicket_FechaFin.Text, chkTicketsSinFicha.Checked,
                     agente, ((GenericItem)cboTipoTicket.SelectedItem).Value, false,0).Tables[0].Rows)
                 {
                     dgvTickets.Rows.Insert(dgvTickets.Rows.Count, 
@@ -244,7 +244,7 @@ namespace CompraJoyas
                 int agente = 0;
                 int.TryParse(txtRDepositoAgente.Text, out agente);
 
-                foreach (DataRow r in d.getTikets(tienda, txtRDeposito_FechaIni.Text, txtRDeposito_FechaFin.Text, agente).Tables[0].Rows)
+                foreach (DataRow r in d.getTickets(tienda, txtRDeposito_FechaIni.Text, txtRDeposito_FechaFin.Text, agente).Tables[0].Rows)
                 {
                     dgvRDepositos.Rows.Insert(dgvRDepositos.Rows.Count,
                         int.Parse(r["Cod_Tienda"].ToString()),

@@ -102,7 +102,7 @@ namespace CompraJoyas
                 if (cboTipoTicket.SelectedItem != null)
                     tipo = ((GenericItem)cboTipoTicket.SelectedItem).Value;
 
-                DataSet ds = d.getTikets(tienda, txtTicket_FechaIni.Text, txtTicket_FechaFin.Text, chkTicketsSinFicha.Checked,
+                DataSet ds = d.getTickets(tienda, txtTicket_FechaIni.Text, txtTicket_FechaFin.Text, chkTicketsSinFicha.Checked,
                     agente, tipo, chkTotal.Checked, 0);
                 dgvTickets.DataSource = ds.Tables[0];
 
@@ -116,7 +116,7 @@ namespace CompraJoyas
             d = null;
         }
 
-        /* la fila de total que agrega getTikets: Cod_Tienda 999, Tipo 99 */
+        /* la fila de total que agrega getTickets: Cod_Tienda 999, Tipo 99 */
         private bool EsFilaTotal(DataGridViewRow row)
         {
             return Convert.ToString(row.Cells["cTicket_CodTienda"].Value) == "999" && Convert.ToString(row.Cells["cTicket_Tipo"].Value) == "99";

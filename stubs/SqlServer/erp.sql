@@ -1,6 +1,6 @@
 -- Parte del sustituto de SQL Server (stubs/SqlServer): el T-SQL del proyecto se lleva a PostgreSQL.
 -- T-SQL (pasa por Traductor.Traducir como el esquema) con la tabla de agentes del ERP de fuera, que el
--- código lee de otra base: AlrivanDis.dbo.Agentes (DataTicketsAdmin.getTikets) y LorroVio.dbo.Agentes
+-- código lee de otra base: AlrivanDis.dbo.Agentes (DataTicketsAdmin.getTickets) y LorroVio.dbo.Agentes
 -- (DataCompras.Buscar). Cada base pasa a un esquema de PostgreSQL de la misma base de datos
 -- (alrivandis, lorrovio): Base.dbo.Tabla -> base.tabla. Agentes.Codigo es el código de la primera línea
 -- de ag.txt, que se guarda en Tickets.Agente.
