@@ -24,7 +24,7 @@ namespace CompraJoyas
         private static bool remoteImages;
         private static bool cambiarAlmacen;
         private static int idSystemUser;
-        private static int userDefaulPermission;
+        private static int userDefaultPermission;
         private static bool habilitarticket;
         private static bool permitirFichaSinTicket;
         private static string modeloimpresionficha;
@@ -71,13 +71,13 @@ namespace CompraJoyas
             get { return idSystemUser; }
             set { idSystemUser = value; }
         }
-        public int UserDefaulPermission
+        public int UserDefaultPermission
         {
             get
             {
-                return userDefaulPermission;
+                return userDefaultPermission;
             }
-            set { userDefaulPermission = value; }
+            set { userDefaultPermission = value; }
         }
 
         #region Propiedades

@@ -129,7 +129,7 @@ namespace CompraJoyas.Tests
             Assert.Equal(0, usuarioTrasFallo);
             Assert.Contains("incorrectos", Assert.Single(MensajesDesde(n)));
             Assert.Equal(1, Configuracion.Instance().IdSystemUser);
-            Assert.Equal(2, Configuracion.Instance().UserDefaulPermission);
+            Assert.Equal(2, Configuracion.Instance().UserDefaultPermission);
         }
 
         [Fact]

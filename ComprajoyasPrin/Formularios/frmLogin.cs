@@ -47,7 +47,7 @@ namespace CompraJoyas
 
             Configuracion.Instance().IdSystemUser = int.Parse(idUsuario.ToString());
             // Valor de los menús y botones que no figuran en los Permisos del usuario: habilitados
-            Configuracion.Instance().UserDefaulPermission = 2;
+            Configuracion.Instance().UserDefaultPermission = 2;
 
             this.DialogResult = DialogResult.OK;
             this.Close();

@@ -132,7 +132,7 @@ namespace CompraJoyas
             updatePermisosToolbar();
             CrearTemporales();
             
-            int fichapermission = Configuracion.Instance().UserDefaulPermission;
+            int fichapermission = Configuracion.Instance().UserDefaultPermission;
             try
             {
                 ToolStripMenuItem t = this.MainMenuStrip.Items["opcionesToolStripMenuItem1"] as ToolStripMenuItem;//Nivel Principal
@@ -168,7 +168,7 @@ namespace CompraJoyas
 
         private int setPermisosMenu(ToolStripItem menu)
         {
-            int valor = Configuracion.Instance().UserDefaulPermission;
+            int valor = Configuracion.Instance().UserDefaultPermission;
             try
             {
                 Permiso p = this.PermisosU[int.Parse(menu.Tag.ToString())];
@@ -189,7 +189,7 @@ namespace CompraJoyas
             {
                 if (b.Style == ToolBarButtonStyle.PushButton)
                 {
-                    int valor = Configuracion.Instance().UserDefaulPermission;
+                    int valor = Configuracion.Instance().UserDefaultPermission;
                     try
                     {
                         Permiso p = this.PermisosU[int.Parse(b.Tag.ToString())];
