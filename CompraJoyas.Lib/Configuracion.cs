@@ -367,13 +367,13 @@ namespace CompraJoyas
                 while (!myFile.EndOfStream)
                 {
                     linea = myFile.ReadLine();
-                    string[] botones = linea.Split(new char[] { '=' });
-                    if (botones.Length > 1)
+                    string[] partes = linea.Split(new char[] { '=' });
+                    if (partes.Length > 1)
                     {
-                        string valor = botones[1].Trim();
-                        for (int i = 2; i < botones.Length; i++)
-                            valor += "=" + botones[i];
-                        switch (botones[0].Trim().ToLower())
+                        string valor = partes[1].Trim();
+                        for (int i = 2; i < partes.Length; i++)
+                            valor += "=" + partes[i];
+                        switch (partes[0].Trim().ToLower())
                         {
                             case "servidor":
                                 servidor = valor;
