@@ -131,11 +131,11 @@ namespace CompraJoyas
             this.Exportar();
         }
 
-        public void Exportar_conPlantilla(string exelPlantilla, string excelNuevo)
+        public void Exportar_conPlantilla(string excelPlantilla, string excelNuevo)
         {
             Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.ApplicationClass();
             Worksheet ws = null;
-            Workbook wb = excel.Workbooks.Open(exelPlantilla, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+            Workbook wb = excel.Workbooks.Open(excelPlantilla, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
             try
             {
                 ws = (Worksheet)wb.ActiveSheet;
