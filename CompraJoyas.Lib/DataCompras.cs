@@ -438,7 +438,7 @@ namespace CompraJoyas
 
         public int getMinNoRegistroLibre(SqlTransaction trans)
         {
-            int noRegAnterior = 0;
+            int noRegSiguiente = 0;
             int noRegistroActual = 0;
             int ret = 0;
             string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual
@@ -457,13 +457,13 @@ namespace CompraJoyas
                     noRegistroActual = Int32.Parse(myReader[0].ToString());
                     while (myReader.Read())
                     {
-                        noRegAnterior = Int32.Parse(myReader[0].ToString());
-                        if (noRegAnterior - 1 != noRegistroActual)
+                        noRegSiguiente = Int32.Parse(myReader[0].ToString());
+                        if (noRegSiguiente - 1 != noRegistroActual)
                         {
                             ret = noRegistroActual + 1;
                             break;
                         }
-                        noRegistroActual = noRegAnterior;
+                        noRegistroActual = noRegSiguiente;
 
                     }
 
