@@ -455,16 +455,16 @@ namespace CompraJoyas
             cmd.CommandType = CommandType.Text;
             SqlDataAdapter sqlda = new SqlDataAdapter(cmd);
 
-            DataSet tilesDS = new DataSet();
+            DataSet ticketsDS = new DataSet();
             try
             {
-                sqlda.Fill(tilesDS);
+                sqlda.Fill(ticketsDS);
             }
             catch (Exception err)
             {
                 throw err;
             }
-            foreach (DataRow dr in tilesDS.Tables[0].Rows)
+            foreach (DataRow dr in ticketsDS.Tables[0].Rows)
             {
                 lst.Add(int.Parse(dr["codigo"].ToString()));
             }
