@@ -46,18 +46,18 @@ namespace CompraJoyas
       {
           String strSQL = "UPDATE Clientes SET Nombre=@Nombre, Apellidos =@Apellidos, Bloqueado = " + (this.Bloqueado ? "1" : "0") + ", Motivo =@Motivo WHERE DNI = @DNI";
           
-          SqlCommand oSQLComand = new SqlCommand(strSQL, Configuracion.Instance().Conexion);
-          oSQLComand.Parameters.AddWithValue("@Nombre", (object)this.Nombre ?? "");
-          oSQLComand.Parameters.AddWithValue("@Apellidos", (object)this.Apellidos ?? "");
-          oSQLComand.Parameters.AddWithValue("@Motivo", (object)this.Motivo ?? "");
-          oSQLComand.Parameters.AddWithValue("@DNI", (object)this.DNI ?? "");
+          SqlCommand oSQLCommand = new SqlCommand(strSQL, Configuracion.Instance().Conexion);
+          oSQLCommand.Parameters.AddWithValue("@Nombre", (object)this.Nombre ?? "");
+          oSQLCommand.Parameters.AddWithValue("@Apellidos", (object)this.Apellidos ?? "");
+          oSQLCommand.Parameters.AddWithValue("@Motivo", (object)this.Motivo ?? "");
+          oSQLCommand.Parameters.AddWithValue("@DNI", (object)this.DNI ?? "");
 
-            int filasafectadas= oSQLComand.ExecuteNonQuery();
+            int filasafectadas= oSQLCommand.ExecuteNonQuery();
             if (filasafectadas == 0)
             {
                 strSQL = "INSERT INTO Clientes (DNI, Nombre, Apellidos, Bloqueado, Motivo) VALUES (@DNI, @Nombre, @Apellidos, " + (this.Bloqueado ? "1" : "0") + ", @Motivo)";
-                oSQLComand.CommandText = strSQL;
-                oSQLComand.ExecuteNonQuery();
+                oSQLCommand.CommandText = strSQL;
+                oSQLCommand.ExecuteNonQuery();
             }
       }
 
