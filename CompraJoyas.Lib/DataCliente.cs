@@ -26,19 +26,19 @@ namespace CompraJoyas
           this.DNI = DNI;
           String strSQL = "SELECT * FROM Clientes WHERE DNI = @DNI";
 
-          SqlCommand selTicket = new SqlCommand(strSQL, Configuracion.Instance().Conexion);
-          selTicket.CommandType = CommandType.Text;
-          selTicket.Parameters.AddWithValue("@DNI", (object)DNI ?? "");
-          SqlDataReader readerTicket = selTicket.ExecuteReader();
-          while (readerTicket.Read())
+          SqlCommand selCliente = new SqlCommand(strSQL, Configuracion.Instance().Conexion);
+          selCliente.CommandType = CommandType.Text;
+          selCliente.Parameters.AddWithValue("@DNI", (object)DNI ?? "");
+          SqlDataReader readerCliente = selCliente.ExecuteReader();
+          while (readerCliente.Read())
           {
-              Nombre = readerTicket["Nombre"].ToString();
-              Apellidos = readerTicket["Apellidos"].ToString();
-              Bloqueado = Convert.ToBoolean(readerTicket["Bloqueado"]);
-              Motivo = readerTicket["Motivo"].ToString();
+              Nombre = readerCliente["Nombre"].ToString();
+              Apellidos = readerCliente["Apellidos"].ToString();
+              Bloqueado = Convert.ToBoolean(readerCliente["Bloqueado"]);
+              Motivo = readerCliente["Motivo"].ToString();
           }
-          readerTicket.Close();
-          readerTicket = null;
+          readerCliente.Close();
+          readerCliente = null;
       }
 
 
