@@ -112,7 +112,7 @@ namespace CompraJoyas
             if(from_name == prm.NombreEmpresa) from_name = "";
             prm = null;
 
-            string[] caracteres = { 
+            string[] lineas = { 
                 "host=" + host,
                 "user=" + user,
                 "password=" + DataGeneral.Instance().Encript(password),
@@ -120,7 +120,7 @@ namespace CompraJoyas
                 "from_name=" + from_name,
                 "enablessl=" + (EnableSsl ? "1" : "0")
                                   };
-            File.WriteAllLines(appDir + @"\mail.cfg", caracteres);
+            File.WriteAllLines(appDir + @"\mail.cfg", lineas);
         }
     }
 }
