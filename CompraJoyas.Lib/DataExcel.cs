@@ -178,7 +178,7 @@ namespace CompraJoyas
 
         private void SetValueCell(Worksheet sheet, string cellName, object value)
         {
-            Range rg = (Range)sheet.get_Range(cellName, System.Reflection.Missing.Value);
+            Range rg = sheet.get_Range(cellName, System.Reflection.Missing.Value);
             rg.set_Value(null, value);
         }
     }

@@ -314,7 +314,7 @@ namespace CompraJoyas
             cmd.CommandType = CommandType.Text;
 
             
-            if (Convert.ToInt32(cmd.ExecuteNonQuery()) > 1)
+            if (cmd.ExecuteNonQuery() > 1)
             {
                 Log.WriteLine("ERROR: se ha actualizado mas de un tickert: " + cmd.CommandText);
             }
@@ -543,14 +543,14 @@ namespace CompraJoyas
             cmdPrep.Transaction = trans;
             int linea = 1;
             cmdPrep.Prepare();
-            cmdPrep.Parameters[0].Value = (object)ticket.Cod_almacen;
-            cmdPrep.Parameters[1].Value = (object)ticket.Codigo;
+            cmdPrep.Parameters[0].Value = ticket.Cod_almacen;
+            cmdPrep.Parameters[1].Value = ticket.Codigo;
 
             foreach (DataTicketLinea det in ticket.Detalles)
             {
                 det.Num_linea = linea;
                 cmdPrep.Parameters[2].Value = det.Tipo;
-                cmdPrep.Parameters[3].Value = (object)(linea++);
+                cmdPrep.Parameters[3].Value = linea++;
                 cmdPrep.Parameters[4].Value = det.Peso;
                 cmdPrep.Parameters[5].Value = det.Importe;
               
@@ -558,7 +558,7 @@ namespace CompraJoyas
 
                 
                 //anadir stock
-                artObj.ActualizarStock((short)Cod_Empresa, Cod_Almacen, materiales.BuscarxCodigo(det.Tipo).Tisa_CodArticulo,
+                artObj.ActualizarStock(Cod_Empresa, Cod_Almacen, materiales.BuscarxCodigo(det.Tipo).Tisa_CodArticulo,
                     det.Peso, (det.Importe/det.Peso) );
                 
             }
@@ -576,13 +576,13 @@ namespace CompraJoyas
             cmdPrep.Connection = Configuracion.Instance().Conexion;
             cmdPrep.Transaction = trans;
             cmdPrep.Prepare();
-            cmdPrep.Parameters[0].Value = (object)ticket.Cod_almacen;
-            cmdPrep.Parameters[1].Value = (object)ticket.Codigo;
+            cmdPrep.Parameters[0].Value = ticket.Cod_almacen;
+            cmdPrep.Parameters[1].Value = ticket.Codigo;
             foreach (DataTicketPago det in ticket.Pagos)
             {
-                cmdPrep.Parameters[2].Value = (object)det.IdTipoPago;
-                cmdPrep.Parameters[3].Value = (object)det.Valor;
-                cmdPrep.Parameters[4].Value = (object)det.Concepto;
+                cmdPrep.Parameters[2].Value = det.IdTipoPago;
+                cmdPrep.Parameters[3].Value = det.Valor;
+                cmdPrep.Parameters[4].Value = det.Concepto;
                
                 cmdPrep.ExecuteNonQuery();
             }
