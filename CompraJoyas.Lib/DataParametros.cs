@@ -197,8 +197,7 @@ namespace CompraJoyas
             cmd.Parameters.AddWithValue("@TisaCon_TicketHaber", tisaCon_TicketHaber ?? "");
             cmd.Parameters.AddWithValue("@Tisa_CodAlmacen", tisa_CodAlmacen);
 
-            int i = cmd.ExecuteNonQuery();
-            if (i == 0)
+            if (cmd.ExecuteNonQuery() == 0)
             {
                 cmd.CommandText = "INSERT INTO Parametros (Cod_Empresa, Nombre_Emp, NIF,CP, Direccion, Telefono, Origen_Foto,NoRegInicial, NoRegLetra, NoLoteInicial,TisaCon_CodEmpresa,TisaCon_LoteDebe,TisaCon_LoteHaber,TisaCon_TicketDebe,TisaCon_TicketHaber, Tisa_CodAlmacen) VALUES (@Cod_Empresa,@Nombre_Emp,@NIF,@CP,@Direccion,@Telefono,@Origen_Foto,@NoRegInicial,@NoRegLetra,@NoLoteInicial,@TisaCon_CodEmpresa,@TisaCon_LoteDebe,@TisaCon_LoteHaber,@TisaCon_TicketDebe,@TisaCon_TicketHaber,@Tisa_CodAlmacen)";
                 cmd.ExecuteNonQuery();

@@ -15,8 +15,7 @@ namespace CompraJoyas
 
         public MailSetup()
         {
-            Assembly ass = Assembly.GetEntryAssembly();
-            appDir = Path.GetDirectoryName(ass.Location);
+            appDir = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
             Load();
      }
 
