@@ -24,7 +24,7 @@ namespace CompraJoyas
         private static bool remoteImages;
         private static bool cambiarAlmacen;
         private static int idSystemUser;
-        private static int userDefaulPermission;
+        private static int userDefaultPermission;
         private static bool habilitarticket;
         private static bool permitirFichaSinTicket;
         private static string modeloimpresionficha;
@@ -34,7 +34,7 @@ namespace CompraJoyas
         private static string ctaTicket_Debe;
         private static string ctaTicket_Haber;
         private static string appPath;
-        private static string alrivanModaPath;
+        private static string tisaModaPath;
         private static bool crearDiarioCaja;
         private static int usuarioDiario;
         private static int almacenestadisticas;
@@ -71,13 +71,13 @@ namespace CompraJoyas
             get { return idSystemUser; }
             set { idSystemUser = value; }
         }
-        public int UserDefaulPermission
+        public int UserDefaultPermission
         {
             get
             {
-                return userDefaulPermission;
+                return userDefaultPermission;
             }
-            set { userDefaulPermission = value; }
+            set { userDefaultPermission = value; }
         }
 
         #region Propiedades
@@ -182,10 +182,10 @@ namespace CompraJoyas
             get { return ctaTicket_Haber; }
             set { ctaTicket_Haber = value; }
         }
-        public string AlrivanModaPath
+        public string TisaModaPath
         {
-            get { return alrivanModaPath; }
-            set { alrivanModaPath = value; }
+            get { return tisaModaPath; }
+            set { tisaModaPath = value; }
         }
         public bool CrearDiarioCaja
         {
@@ -344,7 +344,7 @@ namespace CompraJoyas
             autochangeperiod = false;
             ctaTicket_Debe = "";
             ctaTicket_Haber = "";
-            alrivanModaPath = "";
+            tisaModaPath = "";
             crearDiarioCaja = false;
             usuarioDiario = 0;
             intervaloBloqueo = 10;
@@ -367,13 +367,13 @@ namespace CompraJoyas
                 while (!myFile.EndOfStream)
                 {
                     linea = myFile.ReadLine();
-                    string[] botones = linea.Split(new char[] { '=' });
-                    if (botones.Length > 1)
+                    string[] partes = linea.Split(new char[] { '=' });
+                    if (partes.Length > 1)
                     {
-                        string valor = botones[1].Trim();
-                        for (int i = 2; i < botones.Length; i++)
-                            valor += "=" + botones[i];
-                        switch (botones[0].Trim().ToLower())
+                        string valor = partes[1].Trim();
+                        for (int i = 2; i < partes.Length; i++)
+                            valor += "=" + partes[i];
+                        switch (partes[0].Trim().ToLower())
                         {
                             case "servidor":
                                 servidor = valor;
@@ -444,7 +444,7 @@ namespace CompraJoyas
                             case "carpetatisamoda":
                                 if (valor != "" && valor[valor.Length - 1] != '\\')
                                     valor += "\\";
-                                alrivanModaPath = valor;
+                                tisaModaPath = valor;
                                 break;
                             case "creardiariocaja":
                                 crearDiarioCaja = valor == "1" ? true : false;

@@ -22,8 +22,8 @@ namespace CompraJoyas
 		public DataCompras()
 		{
 			almacenActual = Configuracion.Instance().Cod_Empresa;
-			periodoActual = DataPeriodo.Instace().PeriodoActual;
-			noLoteActual = DataControlLote.Instace().NoLoteActual;
+			periodoActual = DataPeriodo.Instance().PeriodoActual;
+			noLoteActual = DataControlLote.Instance().NoLoteActual;
 		}
 
         public int Guardar(DataComprasItem compra, bool buscarNoRegLibres)
@@ -217,7 +217,7 @@ namespace CompraJoyas
                                             " LEFT JOIN Paises_Municipios pm ON pm.Cod_Pais = pv.Cod_Pais And pm.Cod_Provincia = pv.Cod_Provincia And pm.Cod_Municipio = f.IdMunicipio" +
                                             " LEFT JOIN Periodos p ON p.Cod_Almacen = f.Cod_Empresa AND p.Periodo=f.Periodo" +
                                                " LEFT JOIN Parametros prm ON prm.Cod_Empresa = f.Cod_Empresa";
-            DataComprasItem[] fichas = ExeceuteCommandFicha(sql, where);
+            DataComprasItem[] fichas = ExecuteCommandFicha(sql, where);
             if (fichas == null || fichas.Length == 0)
                 return null;
             else return fichas[0];
@@ -438,7 +438,7 @@ namespace CompraJoyas
 
         public int getMinNoRegistroLibre(SqlTransaction trans)
         {
-            int noRegAnterior = 0;
+            int noRegSiguiente = 0;
             int noRegistroActual = 0;
             int ret = 0;
             string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual
@@ -457,13 +457,13 @@ namespace CompraJoyas
                     noRegistroActual = Int32.Parse(myReader[0].ToString());
                     while (myReader.Read())
                     {
-                        noRegAnterior = Int32.Parse(myReader[0].ToString());
-                        if (noRegAnterior - 1 != noRegistroActual)
+                        noRegSiguiente = Int32.Parse(myReader[0].ToString());
+                        if (noRegSiguiente - 1 != noRegistroActual)
                         {
                             ret = noRegistroActual + 1;
                             break;
                         }
-                        noRegistroActual = noRegAnterior;
+                        noRegistroActual = noRegSiguiente;
 
                     }
 
@@ -524,7 +524,7 @@ namespace CompraJoyas
         public int[] getFichasAbiertas()
         {
 
-            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instace().NoLoteActual;
+            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instance().NoLoteActual;
             SqlCommand miCommand = new SqlCommand(sql, Configuracion.Instance().Conexion);
             miCommand.CommandType = CommandType.Text;
             SqlDataReader myReader = null;
@@ -563,7 +563,7 @@ namespace CompraJoyas
         public int[] getNoTicketFichasAbiertas()
         {
 
-            string sql = "SELECT NoTicket FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instace().NoLoteActual;
+            string sql = "SELECT NoTicket FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instance().NoLoteActual;
             SqlCommand miCommand = new SqlCommand(sql, Configuracion.Instance().Conexion);
             miCommand.CommandType = CommandType.Text;
             SqlDataReader myReader = null;
@@ -600,7 +600,7 @@ namespace CompraJoyas
         public int[] getFichasXImprimir()
         {
 
-            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instace().NoLoteActual + " AND FechaModificado > FechaUltImpresion";
+            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instance().NoLoteActual + " AND FechaModificado > FechaUltImpresion";
             SqlCommand miCommand = new SqlCommand(sql, Configuracion.Instance().Conexion);
             miCommand.CommandType = CommandType.Text;
             SqlDataReader myReader = null;
@@ -642,7 +642,7 @@ namespace CompraJoyas
 
         public bool Existe(int noRegistro)
         {
-            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instace().NoLoteActual
+            string sql = "SELECT NoRegistro FROM FichaCompra WHERE Cod_Empresa = " + almacenActual + " AND Periodo = " + periodoActual + "  AND NoLote=" + DataControlLote.Instance().NoLoteActual
                     + " AND NoRegistro=" + noRegistro;
             SqlCommand miCommand = new SqlCommand(sql, Configuracion.Instance().Conexion);
             return (miCommand.ExecuteScalar() != null);
@@ -663,7 +663,7 @@ namespace CompraJoyas
                                             " LEFT JOIN Periodos p ON p.Cod_Almacen = f.Cod_Empresa AND p.Periodo = f.Periodo" +
                                             " LEFT JOIN Parametros prm ON prm.Cod_Empresa = f.Cod_Empresa";
             string where = " WHERE f.Cod_Empresa = " + cod_Almacen + " AND f.fecha BETWEEN @FechaIni AND @FechaFin + ' 23:59:59'";
-            return ExeceuteCommandFicha(sql, where, new SqlParameter("@FechaIni", fechaIni ?? ""), new SqlParameter("@FechaFin", fechaFin ?? ""));
+            return ExecuteCommandFicha(sql, where, new SqlParameter("@FechaIni", fechaIni ?? ""), new SqlParameter("@FechaFin", fechaFin ?? ""));
         }
 
         public DataComprasItem[] getFichasxDNI(string NIF)
@@ -680,10 +680,10 @@ namespace CompraJoyas
                                             " LEFT JOIN Periodos p ON p.Cod_Almacen = f.Cod_Empresa AND p.Periodo = f.Periodo" +
                                             " LEFT JOIN Parametros prm ON prm.Cod_Empresa = f.Cod_Empresa";
             string where = " WHERE f.DNI = @NIF ORDER BY f.Fecha Desc";
-            return ExeceuteCommandFicha(sql, where, new SqlParameter("@NIF", NIF ?? ""));
+            return ExecuteCommandFicha(sql, where, new SqlParameter("@NIF", NIF ?? ""));
         }
 
-        DataComprasItem[] ExeceuteCommandFicha(string sql, string where, params SqlParameter[] parametros)
+        DataComprasItem[] ExecuteCommandFicha(string sql, string where, params SqlParameter[] parametros)
         {
             SqlDataAdapter SqlDA = new SqlDataAdapter(sql + where, Configuracion.Instance().Conexion);
             SqlDA.SelectCommand.Parameters.AddRange(parametros);

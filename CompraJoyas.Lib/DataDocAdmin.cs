@@ -15,9 +15,9 @@ namespace CompraJoyas
      {
 	    DataParametros Prm=new DataParametros();
 		Prm.Cargar (Configuracion.Instance ().AlmacenEstadisticas);
-        Int32 Alrivan_CodAlmacen = Prm.Tisa_CodAlmacen;
-        Int16 Alrivan_CodEmpresa = Prm.Tisa_CodEmpresa;
-        if (Alrivan_CodAlmacen != 0)
+        Int32 Tisa_CodAlmacen = Prm.Tisa_CodAlmacen;
+        Int16 Tisa_CodEmpresa = Prm.Tisa_CodEmpresa;
+        if (Tisa_CodAlmacen != 0)
         {
             DataMateriales oMat = new DataMateriales();
             try
@@ -32,9 +32,9 @@ namespace CompraJoyas
                 alrivanArticulo.SetHistoricoDataInfo(alrivanAppData);
                 foreach (DataTicketLinea linea in ticket.Detalles)
                 {
-                    Int32 cod_articulo = oMat.BuscarxCodigo(linea.Tipo).Alrivan_CodArticulo;
+                    Int32 cod_articulo = oMat.BuscarxCodigo(linea.Tipo).Tisa_CodArticulo;
                     Decimal cantidad = -linea.Peso;
-                    alrivanArticulo.ActualizarStock(Alrivan_CodEmpresa, Alrivan_CodAlmacen, cod_articulo, cantidad, (linea.Importe / linea.Peso));
+                    alrivanArticulo.ActualizarStock(Tisa_CodEmpresa, Tisa_CodAlmacen, cod_articulo, cantidad, (linea.Importe / linea.Peso));
 
                 }
 
@@ -70,7 +70,7 @@ namespace CompraJoyas
         public Agente getAgentActual()
         {
             Agente oAgent = new Agente();
-            String strFile = Configuracion.Instance().AlrivanModaPath + "ag.txt";
+            String strFile = Configuracion.Instance().TisaModaPath + "ag.txt";
             if (File.Exists(strFile))
             {
                 StreamReader fileIn = File.OpenText(strFile);

@@ -21,7 +21,7 @@ namespace CompraJoyas.Tests
         {
             BaseDatos.UsarAlmacen(1);
             Ventanas.Respuesta = DialogResult.Yes;
-            periodo = DataPeriodo.Instace().PeriodoActual;
+            periodo = DataPeriodo.Instance().PeriodoActual;
         }
 
         /* un DNI nuevo y valido en cada llamada */
@@ -145,7 +145,7 @@ namespace CompraJoyas.Tests
 
         static string CarpetaImagenes(int periodo, int lote)
         {
-            return Path.Combine(BaseDatos.Carpeta, "Images", "1", DataPeriodo.Instace().getPeriodo(1, periodo).Descripcion, lote.ToString());
+            return Path.Combine(BaseDatos.Carpeta, "Images", "1", DataPeriodo.Instance().getPeriodo(1, periodo).Descripcion, lote.ToString());
         }
 
         static string FotoDePrueba()
@@ -195,7 +195,7 @@ namespace CompraJoyas.Tests
 
         static DataComprasItem Ficha(int no)
         {
-            return new DataCompras().CargarX(1, DataPeriodo.Instace().PeriodoActual, no);
+            return new DataCompras().CargarX(1, DataPeriodo.Instance().PeriodoActual, no);
         }
 
         [Fact]
@@ -345,7 +345,7 @@ namespace CompraJoyas.Tests
                     Assert.Equal(codigo, ficha.NoTicket);
                     Assert.Equal(new[] { 2m, 10m }, ficha.ResumenMateriales.Select(m => m.Peso));
                     Assert.Equal(ficha.NoRegistro, admin.Cargar(codigo, false, 1).NoFicha);
-                    Assert.DoesNotContain(admin.getTiketsSinFicha(1), x => x.Codigo == codigo);
+                    Assert.DoesNotContain(admin.getTicketsSinFicha(1), x => x.Codigo == codigo);
                 });
             }
             finally
@@ -391,7 +391,7 @@ namespace CompraJoyas.Tests
         [Fact]
         public void FichaNueva_F8EsperaAGuardarlaYTrasVerOtraSeImprimeConSuLoteYNumero()
         {
-            int vieja = FichaGuardada(NuevoDNI()), lote = DataControlLote.Instace().NoLoteActual;
+            int vieja = FichaGuardada(NuevoDNI()), lote = DataControlLote.Instance().NoLoteActual;
             BaseDatos.Valor("UPDATE FichaCompra SET NoLote = " + (lote + 100) + " WHERE Cod_Empresa = 1 AND Periodo = " + periodo + " AND NoRegistro = " + vieja);
             EnFicha(f =>
             {
@@ -417,7 +417,7 @@ namespace CompraJoyas.Tests
         public void FichaPolicial_ExportaLaFichaAPdfEImprimeElLoteAnotandoLaFecha()
         {
             string dni = NuevoDNI();
-            int no = FichaGuardada(dni), lote = DataControlLote.Instace().NoLoteActual;
+            int no = FichaGuardada(dni), lote = DataControlLote.Instance().NoLoteActual;
             string impresiones = Path.Combine(BaseDatos.Carpeta, "Impresiones");
             Directory.CreateDirectory(impresiones);
             Directory.CreateDirectory(CarpetaImagenes(periodo, lote));

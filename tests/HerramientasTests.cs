@@ -205,7 +205,7 @@ namespace CompraJoyas.Tests
                 // en un ordenador con el punto como separador decimal, el mismo importe
                 System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-                try { new Exportar { Modelo = eModeloExporacion.TxtAgenciaTributaria, NombreArchivo = archivo }.ExportarFicha(new[] { new DataCompras().CargarX(1, ficha.Periodo, no) }); }
+                try { new Exportar { Modelo = eModeloExportacion.TxtAgenciaTributaria, NombreArchivo = archivo }.ExportarFicha(new[] { new DataCompras().CargarX(1, ficha.Periodo, no) }); }
                 finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
                 Assert.Contains("\"14000\"", File.ReadAllText(archivo));
             }
@@ -232,14 +232,14 @@ namespace CompraJoyas.Tests
                 Assert.False(File.Exists(archivo));
 
                 // lo escrito hasta el error queda en el archivo, cerrado
-                Exportar exp = new Exportar { Modelo = eModeloExporacion.TxtAgenciaTributaria, NombreArchivo = archivo };
+                Exportar exp = new Exportar { Modelo = eModeloExportacion.TxtAgenciaTributaria, NombreArchivo = archivo };
                 Assert.Contains("sin código modelo 600", Assert.ThrowsAny<Exception>(() => exp.ExportarFicha(new[] { new DataCompras().CargarX(no) })).Message);
                 Assert.StartsWith("\"B\",\"" + no + "\"", File.ReadAllText(archivo));
                 File.Delete(archivo);
             }
             finally
             {
-                new DataCompras().Eliminar(1, DataPeriodo.Instace().PeriodoActual, no);
+                new DataCompras().Eliminar(1, DataPeriodo.Instance().PeriodoActual, no);
                 BaseDatos.Valor("DELETE FROM Paises_Municipios WHERE Cod_Pais=10 AND Cod_Provincia=28 AND Cod_Municipio=990");
             }
         }
@@ -288,15 +288,15 @@ namespace CompraJoyas.Tests
         /* un lote nuevo de la tienda 1 con dos fichas y sus fotos donde las guarda FichaCompra, enviado con frmEnviarDocs y cerrado */
         static void EnviarLote(bool rechazar, Action<Correo, int, int[]> comprobar)
         {
-            DataControlLote lote = DataControlLote.Instace();
-            int periodo = DataPeriodo.Instace().PeriodoActual;
+            DataControlLote lote = DataControlLote.Instance();
+            int periodo = DataPeriodo.Instance().PeriodoActual;
             if (lote.getCantidadFichas(1, periodo, lote.NoLoteActual) > 0)
             {
                 lote.BloquearLote(true);
                 lote.CerrarLote();
             }
             int noLote = lote.NoLoteActual;
-            string fotos = Path.Combine(BaseDatos.Carpeta, "Images", "1", DataPeriodo.Instace().getPeriodo(1, periodo).Descripcion, noLote.ToString());
+            string fotos = Path.Combine(BaseDatos.Carpeta, "Images", "1", DataPeriodo.Instance().getPeriodo(1, periodo).Descripcion, noLote.ToString());
             Directory.CreateDirectory(fotos);
             try
             {
@@ -380,7 +380,7 @@ namespace CompraJoyas.Tests
         {
             EnviarLote(false, (correo, noLote, fichas) =>
             {
-                int periodo = DataPeriodo.Instace().PeriodoActual;
+                int periodo = DataPeriodo.Instance().PeriodoActual;
                 InformeFichas jpg = new InformeFichas(null) { Periodo = periodo, NoLote = noLote, NoRegistroIni = fichas[0], NoRegistroFin = fichas[1] };
                 Assert.Equal(2, EntradasZip(File.ReadAllBytes(jpg.CrearFichasJPG(1).Single())).Count);
 

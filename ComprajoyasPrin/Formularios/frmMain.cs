@@ -104,7 +104,7 @@ namespace CompraJoyas
                 if (this.MdiChildren.Length != 0)
                     return false;
                 Configuracion.Instance().Cod_Empresa = Almacen;
-                DataControlLote.Instace().CambioEmpresa();
+                DataControlLote.Instance().CambioEmpresa();
                 Configuracion.Instance().CargarIni(Almacen);
             }
 
@@ -120,9 +120,9 @@ namespace CompraJoyas
                 f.Dispose();
             }
 
-            if (DataControlLote.Instace().PermitirInicilizarLote())
+            if (DataControlLote.Instance().PermitirInicializarLote())
             {
-                DataControlLote.Instace().InitLote();
+                DataControlLote.Instance().InitLote();
             }
 
             this.Text = prm.NombreEmpresa;
@@ -131,7 +131,7 @@ namespace CompraJoyas
             updatePermisosToolbar();
             CrearTemporales();
             
-            int fichapermission = Configuracion.Instance().UserDefaulPermission;
+            int fichapermission = Configuracion.Instance().UserDefaultPermission;
             try
             {
                 ToolStripMenuItem t = this.MainMenuStrip.Items["opcionesToolStripMenuItem1"] as ToolStripMenuItem;//Nivel Principal
@@ -167,7 +167,7 @@ namespace CompraJoyas
 
         private int setPermisosMenu(ToolStripItem menu)
         {
-            int valor = Configuracion.Instance().UserDefaulPermission;
+            int valor = Configuracion.Instance().UserDefaultPermission;
             try
             {
                 Permiso p = this.PermisosU[int.Parse(menu.Tag.ToString())];
@@ -188,7 +188,7 @@ namespace CompraJoyas
             {
                 if (b.Style == ToolBarButtonStyle.PushButton)
                 {
-                    int valor = Configuracion.Instance().UserDefaulPermission;
+                    int valor = Configuracion.Instance().UserDefaultPermission;
                     try
                     {
                         Permiso p = this.PermisosU[int.Parse(b.Tag.ToString())];
@@ -607,7 +607,7 @@ namespace CompraJoyas
 
         private void verificarTicketsPendientes()
         {
-            List<DataTicket> tl = new DataTicketsAdmin().getTiketsSinFicha(Configuracion.Instance().Cod_Empresa);
+            List<DataTicket> tl = new DataTicketsAdmin().getTicketsSinFicha(Configuracion.Instance().Cod_Empresa);
             
             if (tl != null && tl.Count > 0)
             {

@@ -21,17 +21,17 @@ namespace CompraJoyas
         {
             cboDispositivo.SelectedIndex = 0;
 
-            int periodoActual = DataPeriodo.Instace().PeriodoActual;
+            int periodoActual = DataPeriodo.Instance().PeriodoActual;
             cboPeriodo.Items.Clear();
             cboPeriodo.DisplayMember = "Descripcion";
-            foreach (Periodo p in DataPeriodo.Instace().GetPeriodos())
+            foreach (Periodo p in DataPeriodo.Instance().GetPeriodos())
             {
                 int idx = cboPeriodo.Items.Add(p);
                 if (p.Codigo == periodoActual)
                     cboPeriodo.SelectedIndex = idx;
             }
 
-            int loteActual = DataControlLote.Instace().NoLoteActual;
+            int loteActual = DataControlLote.Instance().NoLoteActual;
             txtNoLoteI.Text = (loteActual > 1 ? loteActual - 1 : loteActual).ToString();
             txtNoLoteF.Text = loteActual.ToString();
         }
